@@ -1,0 +1,19 @@
+using Brimeto.Brasatec.DriverCommon.Interfaces.TotalStation.InstrumentErrors;
+using Brimeto.Brasatec.Interfaces.Calibration;
+using Brimeto.Brasatec.Interfaces.TotalStation.Calibration;
+
+namespace Brimeto.Brasatec.DriverCommon.Interfaces.TotalStation.Calibration
+{
+    public class CalibrationResultCollimationError : CollimationErrorBase, ICalibrationResultCollimationError
+    {
+        public CalibrationResultCollimationError(double horizontalAngle, double verticalAngle)
+            : base(horizontalAngle, verticalAngle)
+        {
+        }
+
+        public CalibrationResultType CalibrationResultType
+        {
+            get { return CalibrationResultTypeTotalStation.CollimationError; }
+        }
+    }
+}

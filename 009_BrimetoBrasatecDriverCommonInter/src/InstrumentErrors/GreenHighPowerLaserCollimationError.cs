@@ -1,0 +1,20 @@
+using Brimeto.Brasatec.Interfaces.TotalStation.Corrections;
+
+namespace Brimeto.Brasatec.DriverCommon.Interfaces.TotalStation.InstrumentErrors
+{
+    /// <summary>
+    /// Class describing the collimation error used for correcting green high power laser observations
+    /// </summary>
+    public class GreenHighPowerLaserCollimationError: CollimationErrorBase, IGreenHighPowerLaserCollimationError
+    {
+        /// <summary>
+        /// Contructor
+        /// </summary>
+        /// <param name="horizontalAngle">Horizontal collimation error in radians</param>
+        /// <param name="verticalAngle">Vertical collimation error in radians</param>
+        public GreenHighPowerLaserCollimationError(double horizontalAngle, double verticalAngle)
+            : base(horizontalAngle, verticalAngle)
+        {
+        }
+    }
+}

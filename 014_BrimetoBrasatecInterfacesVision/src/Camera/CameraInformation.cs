@@ -1,0 +1,15 @@
+namespace Brimeto.Brasatec.Interfaces.Vision.Camera
+{
+	/// <summary>
+	/// Identifies a camera by its role on the instrument.
+	/// </summary>
+	public enum CameraInformation
+	{
+		Default,
+		Tele,
+		Measure,
+		Overview,
+		Panorama,
+		Plummet
+	}
+}

@@ -1,0 +1,11 @@
+namespace Brimeto.Brasatec.Interfaces.Vision.Focus
+{
+	/// <summary>
+	/// Focus mode.
+	/// </summary>
+	public enum FocusMode
+	{
+		Manual,
+		Automatic
+	}
+}

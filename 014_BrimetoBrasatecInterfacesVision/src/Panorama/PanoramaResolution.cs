@@ -1,0 +1,12 @@
+namespace Brimeto.Brasatec.Interfaces.Vision.Panorama
+{
+	/// <summary>
+	/// Panorama resolution levels.
+	/// </summary>
+	public enum PanoramaResolution
+	{
+		Coarse,
+		Medium,
+		Fine
+	}
+}
