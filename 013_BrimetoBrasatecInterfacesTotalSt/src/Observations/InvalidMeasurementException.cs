@@ -9,6 +9,15 @@ namespace Brimeto.Brasatec.Interfaces.TotalStation.Observations
     /// </summary>
     public class InvalidMeasurementException : BrasatecException
     {
+        public InvalidMeasurementException(IObservationContainer measurement, bool isTiltOutOfRange, bool isStdDevNotReached, bool isWrongTargetDistance)
+            : base(CreateMessage(isTiltOutOfRange, isStdDevNotReached, isWrongTargetDistance), 0)
+        {
+            Measurement = measurement;
+            IsTiltOutOfRange = isTiltOutOfRange;
+            IsStdDevNotReached = isStdDevNotReached;
+            IsWrongTargetDistance = isWrongTargetDistance;
+        }
+
         /// <summary>
         /// Joins one line per flag set, in order tilt, standard deviation, target distance; with
         /// all three false the result is an empty message.

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Brimeto.Brasatec.Interfaces.Vision.Property;
 using Brimeto.Brasatec.DriverProxy.Vision.Wrapper;
 using Brimeto.Contracts.SpatialImaging;
+using LensType = Brimeto.Vce.Geometry.OpticLens.LensType;
 
 /// <summary>
 /// This file is used to add additional interface information to the

@@ -1,4 +1,5 @@
 using Brimeto.Contracts.SpatialImaging;
+using LensType = Brimeto.Vce.Geometry.OpticLens.LensType;
 using Brimeto.Brasatec.Interfaces.Vision.Property;
 
 namespace Brimeto.Brasatec.DriverCommon.Interfaces.Vision.Property

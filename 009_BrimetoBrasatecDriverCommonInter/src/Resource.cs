@@ -1,0 +1,15 @@
+// Accessor of the assembly's string resources (Resource.resx), which the first commit does not
+// hold: each lookup fails at run time with MissingManifestResourceException, and no text is put
+// in their place.
+using System.Resources;
+
+namespace Brimeto.Brasatec.DriverCommon
+{
+    internal static class Resource
+    {
+        private static readonly ResourceManager resourceManager = new ResourceManager(typeof(Resource));
+
+        internal static string BrasatecSearchDirectionalPrecision => resourceManager.GetString(nameof(BrasatecSearchDirectionalPrecision));
+        internal static string BrasatecSearchDistancePrecision => resourceManager.GetString(nameof(BrasatecSearchDistancePrecision));
+    }
+}

@@ -1,0 +1,17 @@
+// Accessor of the assembly's string resources (Resources.resx), which the first commit does not
+// hold: each lookup fails at run time with MissingManifestResourceException, and no text is put
+// in their place.
+using System.Resources;
+
+namespace Brimeto.Brasatec.DriverCommon
+{
+    internal static class Resources
+    {
+        private static readonly ResourceManager resourceManager = new ResourceManager(typeof(Resources));
+
+        internal static string ExceptionForAngle1IsOutofValidRangeWithAngle2 => resourceManager.GetString(nameof(ExceptionForAngle1IsOutofValidRangeWithAngle2));
+        internal static string ExceptionForAngle1IsOutofValidRangeWithMaximumIsAngle2 => resourceManager.GetString(nameof(ExceptionForAngle1IsOutofValidRangeWithMaximumIsAngle2));
+        internal static string ExceptionForParameterIsNotSupported => resourceManager.GetString(nameof(ExceptionForParameterIsNotSupported));
+        internal static string ExceptionForTimeWithMinimumIsOutOfValidAngleWith1_2 => resourceManager.GetString(nameof(ExceptionForTimeWithMinimumIsOutOfValidAngleWith1_2));
+    }
+}

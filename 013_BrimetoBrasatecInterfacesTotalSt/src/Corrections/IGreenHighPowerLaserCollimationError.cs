@@ -1,0 +1,6 @@
+namespace Brimeto.Brasatec.Interfaces.TotalStation.Corrections
+{
+    public interface IGreenHighPowerLaserCollimationError : ICollimationError
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Brimeto.Brasatec.Interfaces.Utilities.Time
+{
+    /// <summary>
+    /// How long an operation is expected to take.
+    /// </summary>
+    public interface ITimeEstimate
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Brimeto.Brasatec.Interfaces.TotalStation.Observations
+{
+    public interface IAngleAccuracyObservation : IObservation
+    {
+        double HorizontalAngleAccuracy { get; }
+
+        double VerticalAngleAccuracy { get; }
+    }
+}

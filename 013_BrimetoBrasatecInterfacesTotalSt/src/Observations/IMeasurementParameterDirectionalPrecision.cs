@@ -1,0 +1,11 @@
+namespace Brimeto.Brasatec.Interfaces.TotalStation.Observations
+{
+    public interface IMeasurementParameterDirectionalPrecision : IMeasurementParameter
+    {
+        double StandardDeviation { get; set; }
+
+        double StandardDeviationMinLimit { get; }
+
+        double StandardDeviationMaxLimit { get; }
+    }
+}

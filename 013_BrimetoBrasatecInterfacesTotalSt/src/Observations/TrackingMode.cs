@@ -1,0 +1,7 @@
+namespace Brimeto.Brasatec.Interfaces.TotalStation.Observations
+{
+    public enum TrackingMode
+    {
+        NormalSpeedMode
+    }
+}

@@ -1,0 +1,12 @@
+namespace Brimeto.Brasatec.Interfaces.TotalStation.Search
+{
+    public enum SearchParameterType
+    {
+        AbsoluteAngles,
+        HorizontalAngle,
+        Mode,
+        RelativeAngles,
+        TargetMode,
+        View
+    }
+}

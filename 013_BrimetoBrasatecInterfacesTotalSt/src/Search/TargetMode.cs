@@ -1,0 +1,6 @@
+namespace Brimeto.Brasatec.Interfaces.TotalStation.Search
+{
+    public enum TargetMode
+    {
+    }
+}

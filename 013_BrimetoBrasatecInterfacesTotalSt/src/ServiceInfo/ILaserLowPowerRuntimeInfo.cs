@@ -1,0 +1,9 @@
+namespace Brimeto.Brasatec.Interfaces.TotalStation.ServiceInfo
+{
+    using System;
+    using Brimeto.Brasatec.Interfaces.ServiceInfo;
+
+    public interface ILaserLowPowerRuntimeInfo : IServiceInfo<TimeSpan>
+    {
+    }
+}

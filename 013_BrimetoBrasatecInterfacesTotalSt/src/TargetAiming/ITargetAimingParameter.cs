@@ -1,0 +1,7 @@
+namespace Brimeto.Brasatec.Interfaces.TotalStation.TargetAiming
+{
+    public interface ITargetAimingParameter
+    {
+        TargetAimingParameterType Type { get; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Brimeto.Brasatec.Interfaces.TotalStation.TargetAiming
+{
+    public enum TargetAimingParameterType
+    {
+        LostTargetFollowTime,
+        TargetAimingParameterLostTargetFollowTime = LostTargetFollowTime
+    }
+}

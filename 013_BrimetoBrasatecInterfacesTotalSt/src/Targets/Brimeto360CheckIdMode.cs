@@ -1,0 +1,9 @@
+namespace Brimeto.Brasatec.Interfaces.TotalStation.Targets
+{
+    public enum Brimeto360CheckIdMode
+    {
+        None,
+        FrontRightClockwise,
+        BackLeftCounterClockwise
+    }
+}

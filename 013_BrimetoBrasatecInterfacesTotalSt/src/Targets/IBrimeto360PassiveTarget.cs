@@ -1,0 +1,6 @@
+namespace Brimeto.Brasatec.Interfaces.TotalStation.Targets
+{
+    public interface IBrimeto360PassiveTarget : IPrismAdvancedTarget
+    {
+    }
+}

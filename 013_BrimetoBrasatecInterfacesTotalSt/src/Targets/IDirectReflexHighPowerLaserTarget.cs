@@ -1,0 +1,7 @@
+namespace Brimeto.Brasatec.Interfaces.TotalStation.Targets
+{
+    public interface IDirectReflexHighPowerLaserTarget : IDirectReflexTarget
+    {
+        double LaserOffset { get; }
+    }
+}

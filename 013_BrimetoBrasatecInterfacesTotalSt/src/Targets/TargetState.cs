@@ -1,0 +1,7 @@
+namespace Brimeto.Brasatec.Interfaces.TotalStation.Targets
+{
+    public enum TargetState
+    {
+        OK
+    }
+}

@@ -1,0 +1,8 @@
+namespace Brimeto.Brasatec.Interfaces.TotalStation
+{
+    public enum TrackLightState
+    {
+        Off,
+        On
+    }
+}

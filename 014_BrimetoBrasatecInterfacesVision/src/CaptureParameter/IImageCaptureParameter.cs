@@ -1,0 +1,9 @@
+namespace Brimeto.Brasatec.Interfaces.Vision.CaptureParameter
+{
+	/// <summary>
+	/// Marks a capture parameter that the image feature accepts.
+	/// </summary>
+	public interface IImageCaptureParameter : ICaptureParameter
+	{
+	}
+}

@@ -1,0 +1,25 @@
+// Stand-in for the vendor SDK runtime (see Brasatec.csproj): the key of a sensor interface.
+namespace Brimeto.Brasatec
+{
+    /// <summary>
+    /// Names a kind of sensor interface; keys are single shared instances, compared by reference.
+    /// </summary>
+    public class InterfaceType
+    {
+        public static readonly InterfaceType StartupConfiguration = new InterfaceType("StartupConfiguration");
+        public static readonly InterfaceType Display = new InterfaceType("Display");
+        public static readonly InterfaceType RadioConfiguration = new InterfaceType("RadioConfiguration");
+
+        private readonly string name;
+
+        protected InterfaceType(string name)
+        {
+            this.name = name;
+        }
+
+        public override string ToString()
+        {
+            return name;
+        }
+    }
+}
