@@ -9,6 +9,13 @@ namespace Brimeto.Brasatec
         public static readonly InterfaceType StartupConfiguration = new InterfaceType("StartupConfiguration");
         public static readonly InterfaceType Display = new InterfaceType("Display");
         public static readonly InterfaceType RadioConfiguration = new InterfaceType("RadioConfiguration");
+        public static readonly InterfaceType Servo = new InterfaceType("Servo");
+        public static readonly InterfaceType Tilt = new InterfaceType("Tilt");
+        public static readonly InterfaceType TiltCompensator = new InterfaceType("TiltCompensator");
+        public static readonly InterfaceType ServiceInfo = new InterfaceType("ServiceInfo");
+        public static readonly InterfaceType PpmCorrectionParameter = new InterfaceType("PpmCorrectionParameter");
+        public static readonly InterfaceType Pressure = new InterfaceType("Pressure");
+        public static readonly InterfaceType Authentication = new InterfaceType("Authentication");
 
         private readonly string name;
 

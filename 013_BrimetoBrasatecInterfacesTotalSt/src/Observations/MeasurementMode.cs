@@ -3,7 +3,7 @@ namespace Brimeto.Brasatec.Interfaces.TotalStation.Observations
     public enum MeasurementMode
     {
         Standard,
-        Fast,
-        Tracking
+        Tracking,
+        Fast = Tracking
     }
 }

@@ -4,8 +4,8 @@ namespace Brimeto.Brasatec.Interfaces.TotalStation.Observations
     {
         DirectionalPrecision,
         DistancePrecision,
-        Deviation,
-        Mode,
-        Speed
+        Speed,
+        Deviation = DistancePrecision,
+        Mode = Speed
     }
 }

@@ -1,0 +1,32 @@
+using System;
+using System.Collections.Generic;
+using Brimeto.Brasatec.Interfaces.Servo;
+
+namespace Brimeto.Brasatec.DriverCommon.Interfaces.Servo
+{
+    /// <summary>
+    /// Base for drivers that turn the instrument.
+    /// </summary>
+    public abstract class BrasatecServoBase : IBrasatecServo
+    {
+        public InterfaceType InterfaceType => InterfaceType.Servo;
+
+        public abstract TurnToState TurnToState { get; }
+
+        public abstract event EventHandler<TurnToStateChangedEventArgs> TurnToStateChanged;
+
+        public abstract IEnumerable<TurnToParameterType> ListSupportedTurnToParameterTypes();
+
+        public abstract IEnumerable<TurnToFeatureType> ListSupportedTurnToFeatureTypes(TurnToParameterType turnToParameterType);
+
+        public abstract ITurnToParameter CreateTurnToParameter(TurnToParameterType turnToParameterType);
+
+        public abstract ITurnToFeature CreateTurnToFeature(TurnToFeatureType turnToFeatureType);
+
+        public abstract void TurnTo(ITurnToParameter parameter);
+
+        public abstract void TurnTo(TurnToSettings turnToSettings);
+
+        public abstract void CancelTurnTo();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Brimeto.Brasatec.Interfaces.Display
+{
+    public enum ButtonType
+    {
+        LeftButton
+    }
+}

@@ -1,0 +1,9 @@
+namespace Brimeto.Brasatec.Interfaces.Servo
+{
+    public enum TurnToFeatureType
+    {
+        Speed,
+        DualSpeed,
+        ServoFocus
+    }
+}

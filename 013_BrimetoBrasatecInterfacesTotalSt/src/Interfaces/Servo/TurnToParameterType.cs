@@ -1,0 +1,9 @@
+namespace Brimeto.Brasatec.Interfaces.Servo
+{
+    public enum TurnToParameterType
+    {
+        Angles,
+        HorizontalAngle,
+        VerticalAngle
+    }
+}

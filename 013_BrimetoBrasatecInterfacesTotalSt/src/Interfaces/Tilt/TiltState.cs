@@ -1,0 +1,9 @@
+namespace Brimeto.Brasatec.Interfaces.Tilt
+{
+    public enum TiltState
+    {
+        Red,
+        Blue,
+        Yellow
+    }
+}
