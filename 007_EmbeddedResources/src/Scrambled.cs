@@ -414,14 +414,14 @@ namespace EmbeddedResources
                      CryptoStreamMode.Read))
                 {
                     if (compressed)
-                        m.a(encr, output);
+                        TotalStationBridge.Inflater.Decompress(encr, output);
                     else CopyStream(encr, output);
                 }
             }
             else
             {
                 if (compressed)
-                    m.a(input, output);
+                    TotalStationBridge.Inflater.Decompress(input, output);
                 else CopyStream(input, output);
             }
 

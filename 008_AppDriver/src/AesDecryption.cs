@@ -46,7 +46,7 @@ namespace App.Driver
                 {
                     if (isCompressed)
                     {
-                        m.a(cryptoStream, stream);
+                        TotalStationBridge.Inflater.Decompress(cryptoStream, stream);
                     }
                     else
                     {
@@ -63,7 +63,7 @@ namespace App.Driver
             }
             else if (isCompressed)
             {
-                m.a(input, stream);
+                TotalStationBridge.Inflater.Decompress(input, stream);
             }
             else
             {

@@ -44,7 +44,7 @@ namespace a
                 {
                     if (compressed)
                     {
-                        m.a(crypto, output);
+                        TotalStationBridge.Inflater.Decompress(crypto, output);
                     }
                     else
                     {
@@ -54,7 +54,7 @@ namespace a
             }
             else if (compressed)
             {
-                m.a(input, output);
+                TotalStationBridge.Inflater.Decompress(input, output);
             }
             else
             {

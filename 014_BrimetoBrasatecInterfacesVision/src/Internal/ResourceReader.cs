@@ -32,7 +32,7 @@ namespace Brimeto.Brasatec.Interfaces.Vision.Internal
 			MemoryStream result = new MemoryStream();
 			if (isPacked)
 			{
-				global::a.j.a(reader.BaseStream, result);
+				global::TotalStationBridge.Inflater.Decompress(reader.BaseStream, result);
 			}
 			else
 			{

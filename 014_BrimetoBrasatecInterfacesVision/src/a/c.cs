@@ -41,7 +41,7 @@ namespace a
             {
                 // The resource is read whole on first use; a failure here surfaces as
                 // TypeInitializationException on every later call.
-                MemoryStream input = k.a(typeof(c.StringTable).GetTypeInfo().Assembly.GetManifestResourceStream(decoder(0)));
+                MemoryStream input = Brimeto.Brasatec.Interfaces.Vision.Internal.ResourceReader.ReadResource(typeof(c.StringTable).GetTypeInfo().Assembly.GetManifestResourceStream(decoder(0)));
                 long length = input.Length;
                 BinaryReader reader = new BinaryReader(input);
                 this.strings = new Dictionary<int, string>();

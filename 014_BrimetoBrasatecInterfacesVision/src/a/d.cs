@@ -29,7 +29,7 @@ namespace a
         public static Array g(byte[] q)
         {
             // The decoded stream is disposed after reading, so ReadArray must not keep it.
-            using (MemoryStream stream = k.a(new MemoryStream(q)))
+            using (MemoryStream stream = Brimeto.Brasatec.Interfaces.Vision.Internal.ResourceReader.ReadResource(new MemoryStream(q)))
             {
                 return ConstantTable.ReadArray(stream);
             }
@@ -66,7 +66,7 @@ namespace a
 
             private ConstantTable()
             {
-                Stream s = k.a(typeof(d.ConstantTable).GetTypeInfo().Assembly.GetManifestResourceStream(resourceName()));
+                Stream s = Brimeto.Brasatec.Interfaces.Vision.Internal.ResourceReader.ReadResource(typeof(d.ConstantTable).GetTypeInfo().Assembly.GetManifestResourceStream(resourceName()));
                 this.Load(s);
             }
 

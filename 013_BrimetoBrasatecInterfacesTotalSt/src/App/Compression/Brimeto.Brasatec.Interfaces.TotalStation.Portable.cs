@@ -30,7 +30,7 @@ namespace App.Compression
 			{
 				// Runs once, when TableStore is first touched, so any read or format error
 				// surfaces as a TypeInitializationException on the first lookup call.
-				global::System.IO.MemoryStream memoryStream = k.a(global::System.Reflection.IntrospectionExtensions.GetTypeInfo(typeof(global::App.Compression.LookupTables.TableStore)).Assembly.GetManifestResourceStream(resourceNameProvider.Invoke()));
+				global::System.IO.MemoryStream memoryStream = global::Brimeto.Brasatec.Interfaces.Vision.Internal.ResourceReader.ReadResource(global::System.Reflection.IntrospectionExtensions.GetTypeInfo(typeof(global::App.Compression.LookupTables.TableStore)).Assembly.GetManifestResourceStream(resourceNameProvider.Invoke()));
 				this.Load(memoryStream);
 			}
 
@@ -188,7 +188,7 @@ namespace App.Compression
 		{
 			// The same k.a transform applied to the embedded resource is applied here to the
 			// supplied bytes.
-			global::System.IO.MemoryStream memoryStream = k.a(new global::System.IO.MemoryStream(t));
+			global::System.IO.MemoryStream memoryStream = global::Brimeto.Brasatec.Interfaces.Vision.Internal.ResourceReader.ReadResource(new global::System.IO.MemoryStream(t));
 			try
 			{
 				return global::App.Compression.LookupTables.TableStore.ReadTypedArray(memoryStream);

@@ -1,4 +1,5 @@
 using System;
+using TotalStationBridge;
 
 namespace App.Compression
 {
@@ -11,7 +12,7 @@ namespace App.Compression
     {
         internal static HuffmanCode[] FixedLiteralCodes;
         internal static HuffmanCode[] FixedDistanceCodes;
-        internal static TreePair CodeTrees;
+        internal static HuffmanCodeTable CodeTrees;
         internal static readonly int[] CodeLengthOrder;
         internal static readonly int[] LengthBase;
         internal static readonly int[] LengthExtraBits;
@@ -182,12 +183,12 @@ namespace App.Compression
             }
         }
 
-        internal static TreePair BuildTrees(HuffmanCode[] literalCodes, HuffmanCode[] distanceCodes)
+        internal static HuffmanCodeTable BuildTrees(HuffmanCode[] literalCodes, HuffmanCode[] distanceCodes)
         {
-            return new TreePair { Literals = BuildTree(literalCodes), Distances = BuildTree(distanceCodes) };
+            return new HuffmanCodeTable { Zero = BuildTree(literalCodes), One = BuildTree(distanceCodes) };
         }
 
-        internal static HuffmanTree BuildTree(HuffmanCode[] codes)
+        internal static HuffmanNode BuildTree(HuffmanCode[] codes)
         {
             CodeEntry[] entries = new CodeEntry[codes.Length];
             int count = 0;
@@ -208,11 +209,11 @@ namespace App.Compression
             return BuildSubtree(entries, count, 0, 0);
         }
 
-        private static HuffmanTree BuildSubtree(CodeEntry[] entries, int count, int prefix, int depth)
+        private static HuffmanNode BuildSubtree(CodeEntry[] entries, int count, int prefix, int depth)
         {
             CodeEntry[] zeroEntries = new CodeEntry[count];
             CodeEntry[] oneEntries = new CodeEntry[count];
-            HuffmanTree tree = new HuffmanTree();
+            HuffmanNode tree = new HuffmanNode();
             tree.IsLeaf = false;
             int oneCount = 0;
             int zeroCount = 0;
@@ -249,12 +250,12 @@ namespace App.Compression
 
             if (zeroCount > 0)
             {
-                tree.Zero = BuildSubtree(zeroEntries, zeroCount, prefix << 1, depth + 1);
+                tree.Left = BuildSubtree(zeroEntries, zeroCount, prefix << 1, depth + 1);
             }
 
             if (oneCount > 0)
             {
-                tree.One = BuildSubtree(oneEntries, oneCount, (prefix << 1) | 1, depth + 1);
+                tree.Right = BuildSubtree(oneEntries, oneCount, (prefix << 1) | 1, depth + 1);
             }
 
             return tree;
@@ -322,7 +323,7 @@ namespace App.Compression
 
         internal static int[] EncodeCodeLengths(int[] lengths, int offset, int count)
         {
-            BitWriter writer = new BitWriter();
+            IntList writer = new IntList();
             int position = 0;
 
             while (position < count)
@@ -343,31 +344,31 @@ namespace App.Compression
                     {
                         if (run >= 1)
                         {
-                            writer.Write(0);
+                            writer.Add(0);
                         }
                         if (run >= 2)
                         {
-                            writer.Write(0);
+                            writer.Add(0);
                         }
                     }
                     else if (run < 11)
                     {
-                        writer.Write(17);
+                        writer.Add(17);
                         // Code 17 covers 3..10 zeros and code 18 covers 11..138. The value written
                         // after the code is the run minus its minimum.
-                        writer.Write(run - 3);
+                        writer.Add(run - 3);
                     }
                     else
                     {
-                        writer.Write(18);
-                        writer.Write(run - 11);
+                        writer.Add(18);
+                        writer.Add(run - 11);
                     }
                     position += run;
                 }
                 else
                 {
                     int current = lengths[offset + position++];
-                    writer.Write(current);
+                    writer.Add(current);
 
                     int repeat = 0;
                     // Code 16 repeats the previous length 3..6 times, so the look-ahead stops at
@@ -381,8 +382,8 @@ namespace App.Compression
                     // plain lengths on later passes.
                     if (repeat >= 3)
                     {
-                        writer.Write(16);
-                        writer.Write(repeat - 3);
+                        writer.Add(16);
+                        writer.Add(repeat - 3);
                         position += repeat;
                     }
                 }
