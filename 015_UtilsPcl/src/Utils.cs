@@ -45,25 +45,6 @@ namespace Utils.Pcl
 	}
 
     /// <summary>
-    /// 距离类型。
-    /// </summary>
-	public enum DistanceType
-    {
-        /// <summary>
-        /// 米。
-        /// </summary>
-		Meter,
-        /// <summary>
-        /// 英尺。
-        /// </summary>
-		Feet,
-        /// <summary>
-        /// 美制英尺。
-        /// </summary>
-		FeetUS
-	}
-
-    /// <summary>
     /// 气压类型。
     /// </summary>
 	public enum PressureType

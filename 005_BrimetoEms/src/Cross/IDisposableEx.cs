@@ -1,0 +1,11 @@
+using System;
+
+namespace Brimeto.Ems.Cross
+{
+    /// <summary>
+    /// Disposable through DisposableObject, which releases managed and unmanaged resources once.
+    /// </summary>
+    public interface IDisposableEx : IDisposable
+    {
+    }
+}
