@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using Brimeto.Ems.Cross.Mathematic;
+using Brimeto.Ems.Definition;
 using Brimeto.Ems.Units;
 using Xunit;
 
@@ -7,6 +9,40 @@ namespace Tests.Ems
 {
     public class CoreRulesTests
     {
+        private static GnssPositionReading Fix(double lat, double lon, double height, double east)
+        {
+            return new GnssPositionReading(DateTimeOffset.UnixEpoch, true)
+            {
+                Latitude = lat, Longitude = lon, Height = height, PDOP = 2,
+                East = east, North = 1000, Elevation = height, SolutionType = "RTKFixed",
+            };
+        }
+
+        [Fact]
+        public void AverageOfFixes()
+        {
+            var fixes = new List<IGnssPositionReading> { Fix(30.1, 120.1, 10, 500), Fix(30.2, 120.2, 11, 501), Fix(30.3, 120.3, 15, 505) };
+            IGnssPositionReading mean = fixes.Average();
+            // (30.1 + 30.2 + 30.3) / 3 = 30.2, (10 + 11 + 15) / 3 = 12, (500 + 501 + 505) / 3 = 502.
+            Assert.Equal(30.2, mean.Latitude, 9);
+            Assert.Equal(120.2, mean.Longitude, 9);
+            Assert.Equal(12, mean.Height, 9);
+            Assert.Equal(502, mean.East, 9);
+            Assert.Equal(2, mean.PDOP, 9);
+            Assert.Equal(3, mean.NumOfEpochs);
+            // One fix without grid coordinates leaves the averaged ones unknown.
+            fixes.Add(Fix(30.4, 120.4, 12, double.NaN));
+            Assert.True(double.IsNaN(fixes.Average().East));
+        }
+
+        [Fact]
+        public void DistanceBetweenFixesGivenInDegrees()
+        {
+            // One degree of longitude on the equator: 6378137 m x pi / 180 = 111319.49 m.
+            double d = Fix(0, 0, 0, 0).DistanceFrom(Fix(0, 1, 0, 0));
+            Assert.Equal(111319.49, d, 2);
+        }
+
         [Fact]
         public void UnitConversions()
         {
@@ -18,6 +54,17 @@ namespace Tests.Ems
             Assert.Equal(3280.8399, UnitMethods.ConvertToDoubleFromMeter(DistanceType.Feet, 1000, 4));
             Assert.Equal(3280.8333, UnitMethods.ConvertToDoubleFromMeter(DistanceType.FeetUS, 1000, 4));
             Assert.Equal(12.3457, UnitMethods.ConvertToDoubleFromMeter(DistanceType.Meter, 12.34567, 4));
+        }
+
+        [Fact]
+        public void OnlyTwoHundredCodesAreSuccess()
+        {
+            Assert.True(ReturnCode.Ok.IsSuccess());
+            Assert.True(ReturnCode.Ok_Accepted.IsSuccess());
+            Assert.True(ReturnCode.SuccessSync.IsSuccess());
+            Assert.False(ReturnCode.None.IsSuccess());
+            Assert.False(ReturnCode.Error_BadRequest.IsSuccess());
+            Assert.False(ReturnCode.ServiceNotStarted.IsSuccess());
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Brimeto.Ems.Cross;
+using Brimeto.Ems.Units;
 
 namespace Brimeto.Ems.Definition
 {
@@ -131,8 +132,8 @@ namespace Brimeto.Ems.Definition
         public static double DistanceFrom(this IGnssPositionReading current, IGnssPositionReading other)
         {
             // Great-circle angle from the spherical law of cosines. Math.Sin and Math.Cos take
-            // radians, so the coordinates are used here as radians.
-            double rad = Math.Acos(Math.Sin(current.Latitude) * Math.Sin(other.Latitude) + Math.Cos(current.Latitude) * Math.Cos(other.Latitude) * Math.Cos(other.Longitude - current.Longitude));
+            // radians, so the coordinates, in degrees, are converted first.
+            double rad = Math.Acos(Math.Sin(current.Latitude.ToRadian()) * Math.Sin(other.Latitude.ToRadian()) + Math.Cos(current.Latitude.ToRadian()) * Math.Cos(other.Latitude.ToRadian()) * Math.Cos((other.Longitude - current.Longitude).ToRadian()));
             // The angle is multiplied by the equatorial radius of 6378137 m; an angle of 0.001 rad
             // gives about 6378 m.
             return 6378137 * rad; //meters

@@ -1,8 +1,11 @@
 namespace Brimeto.Ems.Definition
 {
 	/// <summary>
-	/// Members are ordered from least to most usable, so comparisons like status &gt;= Connected
-	/// depend on this order.
+	/// Members 0 to 4 are ordered from least to most usable, so comparisons like status &gt;=
+	/// Connected depend on this order; NotInitialized and Charging came later and stand apart.
+	/// The other names are the driver's and the managers' words for the same states: before a
+	/// driver is loaded (NotInitialized), loaded but not connected (Disconnected), and refused
+	/// by the licence service (Unlicensed).
 	/// </summary>
 	public enum InstrumentStatus : byte
 	{
@@ -11,6 +14,12 @@ namespace Brimeto.Ems.Definition
 		Disconnected = 2,
 		Connected = 3,
 		Ready = 4,
+		NotInitialized = 5,
+		Charging = 6,
+		NotLoadDriver = NotInitialized,
+		Connecting = NotInitialized,
+		DriverLoaded = Disconnected,
+		LoadDriverFailed = Unlicensed,
 	}
 
 	public enum InternalOrExternal : byte
@@ -32,6 +41,7 @@ namespace Brimeto.Ems.Definition
 		ExternalRadio = 7,
 		RTXSatellite = 8,
 		SBASSatellite = 9,
+		Gprs = 10,
 	}
 
 	public enum MeasurementMode : int
@@ -44,6 +54,8 @@ namespace Brimeto.Ems.Definition
 	{
 		Angles = 0,
 		AnglesAndDistance = 1,
+		Store = 2,
+		Hz_VA_Distance = AnglesAndDistance,
 	}
 
 	public enum PositionProviderStatus : byte
@@ -52,6 +64,8 @@ namespace Brimeto.Ems.Definition
 		Enabled = 1,
 		Ready = 2,
 		OutOfService = 3,
+		Stopped = 4,
+		DataReceived = 5,
 	}
 
 	/// <summary>
@@ -75,6 +89,8 @@ namespace Brimeto.Ems.Definition
 		None = 0,
 		Battery = 1,
 		ExternalPower = 2,
+		Unknown = None,
+		External = ExternalPower,
 	}
 
 	/// <summary>
@@ -126,5 +142,22 @@ namespace Brimeto.Ems.Definition
 		FastStatic = 7,
 		Continue = 8,
 		Check = 9,
+		StaticFile = 10,
+		StaticPoint = StaticSingle,
+		SingleFreqGpsGnss = StaticSingle,
+		StopAndGo = StaticFile,
+	}
+
+	/// <summary>
+	/// The telescope face: face 1 is face left, face 2 face right.
+	/// </summary>
+	public enum FaceType : byte
+	{
+		Face1 = 0,
+		Face2 = 1,
+		F1 = Face1,
+		F2 = Face2,
+		Face_Left = Face1,
+		Face_Right = Face2,
 	}
 }

@@ -55,5 +55,30 @@ namespace Brimeto.Ems.Definition
 		Error_Cancelled = 518,
 		[Description("The operation data is not valid")]
 		Error_InvalidData = 519,
+
+		/// <summary>
+		/// The names the drivers and services use for the same outcomes.
+		/// </summary>
+		OK = Ok,
+		Success = Ok,
+		SuccessSync = Ok,
+		Pending = Ok_Accepted,
+		Failure = Error_OperationFailed,
+		OperationFailed = Error_OperationFailed,
+		ExecutionFailed = Error_OperationFailed,
+		InvalidOperation = Error_OperationFailed,
+		ExportError = Error_OperationFailed,
+		Exception = Error_Internal,
+		InvalidParameter = Error_Parameter,
+		InvalidParameters = Error_Parameter,
+		InvalidValue = Error_Parameter,
+		INVALID_PARAMETER_VALUE = Error_Parameter,
+		NotConnected = Error_NotConnected,
+		NotSupported = Error_NotSupportedOperation,
+		AlreadyDone = Error_DuplicateOperation,
+		AlreadyActive = Error_DuplicateOperation,
+		InvalidConfiguration = Error_NotReady,
+		ServiceNotStarted = Error_NotReady,
+		ServiceMethodNotFinished = Error_NotReady,
 	}
 }

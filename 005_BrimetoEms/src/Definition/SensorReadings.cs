@@ -142,5 +142,6 @@ namespace Brimeto.Ems.Definition
 		Orientation = 3,
 		Gyroscope = 4,
 		Gnss = 1001,
+		AndroidInternalGps = 1002,
 	}
 }

@@ -23,5 +23,6 @@ namespace Brimeto.Ems.Geometries
 		TIN = 16,
 		Circle = 17,
 		Arc = 18,
+		Line = LineString,
 	}
 }

@@ -22,7 +22,10 @@ namespace Brimeto.Ems.Lsi
         OrientatedNEH = 8,
         OrientatedNEE,
         Itrf08XYZ,
-        Itrf08LLH
+        Itrf08LLH,
+        Geodetic = ReferenceGlobalLLH,
+        GeodeticGrid = 12,
+        Grid = 13,
     }
 
     /// <summary>

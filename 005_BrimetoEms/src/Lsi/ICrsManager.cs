@@ -12,6 +12,7 @@ namespace Brimeto.Ems.Lsi
         Ellipsoid Wgs84Ellipsoid { get; }
         Datum Wgs84Datum { get; }
         string CustomizedSystem { get; }
+        string GeodataDirPath { get; }
 
         IReadOnlyList<Ellipsoid> EllipsoidList { get; }
         IReadOnlyList<Datum> DatumList { get; }

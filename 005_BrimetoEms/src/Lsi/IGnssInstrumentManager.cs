@@ -14,7 +14,7 @@ namespace Brimeto.Ems.Lsi
     /// surveys; progress and state come through the events.
     /// </summary>
     [Code(Developers.Jianlin)]
-    public  interface IGnssInstrumentManager : IManager
+    public  interface IGnssInstrumentManager : IInstrumentManager
     {
         event Action<GnssSurveyState> SurveyStateChanged;
         event Action<int> OnDownloadFileProgress;
@@ -22,6 +22,8 @@ namespace Brimeto.Ems.Lsi
         event Action<StaticLogInfo> OnLogInfoUpdate;
         event Action<IReadOnlyList<SatelliteDetails>> OnSatellitesUpdate;
         event Action<ReferenceStation> OnReferenceStationUpdate;
+        event Action<DatumRtcmParameters> OnDatumRtcmParametersUpdate;
+        event Action<DatumRtcmGridResiduals> OnDatumRtcmGridResidualsUpdate;
 
         /// <summary>
         /// Most parameters matter only for some link types. Defaults of -1, empty strings or NONE
@@ -58,11 +60,15 @@ namespace Brimeto.Ems.Lsi
         /// The interval and duration set how the static log is recorded; the antenna height is read
         /// together with measureMethod, one of MeasurementMethod.
         /// </summary>
-        Task<ReturnCode> StartStaticSurvey(SurveyType type, string name, string code, double interval, int duration, double antennaHeight, string measureMethod);
-        Task<ReturnCode> BeginPointOccupation(string name, string code, double antennaHeight, string measureMethod);
-        Task<ReturnCode> EndPointOccupation(string name, string code, double antennaHeight, string measureMethod);
+        Task<ReturnCode> StartStaticSurvey(SurveyType type, string name, string code, double interval, int duration, double antennaHeight, string measureMethod, string filePath = "", string fileName = "");
+        Task<ReturnCode> BeginPointOccupation(string name, string code, double antennaHeight, string measureMethod, string filePath = "", string fileName = "");
+        Task<ReturnCode> EndPointOccupation(string name, string code, double antennaHeight, string measureMethod, string filePath = "", string fileName = "");
         Task<ReturnCode> StopStaticSurvey();
         Task<ReturnCode> StartStaticCheck();
+        Task<ReturnCode> ContinueStaticLogSession();
+        bool IsContinueFastStatic { get; }
+        Task<ReturnCode> DisconnectCorrectionSourceAsync(LinkParameterType linkParameterType);
+        void DisconnectCorrectionSource(LinkParameterType linkParameterType);
 
         Task<ReturnCode> DeleteAllFiles();
         Task<IReadOnlyList<ReceiverFileInfo>> GetReceiverFileInfos();              
@@ -76,6 +82,15 @@ namespace Brimeto.Ems.Lsi
 
         Task<GNSSRadio> GetRadioParamters();                                        
         GNSSRadio GetInternalRadioSupportedItems(string protocol);
+        IEnumerable<string> ListSupportedRadioModes();
+        void GetInternalRadioRelatedParameters(string protocol, out GNSSRadio gnssRadio,
+            out IEnumerable<int> supportedSpeedRates, out IEnumerable<double> supportedPowers, out IEnumerable<string> supportedSensitivities);
+        IEnumerable<int> ListSupportedSpeedRates(string protocol);
+        IEnumerable<double> ListSupportedOutputPowerModes(string protocol);
+        IEnumerable<string> ListSupportedSensitivityModes(string protocol);
+        List<RadioChannel> GetRadioChannel(GnssInstrumentCapability cap);
+        Task<ReturnCode> SetInternalRadioParameters(GNSSRadio gnssRadio);
+        bool SetAntenna(int id, string serialNumber);
         
         /// <summary>
         /// Mount points are read over the given link before StartRtk, which then takes one of them

@@ -8,6 +8,7 @@ using Brimeto.Ems.Base.Interfaces;
 using Brimeto.Ems.Io.RoadXML;
 using Brimeto.Ems.Definition;
 using Brimeto.Ems.Definition.Enums;
+using Brimeto.Ems.Units;
 
 namespace Brimeto.Ems.Lsi
 {
@@ -32,13 +33,14 @@ namespace Brimeto.Ems.Lsi
         /// Passing true lists ImportDirectory, and false lists ExportDirectory.
         /// </summary>
         IEnumerable<string> ListFiles(bool importOrExport, string serachPattern = "*.*");
+        IEnumerable<string> ListFiles(string path, string serachPattern = "*.*");
 
         /// <summary>
         /// sourceSrid, isWgs84 and isFromLlh describe the source coordinates so they can be
         /// converted into the dataset's SRID.
         /// </summary>
         Task<ImportExportResult> ImportFromAsync(string name, IDataSetMetadata toDataset, int sourceSrid,
-            bool isWgs84, bool isFromLlh, IImporter importer, ImportMode mode, CancellationToken ct);
+            bool isWgs84, bool isFromLlh, IImporter importer, ImportMode mode, CancellationToken ct, DistanceType distanceType = DistanceType.Meter);
 
         Task<ImportExportResult> ExportToAsync(string name, IDataSetMetadata fromDataset, int targetSrid,
             ICrs crsDefault, IExporter exporter, ExportMode mode, CancellationToken ct);
@@ -48,9 +50,10 @@ namespace Brimeto.Ems.Lsi
         /// crsDefault is used alongside targetSrid.
         /// </summary>
         Task<ImportExportResult> ExportToAsync(string name, Func<IGeoFeature, bool> predicate, int targetSrid,
-            ICrs crsDefault, IExporter exporter, ExportMode mode, CancellationToken ct);
+            ICrs crsDefault, IExporter exporter, ExportMode mode, CancellationToken ct, DistanceType distanceType = DistanceType.Meter);
 
         ReturnCode ExportStaticSurveyReport(string name, string ext, string content);
+        ReturnCode ExportStaticSurveyReport(string name, string content);
         ReturnCode ImportRoadXml(string name, out BrimetoRoad tr);
         ReturnCode ExportRoadXml(string name, BrimetoRoad tr);
 

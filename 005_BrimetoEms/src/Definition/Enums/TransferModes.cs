@@ -4,6 +4,7 @@ namespace Brimeto.Ems.Definition.Enums
 	{
 		SkipErrors = 0,
 		StopOnError = 1,
+		All = 2,
 	}
 
 	/// <summary>
@@ -14,5 +15,6 @@ namespace Brimeto.Ems.Definition.Enums
 	{
 		SkipErrors = 0,
 		ErrorRollBack = 1,
+		Index = 2,
 	}
 }

@@ -1,0 +1,10 @@
+namespace Brimeto.Ems.Definition
+{
+    /// <summary>
+    /// What a total-station measurement takes.
+    /// </summary>
+    public class OpticalMeasureParam
+    {
+        public MeasurementType MeasurementType { get; set; }
+    }
+}
