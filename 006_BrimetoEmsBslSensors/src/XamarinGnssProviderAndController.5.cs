@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Brimeto.Ems.Cross;
-using Brimeto.Ems.Cross.Log;
 using Brimeto.Ems.Bsi.Sensors;
 using Brimeto.Ems.Definition;
 using Brimeto.Brasatec;

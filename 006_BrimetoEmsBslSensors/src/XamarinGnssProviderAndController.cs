@@ -9,7 +9,6 @@ using System.Threading.Tasks;
 using System.Collections.Generic;
 using Brimeto.Ems.Units;
 using Brimeto.Ems.Cross;
-using Brimeto.Ems.Cross.Log;
 using Brimeto.Ems.Definition;
 using Brimeto.Ems.Bsi.Sensors;
 using Brimeto.Ems.Cross.Extension;

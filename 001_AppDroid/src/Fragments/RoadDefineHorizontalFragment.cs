@@ -19,7 +19,7 @@ using Services.Pcl.Roads;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using Brimeto.Ems.Cross.Log;
+using Brimeto.Ems.Cross;
 using Utils.Pcl.Const;
 using Utils.Pcl.Methods;
 using Newtonsoft.Json;
@@ -716,7 +716,7 @@ namespace App.Droid.Fragments
 			}
 			catch (Exception ex)
 			{
-				Logger.Log(this).Error(ex.ToString());
+				this.Logger().Error(ex.ToString());
 			}
 		}
 
@@ -887,7 +887,7 @@ namespace App.Droid.Fragments
 			}
 			catch (Exception ex)
 			{
-				Logger.Log(this).Error(ex.ToString());
+				this.Logger().Error(ex.ToString());
 			}
 		}
 
@@ -1101,7 +1101,7 @@ namespace App.Droid.Fragments
 			}
 			catch (Exception ex)
 			{
-				Logger.Log(this).Error(ex.ToString());
+				this.Logger().Error(ex.ToString());
 			}
 		}
 	}

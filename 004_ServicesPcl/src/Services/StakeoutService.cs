@@ -14,7 +14,7 @@ using Brimeto.Ems.Base;
 using System.Composition;
 using Services.Pcl.Interface;
 using Brimeto.Ems.Cross.Types;
-using Brimeto.Ems.Cross.Log;
+using Brimeto.Ems.Cross;
 using Brimeto;
 using Brimeto.Ems.Cross.Mathematic;
 using Services.Pcl.Utils;
