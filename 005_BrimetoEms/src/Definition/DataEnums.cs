@@ -58,4 +58,39 @@ namespace Brimeto.Ems.Definition
 		CS = 0,
 		Transverse = 1,
 	}
+
+	public enum TransitionType
+	{
+		Clothoid = 0,
+	}
+
+	/// <summary>
+	/// How a point was made; the names are written as they are into job XML. Unknown is zero, the
+	/// value a name that cannot be parsed leaves.
+	/// </summary>
+	public enum PointCreationType
+	{
+		Unknown = 0,
+		Coordinates,
+		CogoCalculated,
+		FromABaseline,
+		DistanceDistanceIntersection,
+		BearingAndDistanceFromAPoint,
+		BearingDistancePointIntersection,
+		TurnedAngleAndDistance,
+		Resection,
+		DirectReading,
+		AngleOnly,
+		AngleOffset,
+		HorizontalAngleOffset,
+		VerticalAngleOffset,
+		DistanceOffset,
+		GpsStaticObservation,
+		GpsStakeOutObservation,
+		GpsRTKControlPoint,
+		GpsContinuousTimePoint,
+		GpsContinuousDistancePoint,
+		GpsContinuousOffsetLeftPoint,
+		GpsContinuousOffsetRightPoint,
+	}
 }
