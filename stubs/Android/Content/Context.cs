@@ -1,0 +1,113 @@
+// Stand-in for Android.Content: the context of the app's components, and the intent that starts an activity.
+using System;
+using System.Collections.Generic;
+using Android.App;
+using Android.Content.PM;
+using Android.Content.Res;
+using Android.Views;
+using Android.Views.InputMethods;
+
+namespace Android.Content
+{
+    public class Context : Java.Lang.Object
+    {
+        public const string LayoutInflaterService = "layout_inflater";
+        public const string InputMethodService = "input_method";
+
+        public virtual Resources Resources => Resources.Application;
+
+        public virtual Context ApplicationContext => Application.Context;
+
+        public virtual ApplicationInfo ApplicationInfo { get; } = new ApplicationInfo { NativeLibraryDir = AppContext.BaseDirectory };
+
+        public string GetString(int resId)
+        {
+            return Resources.GetString(resId);
+        }
+
+        public virtual Java.Lang.Object GetSystemService(string name)
+        {
+            switch (name)
+            {
+                case LayoutInflaterService: return LayoutInflater.From(this);
+                case InputMethodService: return new InputMethodManager();
+                default: return null;
+            }
+        }
+
+        public virtual void StartActivity(Intent intent)
+        {
+            ActivityThread.Start(this, intent, -1, null);
+        }
+    }
+
+    [Flags]
+    public enum ActivityFlags
+    {
+        NewTask = 0x10000000,
+        SingleTop = 0x20000000,
+        ClearTop = 0x4000000,
+    }
+
+    public class Intent : Java.Lang.Object
+    {
+        private readonly Dictionary<string, string> extras = new Dictionary<string, string>();
+
+        public Intent()
+        {
+        }
+
+        public Intent(Context packageContext, Type type)
+        {
+            Component = type;
+        }
+
+        /// <summary>The activity class that the intent starts.</summary>
+        public Type Component { get; }
+
+        public ActivityFlags Flags { get; set; }
+
+        public Intent PutExtra(string name, string value)
+        {
+            extras[name] = value;
+            return this;
+        }
+
+        public string GetStringExtra(string name)
+        {
+            string value;
+            return extras.TryGetValue(name, out value) ? value : null;
+        }
+
+        public Intent SetFlags(ActivityFlags flags)
+        {
+            Flags = flags;
+            return this;
+        }
+    }
+}
+
+namespace Android.Content.PM
+{
+    public enum ScreenOrientation
+    {
+        Unspecified = -1,
+        Landscape = 0,
+        Portrait = 1,
+    }
+
+    [Flags]
+    public enum ConfigChanges
+    {
+        Locale = 0x4,
+        KeyboardHidden = 0x20,
+        Orientation = 0x80,
+        ScreenSize = 0x400,
+        LayoutDirection = 0x2000,
+    }
+
+    public class ApplicationInfo : Java.Lang.Object
+    {
+        public string NativeLibraryDir { get; set; }
+    }
+}
