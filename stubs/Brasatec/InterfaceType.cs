@@ -16,6 +16,8 @@ namespace Brimeto.Brasatec
         public static readonly InterfaceType PpmCorrectionParameter = new InterfaceType("PpmCorrectionParameter");
         public static readonly InterfaceType Pressure = new InterfaceType("Pressure");
         public static readonly InterfaceType Authentication = new InterfaceType("Authentication");
+        public static readonly InterfaceType Calibration = new InterfaceType("Calibration");
+        public static readonly InterfaceType Joystick = new InterfaceType("Joystick");
 
         private readonly string name;
 

@@ -15,6 +15,13 @@ namespace TotalStationBridge
     {
         private readonly IAutolockCalibrationProxy _autolockCalibration;
 
+        public AutolockCalibrationAdapter(ProxySensor sensor, IAutolockCalibrationProxy calibration)
+        {
+            _autolockCalibration = calibration;
+            _stepMapper = new StepMapper();
+            _listeners = new ListenerBridgeContainer<CalibrationStepChangedEventArgs, CalibrationStepChangedListener>(sensor, calibration.addCalibrationStepChangedListener, calibration.removeCalibrationStepChangedListener);
+        }
+
         /// <summary>
         /// Each subscription also hands the step mapper to the shared listener, so step change
         /// events arrive as mapped steps.

@@ -18,6 +18,13 @@ namespace TotalStationBridge
         /// proxy.
         /// </summary>
         private readonly IAutolockAutomaticCalibrationProxy _autolockCalibrationAutomatic;
+
+        public AutolockCalibrationAutomaticAdapter(ProxySensor sensor, IAutolockAutomaticCalibrationProxy calibration)
+        {
+            _autolockCalibrationAutomatic = calibration;
+            _stepMapper = new StepMapper();
+            _listeners = new ListenerBridgeContainer<CalibrationStepChangedEventArgs, CalibrationStepChangedListener>(sensor, calibration.addCalibrationStepChangedListener, calibration.removeCalibrationStepChangedListener);
+        }
         private readonly StepMapper _stepMapper;
         private List<ICalibrationStep> _steps;
         private ICalibrationStepVector _calibrationSteps;

@@ -1,3 +1,4 @@
+using ResourceStrings = TotalStationBridge.StringTable;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -14,6 +14,13 @@ namespace TotalStationBridge
     internal partial class CompensatorCalibrationAdapter : CompensatorCalibration
     {
         private readonly ITiltCompensatorCalibrationProxy _tiltCompensatorCalibration;
+
+        public CompensatorCalibrationAdapter(ProxySensor sensor, ITiltCompensatorCalibrationProxy calibration)
+        {
+            _tiltCompensatorCalibration = calibration;
+            _stepMapper = new StepMapper();
+            _listeners = new ListenerBridgeContainer<CalibrationStepChangedEventArgs, CalibrationStepChangedListener>(sensor, calibration.addCalibrationStepChangedListener, calibration.removeCalibrationStepChangedListener);
+        }
 	    private readonly StepMapper _stepMapper;
         private readonly ListenerBridgeContainer<CalibrationStepChangedEventArgs, CalibrationStepChangedListener> _listeners;
 

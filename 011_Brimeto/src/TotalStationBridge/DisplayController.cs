@@ -73,7 +73,7 @@ namespace TotalStationBridge
 			// created an element.
 			IDisplayElement element = null;
 			if (type == DisplayElementType.Text)
-				element = new TextDisplayElement(proxyDisplayElement, DisplayElementType.Text);
+				element = new DisplayTextElement(proxyDisplayElement, DisplayElementType.Text);
 
 			return element;
 		}

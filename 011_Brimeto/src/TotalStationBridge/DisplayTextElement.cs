@@ -1,5 +1,6 @@
 using Brimeto.Brasatec;
 using Brimeto.Brasatec.DriverProxy.TotalStation.Wrapper;
+using Interfaces = Brimeto.Brasatec.Interfaces;
 
 namespace TotalStationBridge
 {

@@ -23,6 +23,11 @@ namespace TotalStationBridge
         /// <summary>
         /// Has an empty body; calling it leaves the wrapper's state as it is.
         /// </summary>
+        protected int ProductSpecificFeatures(int feature)
+        {
+            return ProxyObject.productSpecificFeatures(feature);
+        }
+
         public void UpdateFromProxy()
         {
         }

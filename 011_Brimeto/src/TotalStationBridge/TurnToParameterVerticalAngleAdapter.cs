@@ -1,3 +1,4 @@
+using ConstantTable = TotalStationBridge.FlagSource;
 using Brimeto.Brasatec.Interfaces;
 using Brimeto.Brasatec.DriverCommon;
 using Brimeto.Brasatec.DriverCommon.Interfaces.TotalStation;

@@ -10,6 +10,12 @@ namespace Brimeto.Brasatec.Interfaces.Vision.Camera
 		Measure,
 		Overview,
 		Panorama,
-		Plummet
+		Plummet,
+		WIDE_ANGLE,
+		NARROW_ANGLE,
+		LASERPOINTER,
+		UNKONWN,
+		UNDEFINED,
+		Unknown
 	}
 }

@@ -20,6 +20,7 @@ namespace Brimeto.Brasatec.Interfaces.Vision.CaptureParameter
 		VideoResolution,
 		VideoQuality,
 		FrameRateMaximum,
-		PanoramaExposureMode
+		PanoramaExposureMode,
+		Zoom
 	}
 }

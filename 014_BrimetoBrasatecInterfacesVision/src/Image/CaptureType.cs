@@ -6,6 +6,7 @@ namespace Brimeto.Brasatec.Interfaces.Vision.Image
 	public enum CaptureType
 	{
 		Image,
-		ImageProperty
+		ImageProperty,
+		ImageOperator
 	}
 }

@@ -10,6 +10,11 @@ namespace Brimeto.Brasatec.Interfaces.Vision.Image
 		RgbaPixels32NoHeader,
 		RGB_Tiff,
 		Raw,
-		H264
+		H264,
+		Unknown,
+		YUV422,
+		RGB888,
+		ARGB8888,
+		Raw10
 	}
 }

@@ -10,6 +10,10 @@ namespace Brimeto.Brasatec.Interfaces.Vision.Image
 		Daylight,
 		Cloudy,
 		LightBulb,
-		Neon
+		Neon,
+		Preset,
+		AutoFollow,
+		AutoAfterTrigger,
+		AutoHold
 	}
 }

@@ -5,7 +5,7 @@ using Brimeto.ContractsProxy.Bridge;
 using Brimeto.Brasatec;
 using Brimeto.Brasatec.DriverCommon;
 using Brimeto.Brasatec.DriverProxy.Common.Bridge;
-using Brimeto.Brasatec.DriverProxy.Vision.Bridge.Features.Vision.BrasatecVision;
+using static Brimeto.Brasatec.DriverProxy.Vision.Bridge.Features.Vision.BrasatecVision;
 using Brimeto.Brasatec.DriverProxy.Vision.Wrapper;
 using Brimeto.Brasatec.DriverProxy.Vision.Wrapper.Capture;
 using Brimeto.Brasatec.Interfaces.Vision.Camera;
@@ -43,6 +43,16 @@ namespace App.Imaging
             return newCppCaptureParameters;
         }
 
+
+        private static ICaptureParameterProxy ToNativeCaptureParameter(ICaptureParameter captureParameter)
+        {
+            var proxyObjectHolder = captureParameter as IProxyObjectHolder<ICaptureParameterProxy>;
+            if (proxyObjectHolder == null)
+            {
+                throw new BrasatecException(NameConstants.Sensor_Exception_InvalidCaptureParameterType, -1);
+            }
+            return proxyObjectHolder.ProxyObject;
+        }
         #endregion Static methods
 
         private readonly ProxySensor proxySensor;

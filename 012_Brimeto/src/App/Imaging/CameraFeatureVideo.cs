@@ -60,7 +60,7 @@ namespace App.Imaging
         /// </summary>
         public ICaptureParameter CreateCaptureParameter(CaptureParameterType type)
         {
-            return CameraAdapter.WrapCaptureParameter(ProxyObject.getCaptureParameter(CameraAdapter.CaptureParameterTypeMap.Map.MapKeyToValue(type)));
+            return CameraAdapter.CreateCaptureParameter(ProxyObject.getCaptureParameter(CameraAdapter.CaptureParameterTypeMap.Map.MapKeyToValue(type)));
         }
         
         /// <summary>

@@ -1,5 +1,6 @@
 namespace App.Imaging
 {
+    using Brimeto.Brasatec.DriverCommon;
     using Brimeto.ContractsProxy.Bridge;
     using Brimeto.Brasatec.DriverProxy.Common.Bridge;
     using Brimeto.Brasatec.DriverProxy.Vision.Wrapper;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Brimeto.ContractsProxy.Bridge;
 using Brimeto.Brasatec.DriverCommon;
 using Brimeto.Brasatec.DriverProxy.Common.Bridge;
-using Brimeto.Brasatec.DriverProxy.Vision.Bridge.Features.Vision.BrasatecVision;
+using static Brimeto.Brasatec.DriverProxy.Vision.Bridge.Features.Vision.BrasatecVision;
 using Brimeto.Brasatec.DriverProxy.Vision.Wrapper;
 using Brimeto.Brasatec.DriverProxy.Vision.Wrapper.Capture;
 using Brimeto.Brasatec.Interfaces.Vision.Camera;
@@ -134,7 +134,7 @@ namespace App.Imaging
         {
             // Only captures reporting the Image type are wrapped; any other capture type yields
             // null rather than an exception.
-            return captureObject.getCaptureType() == CaptureType.Image ? new ImageCapture(captureObject) : null;
+            return captureObject.getCaptureType() == CaptureTypeProxy.CaptureTypeProxyImageOperator ? new ImageCapture(captureObject) : null;
         }
 
         /// <summary>

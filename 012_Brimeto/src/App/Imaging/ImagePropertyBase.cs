@@ -1,3 +1,4 @@
+using Brimeto.Brasatec.DriverCommon;
 using Brimeto.ContractsProxy.Bridge;
 using Brimeto.Brasatec.DriverProxy.Common.Bridge;
 using Brimeto.Brasatec.DriverProxy.Vision.Wrapper;

@@ -384,7 +384,7 @@ namespace App.Imaging
         /// <summary>
         /// Image white balance type mappings.
         /// </summary>
-        private class WhiteBalanceMap : Brimeto.ContractsProxy.Bridge.MappingTable<WhiteBalanceMap, Brimeto.Brasatec.Interfaces.Vision.Image.WhiteBalanceType, WhiteBalanceTypeProxy>
+        private class WhiteBalanceMap : Brimeto.Brasatec.DriverCommon.MappingTable<WhiteBalanceMap, Brimeto.Brasatec.Interfaces.Vision.Image.WhiteBalanceType, WhiteBalanceTypeProxy>
         {
             /// <summary>
             /// Fills the mapping table.
@@ -474,7 +474,7 @@ namespace App.Imaging
         /// <summary>
         /// internal class to maintain mapping structure.
         /// </summary>
-        private class FrameRateMap : Brimeto.ContractsProxy.Bridge.MappingTable<FrameRateMap, Brimeto.Brasatec.Interfaces.Vision.Video.FrameRate, FrameRateProxy>
+        private class FrameRateMap : Brimeto.Brasatec.DriverCommon.MappingTable<FrameRateMap, Brimeto.Brasatec.Interfaces.Vision.Video.FrameRate, FrameRateProxy>
         {
             /// <summary>
             /// Fills the mapping table.

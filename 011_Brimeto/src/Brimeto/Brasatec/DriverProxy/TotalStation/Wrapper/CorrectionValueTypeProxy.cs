@@ -26,6 +26,11 @@ namespace Brimeto.Brasatec.DriverProxy.TotalStation.Wrapper
         /// Tiltsensor offset, it is stored in the XX poperty of the tracker correction
         /// structure. Only supported by instruments with a tiltsensor.
         /// </summary>
-        IT_TiltOffset = 4
+        IT_TiltOffset = 4,
+        CORRECTION_TYPE_OPTICAL_COLLIMATION = IT_OpticalCollimation,
+        CORRECTION_TYPE_TRUNNION_AXIS = IT_TrunnionAxisError,
+        CORRECTION_TYPE_TRACKER_COLLIMATION = IT_TrackerCollimation,
+        CORRECTION_TYPE_GREEN_HIGH_POWER_LASER_COLLIMATION = IT_GreenHighPowerLaserCollimationError,
+        CORRECTION_TYPE_TILT_OFFSET = IT_TiltOffset
     }
 }

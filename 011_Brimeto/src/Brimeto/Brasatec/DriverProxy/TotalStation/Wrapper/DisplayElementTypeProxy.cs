@@ -8,6 +8,7 @@ namespace Brimeto.Brasatec.DriverProxy.TotalStation.Wrapper
         /// <summary>
         /// Text.
         /// </summary>
-        DET_Text = 0
+        DET_Text = 0,
+        BRASATEC_DISPLAYELEMENTTYPE_TEXT = DET_Text
     }
 }

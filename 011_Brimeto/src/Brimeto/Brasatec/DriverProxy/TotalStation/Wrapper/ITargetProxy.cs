@@ -80,6 +80,12 @@ public class ITargetProxy : IDisposable {
   /// target kind and wraps the result in a non-owning proxy. It returns null when that kind does
   /// not apply and rethrows any recorded native error.
   /// </summary>
+  public virtual int productSpecificFeatures(int feature) {
+    int ret = NativeCallbacks.ITargetProxy_productSpecificFeatures(swigCPtr, feature);
+    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    return ret;
+  }
+
   public static IDirectReflexTargetProxy getDirectReflexTarget(ITargetProxy iObj) {
     IntPtr cPtr = NativeCallbacks.GetDirectReflexTarget(ITargetProxy.GetHandleRef(iObj));
     // A zero pointer means the target is not of this kind, so the caller gets null rather than an
@@ -181,6 +187,10 @@ public class ITargetProxy : IDisposable {
     IBrimetoActiveTrack360TargetProxy ret = (cPtr == IntPtr.Zero) ? null : new IBrimetoActiveTrack360TargetProxy(cPtr, false);
     if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
+  }
+
+  public IBrimetoMultiTrackTargetProxy getBrimetoMultiTrackTarget() {
+    return getBrimetoMultiTrackTarget(this);
   }
 
   public static IBrimetoMultiTrackTargetProxy getBrimetoMultiTrackTarget(ITargetProxy iObj) {

@@ -12,6 +12,8 @@ namespace Brimeto.Brasatec.DriverProxy.TotalStation.Wrapper
         /// <summary>
         /// Face 2.
         /// </summary>
-        IF_Face2 = 1
+        IF_Face2 = 1,
+        BRASATEC_INSTRUMENTFACE_LEFT = IF_Face1,
+        BRASATEC_INSTRUMENTFACE_RIGHT = IF_Face2
     }
 }

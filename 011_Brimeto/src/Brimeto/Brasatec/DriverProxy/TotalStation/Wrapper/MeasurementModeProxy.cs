@@ -12,6 +12,8 @@ namespace Brimeto.Brasatec.DriverProxy.TotalStation.Wrapper
         /// <summary>
         /// Coarse measurement.
         /// </summary>
-        MM_Coarse = 1
+        MM_Coarse = 1,
+        Standard = MM_Fine,
+        Fast = MM_Coarse
     }
 }

@@ -12,6 +12,8 @@ namespace Brimeto.Brasatec.DriverProxy.TotalStation.Wrapper
         /// <summary>
         /// Measurent mode (Integer cast of TSC.TSCTypes.MeasurementMode).
         /// </summary>
-        MPT_Mode = 1
+        MPT_Mode = 1,
+        ParameterDistancePrecision = MPT_DistancePrecision,
+        ParameterMeasurementMode = MPT_Mode
     }
 }

@@ -23,6 +23,9 @@ namespace Brimeto.Brasatec.DriverProxy.TotalStation.Wrapper
         /// measurements (a measurement cancel was requested but no matching
         /// Cancelled event has been called yet).
         /// </summary>
-        MS_Cancelling = 2
+        MS_Cancelling = 2,
+        Measuring = MS_Measuring,
+        Idle = MS_NotMeasuring,
+        Finished = 3
     }
 }

@@ -12,6 +12,8 @@ namespace Brimeto.Brasatec.DriverProxy.TotalStation.Wrapper
     /// <summary>
     /// This corresponds to TSC.Measurement.Technology.Distance
     /// </summary>
-        MT_AnglesAndDistance = 1
+        MT_AnglesAndDistance = 1,
+        Planar = MT_Angles,
+        ThreeDimensional = MT_AnglesAndDistance
     }
 }

@@ -12,6 +12,8 @@ namespace Brimeto.Brasatec.DriverProxy.TotalStation.Wrapper
         /// <summary>
         /// Coarse and fine.
         /// </summary>
-        SM_CoarseAndFine = 1
+        SM_CoarseAndFine = 1,
+        TREE = 2,
+        WINDOW = 3
     }
 }

@@ -67,6 +67,12 @@ public class IFrameDecoderProxy : IDisposable {
     if (VisionNativeMethods.PendingExceptionStore.Pending) throw VisionNativeMethods.PendingExceptionStore.TakePendingException();
   }
 
+  public virtual int DecodeFrame(byte[] frame, byte[] image) {
+    int ret = VisionNativeMethods.CSharp_IFrameDecoderProxy_DecodeFrame(swigCPtr, frame, frame.Length, image, image.Length);
+    if (VisionNativeMethods.PendingExceptionStore.Pending) throw VisionNativeMethods.PendingExceptionStore.TakePendingException();
+    return ret;
+  }
+
   public virtual void CloseDecoder() {
     VisionNativeMethods.CSharp_IFrameDecoderProxy_CloseDecoder(swigCPtr);
     if (VisionNativeMethods.PendingExceptionStore.Pending) throw VisionNativeMethods.PendingExceptionStore.TakePendingException();

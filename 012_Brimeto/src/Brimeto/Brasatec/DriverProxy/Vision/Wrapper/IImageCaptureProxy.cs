@@ -67,6 +67,12 @@ public class IImageCaptureProxy : ICaptureProxy {
     return ret;
   }
 
+  public virtual int getStream(byte[] buffer) {
+    int ret = VisionNativeMethods.CSharp_IImageCaptureProxy_getStream(swigCPtr, buffer, buffer.Length);
+    if (VisionNativeMethods.PendingExceptionStore.Pending) throw VisionNativeMethods.PendingExceptionStore.TakePendingException();
+    return ret;
+  }
+
   public virtual uint getWidth() {
     uint ret = VisionNativeMethods.CSharp_IImageCaptureProxy_getWidth(swigCPtr);
     if (VisionNativeMethods.PendingExceptionStore.Pending) throw VisionNativeMethods.PendingExceptionStore.TakePendingException();

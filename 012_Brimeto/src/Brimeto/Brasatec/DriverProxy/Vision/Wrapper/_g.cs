@@ -38,6 +38,12 @@ namespace Brimeto.Brasatec.DriverProxy.Vision.Wrapper
         /// Raw H.264 pixels
         /// </summary>
         IFT_H264 = 5,
+        ImageFormatTypeProxyJpeg = IFT_Jpeg,
+        ImageFormatTypeProxyUnknown = 6,
+        ImageFormatTypeProxyYUV422 = 7,
+        ImageFormatTypeProxyRGB888 = 8,
+        ImageFormatTypeProxyARGB8888 = 9,
+        ImageFormatTypeProxyRaw10 = 10,
     }
     
     /// <summary>
@@ -137,6 +143,21 @@ namespace Brimeto.Brasatec.DriverProxy.Vision.Wrapper
         /// Telescope relative to instrument
         /// </summary>
         IPT_TelescopeRelativeToInstrument = 17,
+        SerialNumber = IPT_SerialNumber,
+        Orientation = IPT_Orientation,
+        CalibrationDate = IPT_CalibrationDate,
+        Lens = IPT_Lens,
+        JpegSettings = IPT_JpegSettings,
+        Aperture = IPT_Aperture,
+        Exposure = IPT_Exposure,
+        WhiteBalance = IPT_WhiteBalance,
+        ExposureCompensation = IPT_ExposureCompensation,
+        Intrinsic = IPT_Intrinsic,
+        Distortion = IPT_Distortion,
+        IntrinsicImage = IPT_IntrinsicImage,
+        CameraSpecs = IPT_CameraSpecs,
+        CameraRelativeToTelescope = IPT_CameraRelativeToTelescope,
+        TelescopeRelativeToInstrument = IPT_TelescopeRelativeToInstrument,
     }
     
     /// <summary>
@@ -241,6 +262,10 @@ namespace Brimeto.Brasatec.DriverProxy.Vision.Wrapper
         ///  neon
         /// </summary>
         WBT_Neon = 4,
+        Preset = 5,
+        AutoFollow = 6,
+        AutoAfterTrigger = 7,
+        AutoHold = 8,
     }
     
     /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using App.Imaging;
+using Brimeto.Brasatec.DriverCommon;
 using Brimeto.ContractsProxy.Bridge;
 using Brimeto.Brasatec.DriverProxy.Common.Bridge;
 using Brimeto.Brasatec.DriverProxy.Vision.Wrapper;
@@ -52,7 +53,7 @@ namespace Brimeto.Brasatec.DriverProxy.Vision.Bridge.Features.Vision
             }
         }
 
-        public Brimeto.Brasatec.Interfaces.Vision.InterfaceType InterfaceType
+        public Brimeto.Brasatec.InterfaceType InterfaceType
         {
             get { return Brimeto.Brasatec.Interfaces.Vision.InterfaceTypeVision.Vision; }
         }

@@ -1,0 +1,9 @@
+namespace Brimeto.Brasatec.DriverProxy.Vision.Wrapper
+{
+    /// <summary>
+    /// The kinds of exposure.
+    /// </summary>
+    public enum ExposureTypeProxy
+    {
+    }
+}
