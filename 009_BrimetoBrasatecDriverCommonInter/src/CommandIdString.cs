@@ -1,6 +1,4 @@
-// Accessor of the assembly's string resources (CommandIdString.resx), which the first commit does
-// not hold: each lookup fails at run time with MissingManifestResourceException, and no text is
-// put in their place.
+// Accessor of the assembly's string resources (CommandIdString.resx).
 using System.Resources;
 
 namespace Brimeto.Brasatec.DriverCommon

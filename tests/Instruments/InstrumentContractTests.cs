@@ -62,8 +62,8 @@ namespace Tests.Instruments
             Assert.Equal(1.0, angles.VerticalAngle);
             angles.HorizontalAngle = 0.5;
             Assert.Equal(0.5, angles.HorizontalAngle);
-            // The message of the rejection is a hidden resource string, so only the rejection is checked.
-            Assert.ThrowsAny<Exception>(() => angles.VerticalAngle = 2.1);
+            var refused = Assert.Throws<ArgumentOutOfRangeException>(() => angles.VerticalAngle = 2.1);
+            Assert.Equal("VerticalAngle", refused.ParamName);
             Assert.Equal(1.0, angles.VerticalAngle);
         }
 
