@@ -33,10 +33,7 @@ public class ICommunicatorProxy : IDisposable {
         if (swigCMemOwn) {
           swigCMemOwn = false;
           BrimetoBrasatecCommonPINVOKE.delete_ICommunicatorProxy(swigCPtr);
-          lock (swigDirectorRefs) {
-            swigDirectorRefs[swigCPtr.Handle].Free();
-            swigDirectorRefs.Remove(swigCPtr.Handle);
-          }
+          lock (swigDirectorRefs) swigDirectorRefs.Remove(swigCPtr.Handle);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }

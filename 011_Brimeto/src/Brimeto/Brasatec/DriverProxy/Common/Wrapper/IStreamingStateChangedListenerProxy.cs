@@ -31,10 +31,7 @@ public class IStreamingStateChangedListenerProxy : IDisposable {
         if (swigCMemOwn) {
           swigCMemOwn = false;
           BrimetoBrasatecCommonPINVOKE.delete_IStreamingStateChangedListenerProxy(swigCPtr);
-          lock (swigDirectorRefs) {
-            swigDirectorRefs[swigCPtr.Handle].Free();
-            swigDirectorRefs.Remove(swigCPtr.Handle);
-          }
+          lock (swigDirectorRefs) swigDirectorRefs.Remove(swigCPtr.Handle);
         }
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }
