@@ -295,7 +295,14 @@ namespace Services.Pcl.Roads
         /// <summary>
         /// 构造元素模式
         /// </summary>
-        Element
+        Element,
+
+        /// <summary>
+        /// The names the road definition screens use for the same methods.
+        /// </summary>
+        impossible = None,
+        Intersection = PI,
+        hItemList = Element
     }
 
     /// <summary>
@@ -337,7 +344,9 @@ namespace Services.Pcl.Roads
         /// <summary>
         /// 右转弯
         /// </summary>
-        Right = 1
+        Right = 1,
+
+        Unknown = Line
     }
 
     #endregion

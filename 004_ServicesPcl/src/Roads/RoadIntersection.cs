@@ -209,12 +209,12 @@ namespace Services.Pcl.Roads
                     {
                         angleff += 360;
                     }
-                    // Unequal transitions (ej1 != ej2) add an asymmetric term. A deflection of 0
-                    // makes msin 0 and the division blow up.
+                    // Unequal transitions (ej1 != ej2) add an asymmetric term, of opposite sign in
+                    // T1 and T2. A deflection of 0 makes msin 0 and the division blow up.
                     var t1 = (default_radius + ej1) * RoadUtil.mtan(Math.Abs(angleff) / 2) +
                              (ej2 - ej1) / RoadUtil.msin(Math.Abs(angleff)) + q1;
                     var t2 = (default_radius + ej2) * RoadUtil.mtan(Math.Abs(angleff) / 2) +
-                             (ej2 - ej1) / RoadUtil.msin(Math.Abs(angleff)) + q2;
+                             (ej1 - ej2) / RoadUtil.msin(Math.Abs(angleff)) + q2;
                     //曲线全长
                     var l = default_radius * Math.Abs(angleff) * Math.PI / 180 +
                             (ls1 + ls2) / 2;

@@ -1,0 +1,9 @@
+namespace Services.Pcl.Interface
+{
+    /// <summary>
+    /// Marks the contracts of the services.
+    /// </summary>
+    public interface IService
+    {
+    }
+}

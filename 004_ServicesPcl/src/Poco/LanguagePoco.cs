@@ -1,0 +1,7 @@
+namespace Services.Pcl.Poco
+{
+    public class LanguagePoco
+    {
+        public LanguageList Language { get; set; }
+    }
+}

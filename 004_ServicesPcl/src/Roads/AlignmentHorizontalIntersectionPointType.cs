@@ -1,0 +1,6 @@
+namespace Services.Pcl.Roads
+{
+    public enum AlignmentHorizontalIntersectionPointType
+    {
+    }
+}

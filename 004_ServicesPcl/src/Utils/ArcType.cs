@@ -1,0 +1,6 @@
+namespace Services.Pcl.Utils
+{
+    public enum ArcType
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Services.Pcl.Utils
+{
+    public enum FaceOrderMeasureRounds
+    {
+        F1AllF2All,
+    }
+}

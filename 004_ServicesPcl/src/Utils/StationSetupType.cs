@@ -1,0 +1,8 @@
+namespace Services.Pcl.Utils
+{
+    public enum StationSetupType
+    {
+        KnownAzimuth,
+        Resection,
+    }
+}
