@@ -7,7 +7,6 @@ using System.Globalization;
 using SQLite.Net;
 
 using Brimeto.Ems.Bsi.Data;
-using Brimeto.Ems.Bsi.Util;
 using Brimeto.Ems.Cross;
 using Brimeto.Ems.Cross.Handler;
 using Brimeto.Ems.Definition;

@@ -6,7 +6,6 @@ using System.Composition;
 
 namespace Brimeto.Ems.DomainModel.CoreX
 {
-	using Code = CodeAttribute;
 	using Dev = Developers;
 
     /// <summary>

@@ -1,0 +1,7 @@
+namespace Brimeto.Ems.Bsi.Data
+{
+    public enum CrudProviderType
+    {
+        SQLite,
+    }
+}

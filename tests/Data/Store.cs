@@ -1,0 +1,23 @@
+using System.Composition.Hosting;
+using System.IO;
+using Brimeto.Ems.Lsi;
+
+namespace Tests.Data
+{
+    /// <summary>
+    /// The managers composed with MEF as the app's start composes them, over a fresh data folder.
+    /// </summary>
+    internal static class Store
+    {
+        public static CompositionHost Compose(out string folder)
+        {
+            folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            return new ContainerConfiguration()
+                .WithAssembly(typeof(IDataManager).Assembly)
+                .WithExport(Path.Combine(folder, "data"), "DataDirectoryPath")
+                .WithExport(Path.Combine(folder, "import"), "ImportDirectoryPath")
+                .WithExport(Path.Combine(folder, "export"), "ExportDirectoryPath")
+                .CreateContainer();
+        }
+    }
+}
