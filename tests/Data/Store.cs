@@ -12,6 +12,7 @@ namespace Tests.Data
         public static CompositionHost Compose(out string folder)
         {
             folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(Path.Combine(folder, "export"));
             return new ContainerConfiguration()
                 .WithAssembly(typeof(IDataManager).Assembly)
                 .WithExport(Path.Combine(folder, "data"), "DataDirectoryPath")

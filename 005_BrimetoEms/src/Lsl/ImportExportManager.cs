@@ -15,6 +15,8 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using Brimeto.Ems.Definition;
+using Brimeto.Ems.Definition.Enums;
+using Brimeto.Ems.Units;
 
 namespace Brimeto.Ems.Lsl
 {
@@ -93,6 +95,11 @@ namespace Brimeto.Ems.Lsl
 			return fileSystem.DirSubFiles(dir, searchPattern).Select(x => Path.GetFileName(x));
 		}
 
+        public IEnumerable<string> ListFiles(string path, string searchPattern = "*.*")
+        {
+            return fileSystem.DirSubFiles(path, searchPattern).Select(x => Path.GetFileName(x));
+        }
+
 
         /// <summary>
         /// Reads features from the file in the import directory into the given dataset in batches.
@@ -100,7 +107,7 @@ namespace Brimeto.Ems.Lsl
         /// failed records are counted and skipped. The result carries saved and failed counts.
         /// </summary>
         public async Task<ImportExportResult> ImportFromAsync(string name, IDataSetMetadata dataset, int sourceSrid,
-            bool isWgs84, bool isFromLlh, IImporter importer, ImportMode mode, CancellationToken ct)
+            bool isWgs84, bool isFromLlh, IImporter importer, ImportMode mode, CancellationToken ct, DistanceType distanceType = DistanceType.Meter)
         {
             Requires.NotNullOrWhiteSpace(name, "name");
             Requires.NotNull(dataset, "dataset");
@@ -278,7 +285,7 @@ namespace Brimeto.Ems.Lsl
         /// predicate sees features, not raw entities.
         /// </summary>
         public Task<ImportExportResult> ExportToAsync(string name, Func<IGeoFeature, bool> predicate, int targetSrid,
-            ICrs crsDefault, IExporter exporter, ExportMode mode, CancellationToken ct)
+            ICrs crsDefault, IExporter exporter, ExportMode mode, CancellationToken ct, DistanceType distanceType = DistanceType.Meter)
         {
             Requires.NotNullOrWhiteSpace(name, "name");
             Requires.NotNull(predicate, "predicate");
@@ -288,7 +295,7 @@ namespace Brimeto.Ems.Lsl
             {
                 return predicate(new Internal.GeoFeature(x));
             };
-            return ExportTo(path, predicate2, targetSrid, crsDefault, exporter, mode, ct);
+            return ExportTo(path, predicate2, targetSrid, crsDefault, exporter, mode, ct, distanceType);
         }
 
         public Task<ImportExportResult> ExportToAsync(string name, IDataSetMetadata dataset, int targetSrid, ICrs crsDefault, IExporter exporter, ExportMode mode, CancellationToken ct)
@@ -304,7 +311,7 @@ namespace Brimeto.Ems.Lsl
 		   {
 			   return x.DataSetId == datasetId;
 		   };
-            return ExportTo(path, predicate2, targetSrid, crsDefault, exporter, mode, ct);
+            return ExportTo(path, predicate2, targetSrid, crsDefault, exporter, mode, ct, DistanceType.Meter);
         }
 
         /// <summary>
@@ -312,7 +319,7 @@ namespace Brimeto.Ems.Lsl
         /// ends at the first failed write; other modes count it and go on.
         /// </summary>
         private async Task<ImportExportResult> ExportTo(string path, Func<FeatureEntity, bool> predicate, int targetSrid, ICrs crsDefault,
-           IExporter exporter, ExportMode mode, CancellationToken ct)
+           IExporter exporter, ExportMode mode, CancellationToken ct, DistanceType distanceType)
         {
             int correct = 0;
             int error = 0;
@@ -328,7 +335,7 @@ namespace Brimeto.Ems.Lsl
                 {
                     // The exporter is told whether the stored geometry already holds projected
                     // coordinates, based on the HasProjectedXyz flag.
-                    if (exporter.WriteNext(Io.Wkt.Wkt.DeSerialize(obj.Geometry), PlatBase.JsonNetSerializer.Deserialize<Dictionary<string, string>>(obj.Properties),(obj.Flags & GeomFlags.HasProjectedXyz)== GeomFlags.HasProjectedXyz))
+                    if (exporter.WriteNext(Io.Wkt.Wkt.DeSerialize(obj.Geometry), PlatBase.JsonNetSerializer.Deserialize<Dictionary<string, string>>(obj.Properties), distanceType, (obj.Flags & GeomFlags.HasProjectedXyz)== GeomFlags.HasProjectedXyz))
                     {
                         correct++;
                     }
@@ -387,6 +394,11 @@ namespace Brimeto.Ems.Lsl
                 sw.WriteLine(content);
             }
             return ReturnCode.Ok;
+        }
+
+        public ReturnCode ExportStaticSurveyReport(string name, string content)
+        {
+            return ExportStaticSurveyReport(name, "", content);
         }
 
         public ReturnCode ImportRoadXml(string name, out BrimetoRoad tr)

@@ -1,4 +1,4 @@
-namespace Brimeto.Ems.DomainModel
+namespace Brimeto.Ems.Misc
 {
     /// <summary>
     /// Bits of FeatureEntity.Flags beside those of FeatureFlag (1, 2, 4). Active shares the bit of
