@@ -1,0 +1,6 @@
+namespace Brimeto.Ems.Lsi
+{
+    public class ShiftGrid : GeodataFile
+    {
+    }
+}
