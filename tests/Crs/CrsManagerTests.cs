@@ -61,6 +61,11 @@ namespace Tests.Crs
             var site = new HorizontalAdjustment { Type = HorizontalAdjustmentTypes.Plane, Rotation = 0.01, TranslationNorth = 5 };
             ICrs crs = manager.CreateCustomizedCrs("Site", datum, null, null, projection, site, null);
             double n, e, h;
+            // The datum's shifts take it to WGS84, so WGS84 coordinates less the shifts are local.
+            Assert.True(crs.Transform(CoordinateTypes.ReferenceGlobalXYZ, 1300000, -4700000, 4100000, CoordinateTypes.LocalXYZ, out n, out e, out h));
+            Assert.Equal(1300008, n, 1e-6);
+            Assert.Equal(-4700160, e, 1e-6);
+            Assert.Equal(4099824, h, 1e-6);
             Assert.True(crs.Transform(CoordinateTypes.ReferenceGlobalLLH, 40.5, -73.5, 30, CoordinateTypes.OrientatedNEE, out n, out e, out h));
 
             Assert.Equal(ReturnCode.Ok_Created, manager.SaveCustomizedCrs(crs));
