@@ -6,12 +6,13 @@ using System.Linq;
 using System.Composition;
 using Brimeto.Brasatec;
 using Brimeto.Ems.Cross;
+using Handler = Brimeto.Ems.Cross.Handler;
 using Brimeto.Brasatec.Core.Portable;
 using System.Threading.Tasks;
 using Brimeto.Ems.Bsi.Communication;
 using Brimeto.Brasatec.Interfaces.Gnss.Rtk;
 using Brimeto.Brasatec.Interfaces.Gnss.Positioning;
-using Brimeto.Brasatec.Components.Core.Formats;
+using TectonicPlate = Brimeto.Brasatec.Interfaces.Gnss.Rtk.TectonicPlate;
 using System.Globalization;
 using Brimeto.Ems.Units;
 
@@ -438,6 +439,49 @@ namespace Brimeto.Ems.Bsl.Sensors
             {
                 return Task<ReturnCode>.FromResult(ReturnCode.InvalidValue);
             }
+        }
+
+        /// <summary>
+        /// Starts the BrasatecPosition at the report interval.
+        /// </summary>
+        /// <returns>Instrument interface ReturnCode</returns>
+        private Task<ReturnCode> StartPositionHandler()
+        {
+            if (IsReady)
+            {
+                // IsPositionStarting claims the start; a second caller during a start gets Pending.
+                if (IsPositionStarting())
+                {
+                    return Task<ReturnCode>.FromResult(ReturnCode.Pending);
+                }
+
+                try
+                {
+                    IBrasatecPositioning position = sensor.GetInterface<IBrasatecPositioning>();
+                    position.NewPositioningObservations += brasatecPosition_NewPositioningObservations;
+                    return Task.Factory.FromAsync(position.BeginStartPositioning, position.EndStartPositioning, TimeSpan.FromMilliseconds(ReportInterval), null)
+                        .ContinueWith(t =>
+                        {
+                            positionStarted = t.Status == TaskStatus.RanToCompletion;
+                            positionStarting = false;
+                            if (!positionStarted)
+                            {
+                                position.NewPositioningObservations -= brasatecPosition_NewPositioningObservations;
+                                return ReturnCode.OperationFailed;
+                            }
+                            ChangePositionStatus(PositionProviderStatus.Enabled);
+                            return ReturnCode.Success;
+                        });
+                }
+                catch (Exception ex)
+                {
+                    positionStarting = false;
+                    Log.Logger<XamarinGnssProviderAndController>(this).Error("StartPosition: {0}", ex.Message);
+                    return Task<ReturnCode>.FromResult(ReturnCode.InvalidValue);
+                }
+            }
+
+            return Task<ReturnCode>.FromResult(ReturnCode.InvalidValue);
         }
 
         /// <summary>

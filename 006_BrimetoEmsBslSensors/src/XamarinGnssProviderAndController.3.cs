@@ -6,9 +6,7 @@ using System.Threading.Tasks;
 using Brimeto.Ems.Bsi.Communication;
 using Brimeto.Ems.Bsi.Device;
 using Brimeto.Ems.Bsi.Sensors;
-using Brimeto.Ems.Bsl.Definition;
 using Brimeto.Ems.Bsl.Device;
-using Brimeto.Ems.Bsl.Sensors.Tpsdk;
 using Brimeto.Ems.Cross;
 using Brimeto.Ems.Definition;
 using Brimeto.Ems.Units;
@@ -217,6 +215,110 @@ namespace Brimeto.Ems.Bsl.Sensors
 		}
 
         /// <summary>
+        /// Create correction data source; only the settings that its type takes are used.
+        /// </summary>
+        /// <returns>Returns the correction data source, or null when a value does not parse.</returns>
+        private BrasatecRtk.ICorrectionDataSource GetCorrectionDataSource(BrasatecRtk.IBrasatecRtkSurvey brasatecRtkSurvey,
+            BrasatecRtk.CorrectionDataSourceType corrDataSourceType, string correctionFormatStr, string ip, int port,
+            string userName, string password, string mountPoint, int baseStationIndex, double basePointLat, double basePointLon,
+            double basePointH, string basePointName, string basePointCode, double antennaHeight, string referenceFrame,
+            string referenceFrameEpoch, string tectonicPlate, string stream, string bluetoothAddr)
+        {
+            BrasatecRtk.ICorrectionDataSource corrDataSource = brasatecRtkSurvey.CreateCorrectionDataSource(corrDataSourceType);
+            BrasatecRtk.BroadcastFormat format = BrasatecRtk.BroadcastFormat.RTCM3;
+            if (correctionFormatStr != "" && !Enum.TryParse(correctionFormatStr, true, out format))
+            {
+                return null;
+            }
+
+            var internetSettings = corrDataSource as BrasatecRtk.ICorrectionDataSourceInternetSettings;
+            if (internetSettings != null)
+            {
+                internetSettings.Ip = ip;
+                internetSettings.Port = port;
+                internetSettings.UserName = userName;
+                internetSettings.Password = password;
+                internetSettings.MountPoint = mountPoint;
+                internetSettings.Format = format;
+            }
+
+            var baseSettings = corrDataSource as BrasatecRtk.ICorrectionDataSourceBaseSettings;
+            if (baseSettings != null)
+            {
+                // The BRASATEC coordinate takes longitude first, then latitude, both in radians.
+                baseSettings.BaseStationIndex = baseStationIndex;
+                baseSettings.BasePoint = new Brimeto.Brasatec.Interfaces.Gnss.Coordinates(basePointLon.ToRadian(), basePointLat.ToRadian(), basePointH);
+                baseSettings.Name = basePointName;
+                baseSettings.Code = basePointCode;
+                baseSettings.AntennaHeight = antennaHeight;
+                baseSettings.Format = format;
+            }
+
+            var rtxSettings = corrDataSource as BrasatecRtk.ICorrectionDataSourceRtx;
+            if (rtxSettings != null)
+            {
+                BrasatecRtk.ReferenceFrame frame = rtxSettings.ReferenceFrame;
+                BrasatecRtk.TectonicPlate plate = rtxSettings.TectonicPlate;
+                double epoch = rtxSettings.ReferenceFrameEpoch;
+                if ((referenceFrame != "" && !Enum.TryParse(referenceFrame, out frame))
+                    || (tectonicPlate != "" && !Enum.TryParse(tectonicPlate, out plate))
+                    || (referenceFrameEpoch != "" && !double.TryParse(referenceFrameEpoch, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out epoch)))
+                {
+                    return null;
+                }
+                rtxSettings.ReferenceFrame = frame;
+                rtxSettings.TectonicPlate = plate;
+                rtxSettings.ReferenceFrameEpoch = epoch;
+            }
+
+            var rtxViaIpSettings = corrDataSource as BrasatecRtk.ICorrectionDataSourceRtxViaIpSettings;
+            if (rtxViaIpSettings != null && stream != "")
+            {
+                BrasatecRtk.RtxDataStream dataStream;
+                if (!Enum.TryParse(stream, out dataStream))
+                {
+                    return null;
+                }
+                rtxViaIpSettings.Stream = dataStream;
+            }
+
+            var bluetoothSettings = corrDataSource as BrasatecRtk.ICorrectionDataSourceBluetoothRoverSettings;
+            if (bluetoothSettings != null)
+            {
+                bluetoothSettings.Address = bluetoothAddr;
+            }
+            return corrDataSource;
+        }
+
+        /// <summary>
+        /// Reads the mount points of an NTRIP caster over the given link.
+        /// </summary>
+        /// <returns>Returns the mount points; empty when they cannot be read.</returns>
+        public Task<IReadOnlyList<string>> GetMountPoints(string linkParamTypeStr, string ip, int port, string apn = "", string pin = "", string user = "", string pwd = "")
+        {
+            try
+            {
+                BrasatecRtk.LinkParameterType linkParamType;
+                if (this.IsReady && Enum.TryParse<BrasatecRtk.LinkParameterType>(linkParamTypeStr, out linkParamType))
+                {
+                    BrasatecRtk.IBrasatecRtkSurvey brasatecRtkSurvey = sensor.GetInterface<BrasatecRtk.IBrasatecRtkSurvey>();
+                    BrasatecRtk.ILinkParameter linkParam = this.GetLinkParameter(brasatecRtkSurvey, linkParamType, apn, pin, user, pwd);
+                    var ntripSettings = (BrasatecRtk.ICorrectionDataSourceInternetSettings)brasatecRtkSurvey.CreateCorrectionDataSource(BrasatecRtk.CorrectionDataSourceType.Ntrip);
+                    ntripSettings.Ip = ip;
+                    ntripSettings.Port = port;
+                    return Task.Factory.FromAsync(ntripSettings.BeginGetMountPoints, ntripSettings.EndGetMountPoints, linkParam, null)
+                        .ContinueWith(t => t.Status == TaskStatus.RanToCompletion ? t.Result : new List<string>());
+                }
+                return Task.FromResult<IReadOnlyList<string>>(new List<string>());
+            }
+            catch (Exception e)
+            {
+                this.Logger().Error("GetMountPoints failed " + e.Message);
+                return Task.FromResult<IReadOnlyList<string>>(new List<string>());
+            }
+        }
+
+        /// <summary>
         /// Scans Brimeto Receiver by Bluetooth.
         /// </summary>
         /// <returns>Returns a list of scanned RTK Receivers.</returns>
@@ -297,6 +399,30 @@ namespace Brimeto.Ems.Bsl.Sensors
 		}
 
         /// <summary>
+        /// Drops the link of the given type, and with it the corrections that come over it.
+        /// </summary>
+        /// <returns>Task completion result.</returns>
+        public Task<ReturnCode> DisconnectCorrectionSourceAsync(string linkParamTypeStr)
+        {
+            try
+            {
+                BrasatecRtk.LinkParameterType linkParamType;
+                if (this.IsReady && Enum.TryParse<BrasatecRtk.LinkParameterType>(linkParamTypeStr, out linkParamType))
+                {
+                    BrasatecRtk.IBrasatecRtkSurvey brasatecRtkSurvey = sensor.GetInterface<BrasatecRtk.IBrasatecRtkSurvey>();
+                    return Task.Factory.FromAsync(brasatecRtkSurvey.BeginDisconnectLink, brasatecRtkSurvey.EndDisconnectLink, linkParamType, null)
+                        .ContinueWith(t => t.Status == TaskStatus.RanToCompletion ? ReturnCode.OK : ReturnCode.Exception);
+                }
+                return Task.FromResult<ReturnCode>(ReturnCode.InvalidParameter);
+            }
+            catch (Exception e)
+            {
+                this.Logger().Error("DisconnectCorrectionSource failed " + e.Message);
+                return Task.FromResult<ReturnCode>(ReturnCode.Exception);
+            }
+        }
+
+        /// <summary>
         /// Determine if fast RTX can be initialized.
         /// </summary>
         /// <returns>Returns if fast RTX is supported.</returns>
@@ -354,6 +480,42 @@ namespace Brimeto.Ems.Bsl.Sensors
 		}
 
         /// <summary>
+        /// Cancel fast RTX initialization.
+        /// </summary>
+        public Task<ReturnCode> RtxQuickStartCancel()
+        {
+            return EndRtxQuickStart(false);
+        }
+
+        /// <summary>
+        /// Complete fast RTX initialization.
+        /// </summary>
+        public Task<ReturnCode> RtxQuickStartComplete()
+        {
+            return EndRtxQuickStart(true);
+        }
+
+        private Task<ReturnCode> EndRtxQuickStart(bool complete)
+        {
+            try
+            {
+                if (this.IsReady)
+                {
+                    IBrasatecRtxQuickStartBeta brasatecRtxQuickStart = sensor.GetInterface<IBrasatecRtxQuickStartBeta>();
+                    var task = complete
+                        ? Task.Factory.FromAsync(brasatecRtxQuickStart.BeginCompleteRtxInitialization, brasatecRtxQuickStart.EndCompleteRtxInitialization, null)
+                        : Task.Factory.FromAsync(brasatecRtxQuickStart.BeginCancelRtxInitialization, brasatecRtxQuickStart.EndCancelRtxInitialization, null);
+                    return task.ContinueWith(t => t.Status == TaskStatus.RanToCompletion ? ReturnCode.OK : ReturnCode.Exception);
+                }
+                return Task.FromResult<ReturnCode>(ReturnCode.InvalidParameter);
+            }
+            catch (Exception)
+            {
+                return Task.FromResult<ReturnCode>(ReturnCode.Exception);
+            }
+        }
+
+        /// <summary>
         /// Handles the RTX quick start initialization changed event.
         /// </summary>
         /// <param name="sender">The sender.</param>
@@ -362,7 +524,7 @@ namespace Brimeto.Ems.Bsl.Sensors
         {
             // Only the new state is forwarded; the event is skipped when nobody is subscribed.
             if (OnRtxInitializationStateChanged != null)
-                OnRtxInitializationStateChanged(e.State);
+                OnRtxInitializationStateChanged((RtxInitializationState)e.State);
         }
 
         /// <summary>

@@ -13,6 +13,7 @@ using Brimeto.Brasatec.Interfaces.Gnss.Positioning;
 using Brimeto.Brasatec.Interfaces.Gnss.ReceiverFiles;
 using Brimeto.Brasatec.Interfaces.Gnss.Rtk;
 using Brimeto.Brasatec.Interfaces.Gnss.Satellites;
+using LinkParameterType = Brimeto.Brasatec.Interfaces.Gnss.Rtk.LinkParameterType;
 
 namespace Brimeto.Ems.Bsl.Sensors
 {
@@ -251,6 +252,43 @@ namespace Brimeto.Ems.Bsl.Sensors
             }
         }
 
+        /// <summary>
+        /// Follows the fast-static session that the receiver still runs, after a reconnection.
+        /// </summary>
+        public Task<ReturnCode> ContinueStaticLogSession()
+        {
+            try
+            {
+                if (IsReady)
+                {
+                    var session = sensor.GetInterface<IBrasatecDataLogSurvey>().RunningSurveyLogSession;
+                    if (session == null)
+                    {
+                        return Task.FromResult(ReturnCode.Failure);
+                    }
+                    ClearSurveyLogSessionHoster();
+                    surveyLogSession = session;
+                    surveyLogSession.LogInfoUpdate += SurveyLogSession_LogInfoUpdate;
+                    return Task.FromResult(ReturnCode.Ok);
+                }
+
+                return Task.FromResult(ReturnCode.InvalidConfiguration);
+            }
+            catch (Exception ex)
+            {
+                Log.Logger(this).Error("ContinueStaticLogSession failed " + ex.Message);
+                return Task.FromResult(ReturnCode.Failure);
+            }
+        }
+
+        /// <summary>
+        /// Whether the receiver runs a fast-static session that ContinueStaticLogSession can follow.
+        /// </summary>
+        public bool IsContinueFastStatic
+        {
+            get { return IsReady && sensor.GetInterface<IBrasatecDataLogSurvey>().RunningSurveyLogSession is IFastStaticSurveyLogSession; }
+        }
+
         public IReadOnlyList<string> GetMeasureMethod()
         {
             try
@@ -281,7 +319,7 @@ namespace Brimeto.Ems.Bsl.Sensors
             {
                 // Any failure while listing files gives null, not an empty list. Callers must tell
                 // "no files" apart from "listing failed".
-                return await listfilesAsync;
+                return (await listfilesAsync).Select(f => new Definition.ReceiverFileInfo { FileName = f.FileName, Created = f.Created, Size = f.Size }).ToList();
             }
             catch (Exception)
             {
@@ -338,6 +376,25 @@ namespace Brimeto.Ems.Bsl.Sensors
             {
                 return ReturnCode.Failure;
             }
+        }
+
+        public async Task<ReturnCode> DeleteAllFiles()
+        {
+            var files = await GetReceiverFileInfos().ConfigureAwait(false);
+            if (files == null)
+            {
+                return ReturnCode.Failure;
+            }
+
+            // Stops at the first file that cannot be deleted.
+            foreach (var file in files)
+            {
+                if (await DeleteFile(file.FileName).ConfigureAwait(false) != ReturnCode.Ok)
+                {
+                    return ReturnCode.Failure;
+                }
+            }
+            return ReturnCode.Ok;
         }
 
         private InstrumentCapability GetInstrumentCapability()
@@ -428,6 +485,19 @@ namespace Brimeto.Ems.Bsl.Sensors
                     // offered on several links appears once for each link.
                     cap.supportedCorrectionDataSource.AddRange(GetSupportedCorrectionDataSourceType(linkType));
                 }
+            }
+            catch (Exception)
+            {
+                // Intentionally left empty.
+            }
+        }
+
+        private void GetBroadcastFormat(GnssInstrumentCapability cap)
+        {
+            // Obtaining supported correction formats
+            try
+            {
+                cap.supportedBroadcastFormats.AddRange(Enum.GetNames(typeof(BroadcastFormat)));
             }
             catch (Exception)
             {
@@ -534,7 +604,7 @@ namespace Brimeto.Ems.Bsl.Sensors
         /// <summary>
         /// Gets the radio channel list near by.
         /// </summary>
-        private void GetRadioChannel(GnssInstrumentCapability cap)
+        public List<RadioChannel> GetRadioChannel(GnssInstrumentCapability cap)
         {
             // Obtaining scan channel by internal Radio
             try
@@ -560,6 +630,7 @@ namespace Brimeto.Ems.Bsl.Sensors
             {
                 // Intentionally left empty.
             }
+            return cap.supportedRadioChannels;
         }
 
         private InstrumentProperty GetInstrumentProperty()

@@ -78,6 +78,29 @@ namespace Brimeto.Ems.Bsl.Sensors
             }
         }
         /// <summary>
+        /// Makes the external antenna of this model id and serial number the one the receiver
+        /// measures with.
+        /// </summary>
+        public bool SetAntenna(int id, string serialNumber)
+        {
+            try
+            {
+                if (!IsReady)
+                    return false;
+                var antennaInterface = ((IBrasatecInterfaceProvider)sensor).GetInterface<IBrasatecAntenna>();
+                var antenna = antennaInterface.GetAntenna(AntennaType.External);
+                antenna.ID = id;
+                antenna.SerialNumber = serialNumber;
+                return antennaInterface.SetAntenna(antenna);
+            }
+            catch (Exception ex)
+            {
+                this.Logger().Error($"SetAntenna failed {ex.Message}");
+                return false;
+            }
+        }
+
+        /// <summary>
         /// A battery source reports its own level and charging state; an external source reports
         /// its state and takes the percentage from the internal batteries.
         /// </summary>
@@ -254,6 +277,45 @@ namespace Brimeto.Ems.Bsl.Sensors
                 this.Logger().Error($"GetInternalRadioSupportedItems {ex.Message}");
                 return null;
             }
+        }
+
+        /// <summary>
+        /// Get internal gnss receiver radio supported protocols
+        /// </summary>
+        public IEnumerable<string> ListSupportedRadioModes()
+        {
+            if (!IsReady)
+                return new List<string>();
+            return ((IBrasatecInterfaceProvider)sensor).GetInterface<IBrasatecRadioConfigurationBeta>().ListSupportedRadioProtocols().Select(x => x.ToString());
+        }
+
+        public IEnumerable<int> ListSupportedSpeedRates(string protocol)
+        {
+            var speed = CreateRadioConfiguration(protocol) as IRadioConfigurationAirLinkSpeed;
+            return speed == null ? new List<int>() : speed.ListSupportedSpeeds();
+        }
+
+        public IEnumerable<double> ListSupportedOutputPowerModes(string protocol)
+        {
+            var power = CreateRadioConfiguration(protocol) as IRadioConfigurationOutputPower;
+            return power == null ? new List<double>() : power.ListSupportedOutputPowers();
+        }
+
+        public IEnumerable<string> ListSupportedSensitivityModes(string protocol)
+        {
+            return CreateRadioConfiguration(protocol) is IRadioConfigurationSensitivity ? Enum.GetNames(typeof(RadioSensitivityMode)) : new string[0];
+        }
+
+        /// <summary>
+        /// A fresh configuration of the protocol, to probe what it takes; null when not ready or
+        /// the protocol is unknown.
+        /// </summary>
+        private IRadioConfigurationBeta CreateRadioConfiguration(string protocol)
+        {
+            RadioProtocolType t;
+            if (!IsReady || !Enum.TryParse<RadioProtocolType>(protocol, true, out t))
+                return null;
+            return ((IBrasatecInterfaceProvider)sensor).GetInterface<IBrasatecRadioConfigurationBeta>().CreateRadioConfiguration(t);
         }
 
         /// <summary>

@@ -9,7 +9,6 @@ namespace Brimeto.Ems.Bsl.Sensors
     using Bsi.Sensors;
     using Cross;
     using Definition;
-    using Logging;
     using Units;
 
     internal partial class XamarinGnssProviderAndController : DisposableObject, IGnssPositionProvider, IGnssInstrumentController, IGnssInstrumentMonitor

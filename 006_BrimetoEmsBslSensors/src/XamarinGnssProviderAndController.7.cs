@@ -93,10 +93,12 @@ namespace Brimeto.Ems.Bsl.Sensors
         {
             get
             {
-                // Readiness covers two statuses: a charging receiver counts as ready just like a
-                // connected one. Every other status, including the default, yields false, so
-                // callers should check IsReady rather than compare against Connected alone.
+                // Readiness covers three statuses: a charging or ready receiver counts as ready
+                // just like a connected one. Every other status, including the default, yields
+                // false, so callers should check IsReady rather than compare against Connected
+                // alone.
                 return (InstrumentStatus == Definition.InstrumentStatus.Connected ||
+                InstrumentStatus == Definition.InstrumentStatus.Ready ||
                 InstrumentStatus == Definition.InstrumentStatus.Charging);
             }
         }

@@ -11,16 +11,10 @@ using Brimeto.Ems.Units;
 using Brimeto.Ems.Cross;
 using Brimeto.Ems.Definition;
 using Brimeto.Ems.Bsi.Sensors;
-using Brimeto.Ems.Cross.Extension;
 using Brimeto.Ems.Cross.Handler;
 using Brimeto.Brasatec;
 using Brimeto.Brasatec.Core.Portable;
 using Brimeto.Brasatec.Interfaces.Calibration;
-using Brimeto.Brasatec.Interfaces.Calibration.Csd;
-using Brimeto.Brasatec.Interfaces.Calibration.Files;
-using Brimeto.Brasatec.Interfaces.CameraCalibrations.Rsa;
-using Brimeto.Ems.Bsl.Sensors.Tpsdk;
-using Brimeto.Brasatec.Interfaces.Export;
 using Brimeto.Brasatec.Interfaces.Gnss.DataLog;
 using Brimeto.Brasatec.Interfaces.Gnss.Rtk;
 using Brimeto.Brasatec.Interfaces.Gnss.Satellites;
@@ -567,7 +561,16 @@ namespace Brimeto.Ems.Bsl.Sensors
                                         || d.RawData.Contains("AOPSERIAL") || d.RawData.Contains("GOPUPG")
                                         || d.RawData.Contains("GEOSEPPA"))
                     {
+                        // The sensor connects over the communicator once the receiver answered;
+                        // Ready follows when its interfaces are bound and its capabilities read.
+                        sensor.Connect(parameters);
                         ChangeInstrumentStatus(InstrumentStatus.Connected);
+                        InitAfterConnected();
+                        InstrumentCapabilities = GetInstrumentCapability();
+                        GnssInstrumentCapabilities = GetGnssInstrumentCapability();
+                        InstrumentProperties = GetInstrumentProperty();
+                        ChangeInstrumentStatus(InstrumentStatus.Ready);
+                        connSensorTask.TrySetResult(ReturnCode.Ok);
                     }
                     else if (d.RawData.Contains("BRIMETO"))
                     {
@@ -575,7 +578,11 @@ namespace Brimeto.Ems.Bsl.Sensors
                     }
                 };
 
-                communicator.Connect();
+                parameters.Add(communicator);
+                if (!communicator.Connect())
+                {
+                    connSensorTask.TrySetResult(ReturnCode.Error_ConnectFail);
+                }
             };
 
             // Initialization starts only after CommunicatorReady is assigned, so the ready
@@ -611,6 +618,43 @@ namespace Brimeto.Ems.Bsl.Sensors
                     return ReturnCode.ExecutionFailed;
                 }
             });
+        }
+
+        /// <summary>
+        /// Stops positioning, unbinds the sensor's events and drops the link to the receiver.
+        /// </summary>
+        private Task<ReturnCode> DisconnectSensor(DisconnectMode disconnectMode)
+        {
+            lock (lockDisconnect)
+            {
+                try
+                {
+                    StopPosition().Wait();
+                    DestroyEventBeforeDisconnected();
+                    ClearSurveyLogSessionHoster();
+                    ClearReceiverFilesHoster();
+                    sensor.Disconnect(disconnectMode);
+                    communicatorProvider.CurrentCommunicator.Disconnect();
+                    return Task.FromResult(ReturnCode.Ok);
+                }
+                catch (Exception ex)
+                {
+                    this.Logger<XamarinGnssProviderAndController>().Error("DisconnectSensor failed: {0}", ex.Message);
+                    return Task.FromResult(ReturnCode.ExecutionFailed);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Cancels a connection that the receiver has not yet answered.
+        /// </summary>
+        public Task<ReturnCode> CancelConnect()
+        {
+            lock (lockCancelConnect)
+            {
+                var communicator = communicatorProvider.CurrentCommunicator;
+                return Task.FromResult(communicator != null && communicator.CancelConnect() ? ReturnCode.Ok : ReturnCode.ExecutionFailed);
+            }
         }
 
         /// <summary>

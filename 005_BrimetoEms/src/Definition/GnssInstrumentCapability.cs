@@ -14,6 +14,7 @@ namespace Brimeto.Ems.Definition
         public List<string> supportedPositionMotions = new List<string>();
         public List<string> supportedPositionRates = new List<string>();
         public List<string> supportSurveyLogSessionType = new List<string>();
+        public List<string> supportedBroadcastFormats = new List<string>();
         public List<RadioChannel> supportedRadioChannels = new List<RadioChannel>();
     }
 }

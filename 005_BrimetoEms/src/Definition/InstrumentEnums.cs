@@ -22,6 +22,14 @@ namespace Brimeto.Ems.Definition
 		LoadDriverFailed = Unlicensed,
 	}
 
+	public enum BatteryState : byte
+	{
+		Unknown = 0,
+		Good = 1,
+		Low = 2,
+		Critical = 3,
+	}
+
 	public enum InternalOrExternal : byte
 	{
 		Unknown = 0,
