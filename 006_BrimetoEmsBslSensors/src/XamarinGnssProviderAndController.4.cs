@@ -616,6 +616,7 @@ namespace Brimeto.Ems.Bsl.Sensors
                     // Only channels found by this scan are listed, so the list reflects radios
                     // heard at the time of the capability read.
                     var channels = param.ScanForChannels();
+                    cap.supportedRadioChannels.Clear();
                     foreach (var channel in channels)
                     {
                         RadioChannel c = new RadioChannel();

@@ -217,10 +217,11 @@ namespace Brimeto.Brasatec.Driver.RSeries
             public Session(LogSettings settings)
             {
                 SurveyType = settings.SessionType;
-                string name = settings.OfType<ILogPointNameParameter>().Select(p => p.Name).FirstOrDefault(n => !string.IsNullOrEmpty(n));
-                Path = System.IO.Path.Combine(Memory, (name ?? SurveyType.ToString()) + DateTime.UtcNow.ToString("_yyyyMMdd_HHmmss") + ".log");
-                interval = settings.OfType<ILogIntervalParameter>().Select(p => p.Interval).FirstOrDefault();
-                duration = settings.OfType<ILogDurationParameter>().Select(p => (uint?)p.Duration).FirstOrDefault();
+                var parameters = settings.Cast<LogParameter>().ToDictionary(p => p.Type);
+                string name = parameters.ContainsKey(LogParameterType.LogPointName) ? parameters[LogParameterType.LogPointName].Name : null;
+                Path = System.IO.Path.Combine(Memory, (string.IsNullOrEmpty(name) ? SurveyType.ToString() : name) + DateTime.UtcNow.ToString("_yyyyMMdd_HHmmss") + ".log");
+                interval = parameters.ContainsKey(LogParameterType.LogInterval) ? parameters[LogParameterType.LogInterval].Interval : 0;
+                duration = parameters.ContainsKey(LogParameterType.LogDuration) ? parameters[LogParameterType.LogDuration].Duration : (uint?)null;
                 StartTime = DateTime.UtcNow;
                 LogActivityState = LogActivityState.Active;
                 Write("# " + SurveyType + " " + string.Join(", ", settings));

@@ -94,23 +94,23 @@ namespace Brimeto.Brasatec.Driver.RSeries
                 throw new InvalidOperationException("The receiver is not connected.");
         }
 
+        /// <summary>
+        /// An epoch that fails, such as one whose line does not read as a fix, is skipped.
+        /// </summary>
         private void Epoch()
         {
-            Fix fix;
             try
             {
-                fix = Fix.Read(Interlocked.Increment(ref fixIndex));
+                Fix fix = Fix.Read(Interlocked.Increment(ref fixIndex));
+                if (fix == null)
+                    return;
+                dataLog.Log(fix);
+                if (positioning)
+                    NewPositioningObservations?.Invoke(this, new PositioningObservationEventArgs(fix.ToObservations()));
             }
             catch (Exception)
             {
-                // A line that does not read as a fix gives no epoch.
-                return;
             }
-            if (fix == null)
-                return;
-            dataLog.Log(fix);
-            if (positioning)
-                NewPositioningObservations?.Invoke(this, new PositioningObservationEventArgs(fix.ToObservations()));
         }
 
         #region Positioning

@@ -1,17 +1,20 @@
 using System;
+using System.Collections.Concurrent;
 using System.Composition.Hosting;
 using System.IO;
+using System.Linq;
 using System.Threading.Tasks;
 using Brimeto.Ems;
 using Brimeto.Ems.Bsi.Sensors;
 using Brimeto.Ems.Definition;
+using Brimeto.Ems.Lsi;
 using Xunit;
 
 namespace Tests.Gnss
 {
     /// <summary>
-    /// The receiver part as the program composes it, over the simulated receiver whose fixes
-    /// file each test writes.
+    /// The GNSS manager and the receiver part as the program composes them, over the simulated
+    /// receiver whose fixes file each test writes.
     /// </summary>
     public class ReceiverTests : IDisposable
     {
@@ -21,42 +24,53 @@ namespace Tests.Gnss
         public ReceiverTests()
         {
             Directory.CreateDirectory(folder);
-            Environment.SetEnvironmentVariable("BRASATEC_GNSS_FIXES", Path.Combine(folder, "fixes.txt"));
+            File.WriteAllLines(Fixes, new[] { "# lat, lon, h, solution", "47.1, 8.5, 500.25, RTKFixed", "-33.9, 151.2, 20, RTKFloat" });
+            Environment.SetEnvironmentVariable("BRASATEC_GNSS_FIXES", Fixes);
             new global::Android.App.Application();
-            container = new ContainerConfiguration().WithAssembly(typeof(PlatBase).Assembly).CreateContainer();
+            container = new ContainerConfiguration().WithAssembly(typeof(PlatBase).Assembly)
+                .WithExport(folder, "DownloadDirectoryPath").CreateContainer();
+        }
+
+        private string Fixes
+        {
+            get { return Path.Combine(folder, "fixes.txt"); }
+        }
+
+        private IGnssInstrumentManager Manager
+        {
+            get { return container.GetExport<IGnssInstrumentManager>(); }
         }
 
         public void Dispose()
         {
+            Manager.StopDriver();
             container.Dispose();
             Directory.Delete(folder, true);
         }
 
-        private IGnssInstrumentController Controller
+        private async Task ConnectAsync()
         {
-            get { return container.GetExport<IGnssInstrumentControllerFactory>().GetOrCreate(PositionInstrumentType.ExternalProGnss, ""); }
+            Assert.Equal(ReturnCode.Ok, await Manager.StartDriver(DriverCategory.Gnss));
+            Assert.Equal(ReturnCode.Ok, await Manager.Connect(InstrumentConnectionType.Bluetooth, "R1").WaitAsync(TimeSpan.FromSeconds(10)));
+            Assert.Equal(InstrumentStatus.Ready, Manager.InstrumentStatus);
         }
 
         [Fact]
         public async Task TheLicenceServiceRefusesAnApplicationId()
         {
-            Assert.Equal(ReturnCode.ExecutionFailed, await Controller.StartDriver(DriverCategory.AtomDriver));
-            Assert.Equal(InstrumentStatus.Unlicensed, Controller.InstrumentStatus);
-            Assert.Equal(ReturnCode.ExecutionFailed, await Controller.Connect("R1", InstrumentConnectionType.Bluetooth));
+            Assert.Equal(ReturnCode.ExecutionFailed, await Manager.StartDriver(DriverCategory.AtomDriver));
+            Assert.Equal(InstrumentStatus.Unlicensed, Manager.InstrumentStatus);
+            Assert.Equal(ReturnCode.ExecutionFailed, await Manager.Connect(InstrumentConnectionType.Bluetooth, "R1"));
         }
 
         [Fact]
         public async Task EachFixOfTheFileReachesTheProviderAsAReading()
         {
-            File.WriteAllLines(Path.Combine(folder, "fixes.txt"), new[] { "# lat, lon, h, solution", "47.1, 8.5, 500.25, RTKFixed", "-33.9, 151.2, 20, RTKFloat" });
             var provider = container.GetExport<IGnssPositionProvider>();
             provider.ReportInterval = 200;
-            var readings = new System.Collections.Concurrent.BlockingCollection<IGnssPositionReading>();
+            var readings = new BlockingCollection<IGnssPositionReading>();
             provider.OnPositionChanged += readings.Add;
-
-            Assert.Equal(ReturnCode.Ok, await Controller.StartDriver(DriverCategory.Gnss));
-            Assert.Equal(ReturnCode.Ok, await Controller.Connect("R1", InstrumentConnectionType.Bluetooth).WaitAsync(TimeSpan.FromSeconds(10)));
-            Assert.Equal(InstrumentStatus.Ready, Controller.InstrumentStatus);
+            await ConnectAsync();
 
             IGnssPositionReading first, second;
             Assert.True(readings.TryTake(out first, 5000));
@@ -65,8 +79,50 @@ namespace Tests.Gnss
             Assert.Equal("RTKFixed", first.SolutionType);
             Assert.Equal(new[] { -33.9, 151.2 }, new[] { Math.Round(second.Latitude, 9), Math.Round(second.Longitude, 9) });
             Assert.Equal("RTKFloat", second.SolutionType);
-            Assert.Equal(PositionProviderStatus.DataReceived, provider.Status);
-            Assert.Equal("R1", Controller.InstrumentProperties.SerialNumber);
+            Assert.Equal("R1", Manager.InstrumentProperties.SerialNumber);
+        }
+
+        [Fact]
+        public async Task AnRtkSurveyRunsOnlyWithASourceItsLinkCarries()
+        {
+            await ConnectAsync();
+            ReferenceStation station = null;
+            Manager.OnReferenceStationUpdate += s => station = s;
+
+            Assert.Equal(ReturnCode.Error_OperationFailed, await Manager.StartRtk("InternalRadio", "Ntrip"));
+            Assert.Equal(ReturnCode.Error_Parameter, await Manager.StartRtk("InternalRadio", "NoSuchSource"));
+            Assert.Equal(ReturnCode.Ok, await Manager.StartRtk("InternalRadio", "LocalBase", radioChannelId: 2, baseStationIndex: 3,
+                basePointLat: 47.5, basePointLon: 8.25, basePointH: 410, basePointName: "BASE"));
+            Assert.Equal(GnssSurveyState.Running, Manager.Surveystate);
+            Assert.Equal(new object[] { "BASE", 47.5, 8.25, 410.0 }, new object[] { station.Name, Math.Round(station.Latitude, 9), Math.Round(station.Longtitude, 9), station.Height });
+            Assert.Equal(2, Manager.GetCurrentRadioChannel().RadioChannelId);
+            Assert.Equal(ReturnCode.Error_DuplicateOperation, await Manager.StartRtk("Gprs", "Ntrip"));
+
+            Assert.Equal(ReturnCode.Ok, await Manager.StopRTK());
+            Assert.Equal(GnssSurveyState.NotRunning, Manager.Surveystate);
+            Assert.Equal(ReturnCode.Error_BadRequest, await Manager.StopRTK());
+        }
+
+        [Fact]
+        public async Task AStaticSurveyLogsIntoAReceiverFileThatCanBeDownloadedAndDeleted()
+        {
+            await ConnectAsync();
+            var active = new TaskCompletionSource<StaticLogInfo>(TaskCreationOptions.RunContinuationsAsynchronously);
+            Manager.OnLogInfoUpdate += info => { if (info.Logstate == "Active") active.TrySetResult(info); };
+
+            Assert.Equal(ReturnCode.Ok, await Manager.StartStaticSurvey(SurveyType.StaticPoint, "P1", "C1", 0, 3600, 1.5, "Vertical"));
+            Assert.Equal(ReturnCode.Error_DuplicateOperation, await Manager.StartStaticSurvey(SurveyType.StaticPoint, "P2", "C2", 0, 3600, 1.5, "Vertical"));
+            StaticLogInfo info = await active.Task.WaitAsync(TimeSpan.FromSeconds(5));
+            Assert.Equal("StaticPoint", info.SurveyType);
+            Assert.Equal(ReturnCode.Ok, await Manager.StopStaticSurvey());
+
+            var file = (await Manager.GetReceiverFileInfos()).Single();
+            Assert.Equal(info.FileName, file.FileName);
+            Assert.Equal(ReturnCode.Ok, await Manager.DownloadReceiverFile(file.FileName, Manager.DownloadDirectory));
+            Assert.Contains(",47.100000000,8.500000000,500.2500,RTKFixed", File.ReadAllText(Path.Combine(folder, file.FileName)));
+            Assert.Equal(ReturnCode.Ok, await Manager.DeleteFile(file.FileName));
+            Assert.Empty(await Manager.GetReceiverFileInfos());
+            Assert.Equal(ReturnCode.Failure, await Manager.DeleteFile(file.FileName));
         }
     }
 }

@@ -15,7 +15,6 @@ using System.Composition;
 using Brimeto.Ems.Bsi.Communication;
 using Brimeto.Ems.Bsi.Device;
 using Brimeto.Ems.Bsi.Sensors;
-using Brimeto.Ems.Bsi.Util;
 
 
 #endregion using
@@ -94,6 +93,12 @@ namespace Brimeto.Ems.Lsl
 
         /// <summary>Occurs when Reference Station update.</summary>
         public event Action<ReferenceStation> OnReferenceStationUpdate;
+
+        /// <summary>Occurs when a broadcast datum transformation arrives.</summary>
+        public event Action<DatumRtcmParameters> OnDatumRtcmParametersUpdate;
+
+        /// <summary>Occurs when the residual grid of a broadcast datum transformation arrives.</summary>
+        public event Action<DatumRtcmGridResiduals> OnDatumRtcmGridResidualsUpdate;
 
         #endregion Event
 
@@ -605,7 +610,7 @@ namespace Brimeto.Ems.Lsl
         /// StartStaticSurvey for instrument.
         /// </summary>
         public Task<ReturnCode> StartStaticSurvey(SurveyType type, string name, string code, double interval, int duration,
-                                                  double antennaHeight, string measureMethod)
+                                                  double antennaHeight, string measureMethod, string filePath = "", string fileName = "")
         {
             if (instrumentController == null)
             {
@@ -625,7 +630,7 @@ namespace Brimeto.Ems.Lsl
         /// <summary>
         /// BeginPointOccupation for instrument.
         /// </summary>
-        public Task<ReturnCode> BeginPointOccupation(string name, string code, double antennaHeight, string measureMethod)
+        public Task<ReturnCode> BeginPointOccupation(string name, string code, double antennaHeight, string measureMethod, string filePath = "", string fileName = "")
         {
             if (instrumentController == null)
             {
@@ -642,7 +647,7 @@ namespace Brimeto.Ems.Lsl
         /// <summary>
         /// EndPointOccupation for instrument.
         /// </summary>
-        public Task<ReturnCode> EndPointOccupation(string name, string code, double antennaHeight, string measureMethod)
+        public Task<ReturnCode> EndPointOccupation(string name, string code, double antennaHeight, string measureMethod, string filePath = "", string fileName = "")
         {
             if (instrumentController == null)
             {
@@ -688,6 +693,56 @@ namespace Brimeto.Ems.Lsl
                 return Task.FromResult(ReturnCode.Error_NotConnected);
             }
             return instrumentController.StartStaticCheck();
+        }
+
+        /// <summary>
+        /// ContinueStaticLogSession for instrument.
+        /// </summary>
+        public Task<ReturnCode> ContinueStaticLogSession()
+        {
+            if (instrumentController == null)
+            {
+                return Task.FromResult(ReturnCode.Error_NotSupportedOperation);
+            }
+
+            if (!IsReady)
+            {
+                return Task.FromResult(ReturnCode.Error_NotConnected);
+            }
+            return instrumentController.ContinueStaticLogSession();
+        }
+
+        /// <summary>
+        /// Whether the instrument runs a fast-static session that can be continued.
+        /// </summary>
+        public bool IsContinueFastStatic
+        {
+            get { return instrumentController != null && instrumentController.IsContinueFastStatic; }
+        }
+
+        /// <summary>
+        /// Disconnect the correction source that comes over a link.
+        /// </summary>
+        public Task<ReturnCode> DisconnectCorrectionSourceAsync(LinkParameterType linkParameterType)
+        {
+            if (instrumentController == null)
+            {
+                return Task.FromResult(ReturnCode.Error_NotSupportedOperation);
+            }
+
+            if (!IsReady)
+            {
+                return Task.FromResult(ReturnCode.Error_NotConnected);
+            }
+            return instrumentController.DisconnectCorrectionSourceAsync(linkParameterType.ToString());
+        }
+
+        /// <summary>
+        /// Disconnect the correction source that comes over a link, and wait for it.
+        /// </summary>
+        public void DisconnectCorrectionSource(LinkParameterType linkParameterType)
+        {
+            DisconnectCorrectionSourceAsync(linkParameterType).Wait();
         }
 
         /// <summary>
@@ -822,6 +877,58 @@ namespace Brimeto.Ems.Lsl
         {
             // Returns null when there is no controller or the status is anything but Ready.
             return instrumentController == null || InstrumentStatus != InstrumentStatus.Ready ? null : instrumentController.GetInternalRadioSupportedItems(protocol);
+        }
+
+        /// <summary> List the protocols of the internal radio </summary>
+        public IEnumerable<string> ListSupportedRadioModes()
+        {
+            return instrumentController == null ? new List<string>() : instrumentController.ListSupportedRadioModes();
+        }
+
+        /// <summary> List the air link speeds that a protocol takes </summary>
+        public IEnumerable<int> ListSupportedSpeedRates(string protocol)
+        {
+            return instrumentController == null ? new List<int>() : instrumentController.ListSupportedSpeedRates(protocol);
+        }
+
+        /// <summary> List the output powers that a protocol takes </summary>
+        public IEnumerable<double> ListSupportedOutputPowerModes(string protocol)
+        {
+            return instrumentController == null ? new List<double>() : instrumentController.ListSupportedOutputPowerModes(protocol);
+        }
+
+        /// <summary> List the sensitivities that a protocol takes </summary>
+        public IEnumerable<string> ListSupportedSensitivityModes(string protocol)
+        {
+            return instrumentController == null ? new List<string>() : instrumentController.ListSupportedSensitivityModes(protocol);
+        }
+
+        /// <summary> Get what a protocol takes, with the values it offers for each </summary>
+        public void GetInternalRadioRelatedParameters(string protocol, out GNSSRadio gnssRadio,
+            out IEnumerable<int> supportedSpeedRates, out IEnumerable<double> supportedPowers, out IEnumerable<string> supportedSensitivities)
+        {
+            gnssRadio = GetInternalRadioSupportedItems(protocol);
+            supportedSpeedRates = ListSupportedSpeedRates(protocol);
+            supportedPowers = ListSupportedOutputPowerModes(protocol);
+            supportedSensitivities = ListSupportedSensitivityModes(protocol);
+        }
+
+        /// <summary> Scan the channels of the internal radio into the capabilities </summary>
+        public List<RadioChannel> GetRadioChannel(GnssInstrumentCapability cap)
+        {
+            return instrumentController == null || !IsReady ? new List<RadioChannel>() : instrumentController.GetRadioChannel(cap);
+        }
+
+        /// <summary> Set the internal radio </summary>
+        public Task<ReturnCode> SetInternalRadioParameters(GNSSRadio gnssRadio)
+        {
+            return SetInternalRadioParameters(gnssRadio.Protocol, gnssRadio.Speed, gnssRadio.Sensitivity, gnssRadio.Scrambler, gnssRadio.Fec, gnssRadio.Power);
+        }
+
+        /// <summary> Set the antenna the instrument measures with </summary>
+        public bool SetAntenna(int id, string serialNumber)
+        {
+            return instrumentController != null && IsReady && instrumentController.SetAntenna(id, serialNumber);
         }
 
         /// <summary>Gets the mount points.</summary>
