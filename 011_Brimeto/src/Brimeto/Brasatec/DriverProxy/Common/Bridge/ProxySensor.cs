@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Brimeto.Brasatec.Connection;
 using Brimeto.Brasatec.DriverProxy.Common.Bridge.Connection;
 using Brimeto.Brasatec.DriverProxy.Common.Wrapper;
@@ -47,6 +48,21 @@ namespace Brimeto.Brasatec.DriverProxy.Common.Bridge
             _interfaceDictionary.Clear();
             _sensorProxy.disconnect();
             ConnectionState = ConnectionState.Disconnected;
+        }
+
+        public override void Connect(IList<IConnectionParameter> parameters)
+        {
+            Connect(parameters.OfType<ICommunicator>().First());
+        }
+
+        public override void Disconnect(DisconnectMode disconnectMode)
+        {
+            Disconnect();
+        }
+
+        public override IList<DisconnectMode> ListSupportedDisconnectModes()
+        {
+            return new List<DisconnectMode> { DisconnectMode.Forced };
         }
 
         public override bool IsSupported(InterfaceType interfaceType)

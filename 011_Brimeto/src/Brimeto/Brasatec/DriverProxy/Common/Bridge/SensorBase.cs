@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Brimeto.Brasatec.Connection;
 using Brimeto.Ems.Cross;
 
@@ -27,6 +28,12 @@ namespace Brimeto.Brasatec.DriverProxy.Common.Bridge
         public abstract bool IsSupported(InterfaceType interfaceType);
 
         public abstract T GetInterface<T>() where T : class, IBrasatecInterface;
+
+        public abstract void Connect(IList<IConnectionParameter> parameters);
+
+        public abstract void Disconnect(DisconnectMode disconnectMode);
+
+        public abstract IList<DisconnectMode> ListSupportedDisconnectModes();
 
         /// <summary>
         /// Logs an exception that an event handler threw, so that it does not reach the native thread.
