@@ -64,20 +64,24 @@ namespace Tests.Gnss
         }
 
         [Fact]
-        public async Task EachFixOfTheFileReachesTheProviderAsAReading()
+        public async Task EachFixOfTheFileReachesThePositionManagerWithItsGridCoordinates()
         {
-            var provider = container.GetExport<IGnssPositionProvider>();
-            provider.ReportInterval = 200;
+            container.GetExport<IGnssPositionProvider>().ReportInterval = 200;
             var readings = new BlockingCollection<IGnssPositionReading>();
-            provider.OnPositionChanged += readings.Add;
+            container.GetExport<IPositionManager>().PositionChanged += (s, e) => readings.Add(e.Value);
             await ConnectAsync();
 
+            // UTM zones 32 and 56 south, worked out apart from the program with Krueger's series.
             IGnssPositionReading first, second;
             Assert.True(readings.TryTake(out first, 5000));
             Assert.True(readings.TryTake(out second, 5000));
             Assert.Equal(new[] { 47.1, 8.5, 500.25 }, new[] { Math.Round(first.Latitude, 9), Math.Round(first.Longitude, 9), first.Height });
+            Assert.Equal(462058.2287, first.East, 0.002);
+            Assert.Equal(5216398.1205, first.North, 0.002);
+            Assert.Equal(500.25, first.Elevation);
             Assert.Equal("RTKFixed", first.SolutionType);
-            Assert.Equal(new[] { -33.9, 151.2 }, new[] { Math.Round(second.Latitude, 9), Math.Round(second.Longitude, 9) });
+            Assert.Equal(333568.9410, second.East, 0.002);
+            Assert.Equal(6247473.3369, second.North, 0.002);
             Assert.Equal("RTKFloat", second.SolutionType);
             Assert.Equal("R1", Manager.InstrumentProperties.SerialNumber);
         }

@@ -102,7 +102,7 @@ namespace Brimeto.Ems.Lsl
                 var r = LlToUtm.LatLonToUTM(obj.Longitude, obj.Latitude);
                 north = r[1];
                 east = r[0];
-                elevation = 0;
+                elevation = obj.Height;
             }
             else
             {

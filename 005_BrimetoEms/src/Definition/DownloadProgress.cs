@@ -1,0 +1,9 @@
+namespace Brimeto.Ems.Definition
+{
+    /// <summary>
+    /// The progress of a geodata file download.
+    /// </summary>
+    public class DownloadProgress
+    {
+    }
+}
