@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Composition.Hosting;
 using System.IO;
 using System.Linq;
@@ -127,6 +128,21 @@ namespace Tests.Gnss
             Assert.Equal(ReturnCode.Ok, await Manager.DeleteFile(file.FileName));
             Assert.Empty(await Manager.GetReceiverFileInfos());
             Assert.Equal(ReturnCode.Failure, await Manager.DeleteFile(file.FileName));
+        }
+
+        [Fact]
+        public void TheDeviceControlManagerSwitchesBluetoothAndRelaysItsState()
+        {
+            var devices = container.GetExport<IDeviceControlManager>();
+            var states = new List<bool>();
+            devices.OnBluetoothStateOn += () => states.Add(true);
+            devices.OnBluetoothStateOff += () => states.Add(false);
+
+            Assert.True(devices.EnableBluetooth());
+            Assert.True(devices.BluetoothState);
+            devices.DisableBluetooth();
+            Assert.False(devices.BluetoothState);
+            Assert.Equal(new[] { true, false }, states);
         }
     }
 }

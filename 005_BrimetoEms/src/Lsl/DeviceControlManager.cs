@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using System.Composition;
 
 using Brimeto.Ems.Bsi.Device;
-using Brimeto.Ems.Bsi.Util;
 using Brimeto.Ems.Cross;
 using Brimeto.Ems.Lsi;
 

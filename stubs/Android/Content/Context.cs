@@ -13,6 +13,11 @@ namespace Android.Content
     {
         public const string LayoutInflaterService = "layout_inflater";
         public const string InputMethodService = "input_method";
+        public const string WifiService = "wifi";
+        public const string TelephonyService = "phone";
+
+        private static readonly Net.Wifi.WifiManager wifiManager = new Net.Wifi.WifiManager();
+        private static readonly Telephony.TelephonyManager telephonyManager = new Telephony.TelephonyManager();
 
         public virtual Resources Resources => Resources.Application;
 
@@ -31,6 +36,8 @@ namespace Android.Content
             {
                 case LayoutInflaterService: return LayoutInflater.From(this);
                 case InputMethodService: return new InputMethodManager();
+                case WifiService: return wifiManager;
+                case TelephonyService: return telephonyManager;
                 default: return null;
             }
         }
