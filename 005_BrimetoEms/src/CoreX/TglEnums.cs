@@ -1,6 +1,25 @@
 namespace Brimeto.Ems.CoreX
 {
-    // The kinds of the parts of a coordinate system, with the members that TglDefaults names.
+    /// <summary>
+    /// The stored kinds of the CRS database (see DomainModel.CoreX.TglDefaults). DatumType and
+    /// DatumDirectionType keep the numbers of Lsi's DatumTransformationTypes and
+    /// DatumTransformationDirections, so a stored value casts to them.
+    /// </summary>
+    public enum DatumType
+    {
+        NoDatum = -1,
+        WGS84 = 0,
+        Molodensky = 1,
+        SevenParameter = 3,
+        GridDatum = 4,
+    }
+
+    public enum DatumDirectionType
+    {
+        None = -1,
+        ToWgs84 = 0,
+        FromWgs84 = 1,
+    }
 
     public enum OriginType
     {
@@ -25,16 +44,6 @@ namespace Brimeto.Ems.CoreX
     public enum GridOrientType
     {
         IncreasingNorthEast,
-    }
-
-    public enum DatumType
-    {
-        NoDatum,
-    }
-
-    public enum DatumDirectionType
-    {
-        None,
     }
 
     public enum ProjectionType

@@ -1,9 +1,0 @@
-namespace Brimeto.Ems.Definition
-{
-    /// <summary>
-    /// The progress of a geodata file download.
-    /// </summary>
-    public class DownloadProgress
-    {
-    }
-}
