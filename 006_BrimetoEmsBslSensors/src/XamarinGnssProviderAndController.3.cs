@@ -226,7 +226,7 @@ namespace Brimeto.Ems.Bsl.Sensors
         {
             BrasatecRtk.ICorrectionDataSource corrDataSource = brasatecRtkSurvey.CreateCorrectionDataSource(corrDataSourceType);
             BrasatecRtk.BroadcastFormat format = BrasatecRtk.BroadcastFormat.RTCM3;
-            if (correctionFormatStr != "" && !Enum.TryParse(correctionFormatStr, true, out format))
+            if (!string.IsNullOrEmpty(correctionFormatStr) && !Enum.TryParse(correctionFormatStr, true, out format))
             {
                 return null;
             }
@@ -260,9 +260,9 @@ namespace Brimeto.Ems.Bsl.Sensors
                 BrasatecRtk.ReferenceFrame frame = rtxSettings.ReferenceFrame;
                 BrasatecRtk.TectonicPlate plate = rtxSettings.TectonicPlate;
                 double epoch = rtxSettings.ReferenceFrameEpoch;
-                if ((referenceFrame != "" && !Enum.TryParse(referenceFrame, out frame))
-                    || (tectonicPlate != "" && !Enum.TryParse(tectonicPlate, out plate))
-                    || (referenceFrameEpoch != "" && !double.TryParse(referenceFrameEpoch, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out epoch)))
+                if ((!string.IsNullOrEmpty(referenceFrame) && !Enum.TryParse(referenceFrame, out frame))
+                    || (!string.IsNullOrEmpty(tectonicPlate) && !Enum.TryParse(tectonicPlate, out plate))
+                    || (!string.IsNullOrEmpty(referenceFrameEpoch) && !double.TryParse(referenceFrameEpoch, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out epoch)))
                 {
                     return null;
                 }
@@ -272,7 +272,7 @@ namespace Brimeto.Ems.Bsl.Sensors
             }
 
             var rtxViaIpSettings = corrDataSource as BrasatecRtk.ICorrectionDataSourceRtxViaIpSettings;
-            if (rtxViaIpSettings != null && stream != "")
+            if (rtxViaIpSettings != null && !string.IsNullOrEmpty(stream))
             {
                 BrasatecRtk.RtxDataStream dataStream;
                 if (!Enum.TryParse(stream, out dataStream))

@@ -6,9 +6,12 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Brimeto.Ems;
+using Brimeto.Ems.Bsi.Device;
 using Brimeto.Ems.Bsi.Sensors;
 using Brimeto.Ems.Definition;
 using Brimeto.Ems.Lsi;
+using Services.Pcl.Interface;
+using Services.Pcl.Poco;
 using Xunit;
 
 namespace Tests.Gnss
@@ -29,7 +32,7 @@ namespace Tests.Gnss
             Environment.SetEnvironmentVariable("BRASATEC_GNSS_FIXES", Fixes);
             new global::Android.App.Application();
             container = new ContainerConfiguration().WithAssembly(typeof(PlatBase).Assembly)
-                .WithExport(folder, "DownloadDirectoryPath").CreateContainer();
+                .WithExport(folder, "DownloadDirectoryPath").WithExport(folder, "DataDirectoryPath").CreateContainer();
         }
 
         private string Fixes
@@ -88,24 +91,47 @@ namespace Tests.Gnss
         }
 
         [Fact]
-        public async Task AnRtkSurveyRunsOnlyWithASourceItsLinkCarries()
+        public void RoverConfigurationsAreListedAddedAndDeleted()
         {
+            var receiver = container.GetExport<IReceiverService>();
+            Assert.Empty(receiver.ListRoverConfig());
+            Assert.True(receiver.AddRoverConfig(new RtkRtxPoco { Name = "Net A", LinkParameterType = LinkParameterType.Gprs, CorrectionDataSourceType = CorrectionDataSourceType.Ntrip, RtkNetwork = new RtkNetwork { Ip = "caster.local", Port = 2101 } }));
+            Assert.True(receiver.AddRoverConfig(new RtkRtxPoco { Name = "Radio B", LinkParameterType = LinkParameterType.InternalRadio, CorrectionDataSourceType = CorrectionDataSourceType.LocalBase }));
+            Assert.False(receiver.AddRoverConfig(new RtkRtxPoco { Name = "Net A" }));
+
+            Assert.Equal(new[] { "Net A", "Radio B" }, receiver.ListRoverConfig().Select(c => c.Name).OrderBy(n => n));
+            Assert.Equal(2101, receiver.GetRoverConfig(new NamePoco { Name = "Net A" }).RtkNetwork.Port);
+            Assert.True(receiver.DeleteRoverConfig(new NamePoco { Name = "Net A" }));
+            Assert.Equal(new[] { "Radio B" }, receiver.ListRoverConfig().Select(c => c.Name));
+            Assert.Null(receiver.GetRoverConfig(new NamePoco { Name = "Net A" }));
+        }
+
+        [Fact]
+        public async Task AConfigurationStartsTheSurveyOnlyWithASourceItsLinkCarries()
+        {
+            var receiver = container.GetExport<IReceiverService>();
             await ConnectAsync();
             ReferenceStation station = null;
-            Manager.OnReferenceStationUpdate += s => station = s;
+            receiver.OnReferenceStationStatusChanged += s => station = s;
+            var radio = new RtkRadio { InternalRadio = new InternalRadio { RadioChannel = new RadioChannel { RadioChannelId = 2 }, BroadcastFormat = "CMR" } };
+            var network = new RtkRtxPoco { Name = "Net", LinkParameterType = LinkParameterType.InternalRadio, CorrectionDataSourceType = CorrectionDataSourceType.Ntrip, RtkRadio = radio, RtkNetwork = new RtkNetwork() };
+            var localBase = new RtkRtxPoco
+            {
+                Name = "Base", LinkParameterType = LinkParameterType.InternalRadio, CorrectionDataSourceType = CorrectionDataSourceType.LocalBase, RtkRadio = radio,
+                baseConfig = new BaseConfig { BaseIndex = 3, BaseSiteName = "BASE", Latitude = 47.5, Longitude = 8.25, Height = 410, AntennaRealHeight = 1.5, Antenna = new BaseAntenna { AntennaHeight = 1.4 } }
+            };
 
-            Assert.Equal(ReturnCode.Error_OperationFailed, await Manager.StartRtk("InternalRadio", "Ntrip"));
-            Assert.Equal(ReturnCode.Error_Parameter, await Manager.StartRtk("InternalRadio", "NoSuchSource"));
-            Assert.Equal(ReturnCode.Ok, await Manager.StartRtk("InternalRadio", "LocalBase", radioChannelId: 2, baseStationIndex: 3,
-                basePointLat: 47.5, basePointLon: 8.25, basePointH: 410, basePointName: "BASE"));
-            Assert.Equal(GnssSurveyState.Running, Manager.Surveystate);
-            Assert.Equal(new object[] { "BASE", 47.5, 8.25, 410.0 }, new object[] { station.Name, Math.Round(station.Latitude, 9), Math.Round(station.Longtitude, 9), station.Height });
-            Assert.Equal(2, Manager.GetCurrentRadioChannel().RadioChannelId);
-            Assert.Equal(ReturnCode.Error_DuplicateOperation, await Manager.StartRtk("Gprs", "Ntrip"));
+            Assert.Equal(ReturnCode.Error_OperationFailed, await receiver.StartRtkRtx(network, InstrumentSeries.R));
+            Assert.Null(receiver.GetRoverConfigDefault());
+            Assert.Equal(ReturnCode.Ok, await receiver.StartRtkRtx(localBase, InstrumentSeries.R));
+            Assert.Equal(GnssSurveyState.Running, receiver.SurveyState);
+            Assert.Equal(new object[] { "BASE", 47.5, 8.25, 410.0, 1.5 }, new object[] { station.Name, Math.Round(station.Latitude, 9), Math.Round(station.Longtitude, 9), station.Height, station.AntennaHeight });
+            Assert.Equal(2, receiver.GetCurrentRadioChannel().RadioChannelId);
+            Assert.Equal(47.5, receiver.GetBaseConfigDefault().baseConfig.Latitude);
+            Assert.Equal(ReturnCode.Error_DuplicateOperation, await receiver.StartRtkRtx(localBase, InstrumentSeries.R));
 
-            Assert.Equal(ReturnCode.Ok, await Manager.StopRTK());
-            Assert.Equal(GnssSurveyState.NotRunning, Manager.Surveystate);
-            Assert.Equal(ReturnCode.Error_BadRequest, await Manager.StopRTK());
+            Assert.True(await receiver.StopRTK());
+            Assert.Equal(GnssSurveyState.NotRunning, receiver.SurveyState);
         }
 
         [Fact]
