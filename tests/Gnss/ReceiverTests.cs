@@ -135,6 +135,21 @@ namespace Tests.Gnss
         }
 
         [Fact]
+        public void ABroadcastDatumIsKeptAsAFileAndOnlyAChangeOfItIsOffered()
+        {
+            var receiver = container.GetExport<IReceiverService>();
+            var offers = new List<int>();
+            receiver.OnDatumRtcmUpdate += (editType, name, show, write) => { offers.Add(editType); write(true); };
+
+            receiver.TestBroadcastRtcm(1);
+            receiver.TestBroadcastRtcm(1);
+            receiver.TestBroadcastRtcm(2);
+            Assert.Equal(new[] { 2, 1 }, offers);
+            string file = File.ReadAllText(Path.Combine(container.GetExport<ICrsManager>().GeodataDirPath, "WGS84_CGCS2000_0.rtd"));
+            Assert.Contains("\"DX\":0.01,", file);
+        }
+
+        [Fact]
         public async Task AStaticSurveyLogsIntoAReceiverFileThatCanBeDownloadedAndDeleted()
         {
             await ConnectAsync();
