@@ -13,8 +13,9 @@ namespace Brimeto.Ems.Lsl
 {
     /// <summary>
     /// Implementation of <see cref="IPositionManager"/>: each reading of the position provider
-    /// goes through the position filters, the height correction first and then the grid
-    /// transformation, and is published with its grid coordinates.
+    /// goes through the position filters by priority (the height correction, then the grid
+    /// transformation, whose Srid the application sets), and is published with its grid
+    /// coordinates.
     /// </summary>
     [Export(typeof(IPositionManager))]
     [Shared]
@@ -26,12 +27,12 @@ namespace Brimeto.Ems.Lsl
         public event EventHandler<EventArgs<IGnssPositionReading>> PositionChanged;
 
         [ImportingConstructor]
-        public PositionManager(IGnssPositionProvider positionProvider)
+        public PositionManager(IGnssPositionProvider positionProvider, [ImportMany] IEnumerable<PositionFilter> filters)
         {
             Requires.NotNull(positionProvider, "positionProvider");
 
             this.positionProvider = positionProvider;
-            filters = new List<PositionFilter> { new PositionHeightFilter(), new PositionTranformationFilter() }.OrderBy(f => f.Priority).ToList();
+            this.filters = filters.OrderBy(f => f.Priority).ToList();
             positionProvider.OnPositionChanged += PositionProvider_OnPositionChanged;
         }
 

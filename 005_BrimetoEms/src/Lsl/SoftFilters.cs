@@ -1,4 +1,5 @@
 using System;
+using System.Composition;
 using Brimeto.Ems.Calculation;
 using Brimeto.Ems.Cross;
 using Brimeto.Ems.Definition;
@@ -11,6 +12,7 @@ namespace Brimeto.Ems.Lsl
     /// 2015-04-14, initialized, these kinds of filters are supposed to be used in application level, it'll be much more flexible.
     /// </summary>
     [Code(Developers.Peter, "2015-04-14, initialized, these kinds of filters are supposed to be used in application level, it'll be much more flexible.")]
+    [Export(typeof(PositionFilter)), Export, Shared]
     public class PositionHeightFilter : PositionFilter
     {
         private double deltaH;
@@ -69,9 +71,11 @@ namespace Brimeto.Ems.Lsl
     /// 2015-04-14, initialized, these kinds of filters are supposed to be used in application level, it'll be much more flexible.
     /// </summary>
     [Code(Developers.Peter, "2015-04-14, initialized, these kinds of filters are supposed to be used in application level, it'll be much more flexible.")]
+    [Export(typeof(PositionFilter)), Export, Shared]
     public class PositionTranformationFilter : PositionFilter
     {
         private ICrs crs;
+        public PositionTranformationFilter() : this(0) { }
         public PositionTranformationFilter( int srid =0)
         {
             this.Srid = srid;
