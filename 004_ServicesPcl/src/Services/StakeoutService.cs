@@ -206,7 +206,7 @@ namespace Services.Pcl.Services
 			CogoManager.CalcDistanceAndAzimuth(endPoint, pointXYZ, out distance, out dx, out azimuth, out dz, out extra);
 			// Within 10 degrees of the line azimuth, the foot lies ahead of the start, so the
 			// distance is added; otherwise it lies behind and is subtracted.
-			if (Math.Abs(line.Azimuth.Value - azimuth.Value) < 10)
+			if (Math.Abs(MathTool.ModPositive(line.Azimuth.Value - azimuth.Value + 180, 360) - 180) < 10)
 			{
 				return line.StartStation + distance.Value;
 			}
@@ -557,10 +557,11 @@ namespace Services.Pcl.Services
 				arcAzimuthRad = MathTool.ModPositive(arcCenterAzimuth.Value - fromArcCenterToArcStartAzimuth,360);
 			}
 			
-			// Angles past 180 are mapped to negative values so that points behind the start give
-			// stations below the start station.
-			if (arcAzimuthRad > 180)
-				arcAzimuthRad = -(arcAzimuthRad - 180);
+			// Angles past the arc's end are split in the middle of what is left of a full turn: the
+			// far half is mapped to negative values, so that points behind the start give stations
+			// below the start station.
+			if (arcAzimuthRad > (arcAngle + 360) / 2)
+				arcAzimuthRad -= 360;
 
 			// 偏移量计算
 			var station = element.startStation + Degree.ToRadian(arcAzimuthRad) * element.startRadius;

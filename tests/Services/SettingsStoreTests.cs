@@ -1,0 +1,56 @@
+using System.Linq;
+using Brimeto.Ems.Definition;
+using Services.Pcl.Interface;
+using Services.Pcl.Poco;
+using Services.Pcl.Utils;
+using Tests.Data;
+using Xunit;
+
+namespace Tests.Services
+{
+    /// <summary>
+    /// The services as the start composes them, over the real settings store in a fresh folder.
+    /// </summary>
+    public class SettingsStoreTests
+    {
+        [Fact]
+        public void RecordsOfJobsAndReceiversRoundTrip()
+        {
+            string folder;
+            using (var host = Store.Compose(out folder))
+            {
+                var records = host.GetExport<IDataEnvironmentService>();
+                var job = new NamePoco { Name = "Job1" };
+                var other = new NamePoco { Name = "Job2" };
+
+                var station = new ReferenceStation { ID = 7, Name = "BASE", Latitude = 30.5, Longtitude = 114.25, Height = 21.3 };
+                Assert.True(records.AddReferenceStation(station, job).Status.IsSuccess());
+                var added = station.TimeStamp;
+                // The same base again is the stored record, found from a fresh copy of it.
+                Assert.False(records.AddReferenceStation(station, job).Status.IsSuccess());
+                var found = records.GetReferenceStation(new ReferenceStation { ID = 7, Latitude = 30.5, Longtitude = 114.25, Height = 21.3 }, job);
+                Assert.Equal("BASE", found.Name);
+                Assert.Equal(added, found.TimeStamp);
+                Assert.Null(records.GetReferenceStation(station, other));
+
+                var antenna = new AntennaRecord { ReceiverSerialNumber = "R1", AntennaType = "Zephyr", MeasureHeight = 1.8 };
+                Assert.True(records.AddAntennaRecord(antenna, job));
+                Assert.True(records.AddAntennaRecord(new AntennaRecord { ReceiverSerialNumber = "R1", AntennaType = "Zephyr", MeasureHeight = 2 }, job));
+                Assert.True(records.AddAntennaRecord(antenna, other));
+                Assert.Equal(new[] { 1.8, 2 }, records.ListAntennaRecords(job).Select(x => x.MeasureHeight).OrderBy(x => x));
+                Assert.Equal(1.8, records.GetAntennaRecord(antenna.GetAntennaRecordName(), job).MeasureHeight);
+                Assert.True(records.DeleteAntennaRecords(job));
+                Assert.Empty(records.ListAntennaRecords(job));
+                Assert.Single(records.ListAntennaRecords(other));
+
+                // Receivers are kept for every job, by serial number.
+                Assert.True(records.AddReceiverRecord(new ReceiverRecord { ReceiverSerialNumber = "5001", ReceiverFirmwareVersion = "1.0" }));
+                Assert.True(records.UpdateReceiverRecord(new ReceiverRecord { ReceiverSerialNumber = "5001", ReceiverFirmwareVersion = "1.1" }));
+                Assert.Equal("1.1", records.GetReceiver("5001").ReceiverFirmwareVersion);
+                Assert.Single(records.ListReceiverRecords());
+                Assert.True(records.DeleteReceiverRecord("5001"));
+                Assert.Null(records.GetReceiver("5001"));
+            }
+        }
+    }
+}
