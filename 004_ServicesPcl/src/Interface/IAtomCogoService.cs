@@ -80,6 +80,11 @@ namespace Services.Pcl.Interface
         GeometryPointPoco CalcLineCoordinateByStation(LinePoco line, double station);
 
         /// <summary>
+        /// The east and north of that point.
+        /// </summary>
+        double[] CalcLineCustomizedStation(LinePoco line, double station);
+
+        /// <summary>
         ///     Given a arc's information and other parameters
         ///     to calculate the point coordinate at a certain distance
         /// </summary>

@@ -39,6 +39,8 @@ namespace Services.Pcl.Interface
 		/*		获取当前检查点在直线上的里程												  */
 		/**********************************************************************************/
 		double GetLineRealtimeStation(LinePoco line, PointPoco point);
+
+		double GetRealtimeStation(LinePoco line, PointPoco point);
 		
 		/**********************************************************************************/
 		/*		获取直线上做点的垂线能与直线相交的垂足										  */

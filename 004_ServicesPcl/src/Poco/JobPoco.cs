@@ -28,7 +28,10 @@ namespace Services.Pcl.Poco
         /// </summary>
         public int LastPointStakeoutIndex { get; set; } = -1;
 
-        public int LastLineStakeoutId { get; set; }
+        /// <summary>
+        /// -1 when no line has been staked out yet.
+        /// </summary>
+        public int LastLineStakeoutId { get; set; } = -1;
 
         public string LastTolerenceStakeout { get; set; }
         #endregion

@@ -31,6 +31,10 @@ namespace Services.Pcl.Poco
 
         public double HA { get; set; }
 
+        public double VA { get; set; }
+
+        public double SD { get; set; }
+
         public double InstrumentHeight { get; set; }
 
         public double TargetHeight { get; set; }

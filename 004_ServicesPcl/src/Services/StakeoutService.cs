@@ -216,6 +216,8 @@ namespace Services.Pcl.Services
 			}
 		}
 
+		public double GetRealtimeStation(LinePoco line, PointPoco point) => GetLineRealtimeStation(line, point);
+
 		public PointPoco CalculatePointOnLineByPerpendicularFromPoint(LinePoco line, PointPoco point)
 		{
 			var startPoint = line.StartPosition;
