@@ -38,6 +38,31 @@ namespace Services.Pcl.Utils
         {
             return PlatBase.JsonNetSerializer.Deserialize<T>(content);
         }
+
+        /// <summary>
+        /// The value stored under the key; a key with none gets the default, which is stored.
+        /// </summary>
+        public static T GetOrAddSetting<T>(this IConfigureManager configManager, string key, T defaultValue)
+        {
+            string content;
+            if (configManager.TryGetValue(key, out content).IsSuccess())
+            {
+                return DeserialContent<T>(content);
+            }
+            configManager.Add(key, SerialContent(defaultValue));
+            return defaultValue;
+        }
+
+        /// <summary>
+        /// Stores the value under the key, added when the key is new.
+        /// </summary>
+        public static ReturnCode SaveSetting<T>(this IConfigureManager configManager, string key, T value)
+        {
+            string content;
+            return configManager.TryGetValue(key, out content).IsSuccess()
+                ? configManager.Update(key, SerialContent(value))
+                : configManager.Add(key, SerialContent(value));
+        }
         #endregion
         #region Distance compares
 
