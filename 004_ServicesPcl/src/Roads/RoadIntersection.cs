@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Services.Pcl.Utils;
 using Brimeto.Ems.Definition;
 
@@ -134,7 +135,8 @@ namespace Services.Pcl.Roads
         /// 计算交点法参数
         /// </summary>
         /// <param name="points"></param>
-        public static void CalcIntersectionStation(List<AlignmentIntersectionPoint> points)
+        /// <param name="isCalcStation">false keeps the stations the points have</param>
+        public static void CalcIntersectionStation(List<AlignmentIntersectionPoint> points, bool isCalcStation = true)
         {
             // Must run first, because the station chaining below reads T1, T2 and L of the
             // previous point.
@@ -145,11 +147,11 @@ namespace Services.Pcl.Roads
                 var preE = points[i - 1].point.East;
                 var curN = points[i].point.North;
                 var curE = points[i].point.East;
-                if (i == 1)
+                if (isCalcStation && i == 1)
                 {
                     points[i].station = points[i - 1].station + RoadUtil.CalcDistanceByTwoPoint(preN, preE, curN, curE);
                 }
-                else
+                else if (isCalcStation)
                 {
                     // Station along the alignment: the curve length replaces the two tangents.
                     // Previous station minus T1, plus L, plus the chord to this point, minus T2.
@@ -165,6 +167,25 @@ namespace Services.Pcl.Roads
                 points[i].YH_Station = points[i].ZH_Station + points[i].L - points[i].LS2;
                 points[i].HZ_Station = points[i].ZH_Station + points[i].L;
             }
+        }
+
+        /// <summary>
+        /// The road screens' intersection points: worked out as alignment points, and the results
+        /// copied back.
+        /// </summary>
+        public static void CalcIntersectionStation(List<IntersectionPoint> points, bool isCalcStation)
+        {
+            var alignmentPoints = points.Select(RoadAlignment.ToAlignment).ToList();
+            CalcIntersectionStation(alignmentPoints, isCalcStation);
+            for (var i = 0; i < points.Count; i++)
+            {
+                RoadAlignment.Copy(alignmentPoints[i], points[i]).pointStation = alignmentPoints[i].station;
+            }
+        }
+
+        public static List<RoadHorizontalDefineItem> TransferIntersectionToXYF(List<IntersectionPoint> points)
+        {
+            return TransferIntersectionToXYF(points.Select(RoadAlignment.ToAlignment).ToList()).Select(RoadAlignment.ToItem).ToList();
         }
 
         /// <summary>
