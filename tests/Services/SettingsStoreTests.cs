@@ -1,9 +1,13 @@
+using System;
+using System.Composition.Hosting;
+using System.IO;
 using System.Linq;
+using Brimeto.Ems;
+using Brimeto.Ems.Bsi.Sensors;
 using Brimeto.Ems.Definition;
 using Services.Pcl.Interface;
 using Services.Pcl.Poco;
 using Services.Pcl.Utils;
-using Tests.Data;
 using Xunit;
 
 namespace Tests.Services
@@ -13,11 +17,48 @@ namespace Tests.Services
     /// </summary>
     public class SettingsStoreTests
     {
+        private static CompositionHost Compose()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            return new ContainerConfiguration().WithAssembly(typeof(PlatBase).Assembly)
+                .WithExport(Path.Combine(folder, "data"), "DataDirectoryPath")
+                .WithExport(Path.Combine(folder, "download"), "DownloadDirectoryPath")
+                .WithExport(Path.Combine(folder, "pictures"), "PicturesDirectoryPath")
+                .CreateContainer();
+        }
+
+        [Fact]
+        public void SettingsWrittenWithTheirDefaultsAndReadBack()
+        {
+            using (var host = Compose())
+            {
+                var settings = host.GetExport<IUtilService>();
+                Assert.Equal(DateTime.MinValue, settings.GetLicenseOnlineCheckDate());
+                var checkedOn = new DateTime(2026, 3, 1, 8, 30, 0);
+                Assert.True(settings.SetLicenseOnlineCheckDate(checkedOn));
+                Assert.Equal(checkedOn, settings.GetLicenseOnlineCheckDate());
+
+                Assert.Equal(PositionInstrumentType.ExternalBluetooth, settings.GetInstrumentType());
+                Assert.True(settings.SetInstrumentType(PositionInstrumentType.EMS));
+                Assert.Equal(PositionInstrumentType.EMS, settings.GetInstrumentType());
+
+                var map = settings.GetMapSettings();
+                Assert.Equal(new object[] { 18, 18, false }, new object[] { map.ZoomLevel, map.RoadMapZoomLevel, map.AutoScroll });
+                Assert.True(settings.SetMapSettings(new MapSettingsPoco { ZoomLevel = 15, RoadMapZoomLevel = 12, AutoScroll = true }));
+                map = settings.GetMapSettings();
+                Assert.Equal(new object[] { 15, 12, true }, new object[] { map.ZoomLevel, map.RoadMapZoomLevel, map.AutoScroll });
+
+                // A square from 100 E, 20 N to 110 E, 30 N.
+                const string square = "POLYGON((100 20,110 20,110 30,100 30,100 20))";
+                Assert.True(settings.IsInChina(new PointPoco { Longitude = 105, Latitude = 25 }, square));
+                Assert.False(settings.IsInChina(new PointPoco { Longitude = 111, Latitude = 25 }, square));
+            }
+        }
+
         [Fact]
         public void RecordsOfJobsAndReceiversRoundTrip()
         {
-            string folder;
-            using (var host = Store.Compose(out folder))
+            using (var host = Compose())
             {
                 var records = host.GetExport<IDataEnvironmentService>();
                 var job = new NamePoco { Name = "Job1" };
