@@ -1,0 +1,6 @@
+namespace Brimeto.Ems.Calculation
+{
+    public class Param7
+    {
+    }
+}
