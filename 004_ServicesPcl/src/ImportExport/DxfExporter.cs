@@ -11,7 +11,8 @@ namespace Services.Pcl.ImportExport
     using Brimeto.Ems.Geometries;
     using Brimeto.Ems.Lsi;
     using Brimeto.Ems.Units;
-    using Services.Pcl.Utils;
+    using global::Services.Pcl.Utils;
+    using ImportExportDxfVersion = IxMilia.Dxf.DxfAcadVersion;
     using System;
     using System.Collections.Generic;
     using System.Composition;

@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Linq;
 using System.Composition;
 using IxMilia.Dxf.Entities;
-using Shim.System.Text.RegularExpressions;
 using Services.Pcl.Cross;
 using Services.Pcl.Interface;
 using Services.Pcl.Poco;
@@ -24,7 +23,6 @@ using Brimeto.Ems.Lsi;
 using Brimeto.Ems.Units;
 using Brimeto.Ems.Io.JobXml;
 using Utils.Pcl;
-using Shim.System;
 using Brimeto.Ems.Misc;
 namespace Services.Pcl.Services
 {

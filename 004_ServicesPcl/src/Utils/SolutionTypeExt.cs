@@ -38,5 +38,13 @@ namespace Services.Pcl.Utils
         {
             return flags & ~flag;
         }
+        /// <summary>
+        /// Whether the solution was computed against a reference station (RTK float or fixed,
+        /// differential), so the point is recorded as deltas from that base.
+        /// </summary>
+        public static Boolean hasReferenceStation(this SolutionType flags)
+        {
+            return (flags & (SolutionType.RTKFloat | SolutionType.Differential | SolutionType.RtkFixed)) != SolutionType.None;
+        }
     }
 }

@@ -16,6 +16,7 @@ namespace Brimeto.Ems.Io.JobXml
     using Brimeto.Ems.Geometries;
     using Brimeto.Ems.Io;
     using Brimeto.Ems.Lsi;
+    using CoordinateSysType = Brimeto.Ems.Definition.CoordinateSystemType;
 
     /// <summary>
     /// Converts between JobFile objects and job XML files. Point coordinates go through the job's
@@ -142,6 +143,7 @@ namespace Brimeto.Ems.Io.JobXml
                 // Runs after the attributes are set and before the points. It appends the time
                 // zone to the existing Environment element.
                 SetEnvironment(jobfile, xml_document);
+                SetFieldBooks(jobfile, xml_document);
                 SetReductionsAndPoints(jobfile, xml_document, record_elemnts);
 
                 // Set Settings
@@ -699,6 +701,30 @@ namespace Brimeto.Ems.Io.JobXml
         }
 
         /// <summary>
+        /// Appends each field book record to FieldBook with its ID and time stamp, its elements
+        /// rebuilt from the flattened values in the order they were added.
+        /// </summary>
+        private void SetFieldBooks(JobFile jobfile, XDocument doc)
+        {
+            XElement fieldbook_ele = doc.Element(kJXLTagJOBFile).Element(kJXLTagFieldBook);
+            if (jobfile.FieldBooks == null || fieldbook_ele == null)
+            {
+                return;
+            }
+            foreach (var record in jobfile.FieldBooks.SelectMany(x => x))
+            {
+                XElement record_element = new XElement(XName.Get(record.Item1.NodeName));
+                record_element.SetAttributeValue(XName.Get(kJXLTagID), record.Item1.Index);
+                record_element.SetAttributeValue(XName.Get(kJXLTagTimeStamp), record.Item1.TimeStamp);
+                foreach (string element in record.Item2.Keys.Select(x => x.Split('.')[0]).Distinct())
+                {
+                    record_element.Add(ExtractElementsFromAttributes(record.Item2, element));
+                }
+                fieldbook_ele.Add(record_element);
+            }
+        }
+
+        /// <summary>
         /// Rebuilds the nested element that RecursiveGetElement flattened. An exact key such as
         /// "Code" gives a single leaf. Dotted keys such as "Precision.Horizontal" give
         /// &lt;Precision&gt;&lt;Horizontal/&gt;&lt;/Precision&gt;. Returns null when nothing
@@ -815,9 +841,10 @@ namespace Brimeto.Ems.Io.JobXml
 
                 // ID
                 XElement point_element_id = new XElement(XName.Get(kJXLTagID));
-                // The ID is the list index as 8-digit lowercase hex. For example, index 26 gives
-                // "0000001a". The same value links the Point to its PointRecord.
-                point_element_id.Value = String.Format(CultureInfo.InvariantCulture, "{0:x8}", i);
+                // The ID is the list index as 8-digit lowercase hex (index 26 gives "0000001a"), or
+                // with field books the ID of the point's record there. It links the Point to its
+                // PointRecord, which the field books then already hold.
+                point_element_id.Value = String.Format(CultureInfo.InvariantCulture, "{0:x8}", jobfile.FieldBooks == null ? i : tmp.Index);
                 point_element.Add(point_element_id);
 
                 // Attributes
@@ -863,7 +890,10 @@ namespace Brimeto.Ems.Io.JobXml
                             // When the transform fails, the point and record are still written,
                             // with ID, name, code and record fields but no coordinates.
                             reductions_ele.Add(point_element);
-                            fieldbook_ele.Add(fieldbook_element);
+                            if (jobfile.FieldBooks == null)
+                            {
+                                fieldbook_ele.Add(fieldbook_element);
+                            }
                             continue;
                         }
                     }
@@ -977,7 +1007,10 @@ namespace Brimeto.Ems.Io.JobXml
                 // The Point and its PointRecord are added together, so both sections stay in the
                 // same order.
                 reductions_ele.Add(point_element);
-                fieldbook_ele.Add(fieldbook_element);
+                if (jobfile.FieldBooks == null)
+                {
+                    fieldbook_ele.Add(fieldbook_element);
+                }
             }
         }
 
