@@ -1,7 +1,8 @@
 // The host of the Android stand-in (stubs/Android): it plays Android for the app. It creates the app's
 // Application, starts the activity named on the command line as `am start` would, with an optional JSON extra
 // under ConstValue.NavToKey, and then reads typed commands (see Usage), running the UI thread's work after each.
-// It prints each activity that comes to the top, each toast and dialog as it appears, and each finished activity.
+// It prints each activity that comes to the top, each toast and dialog as it appears, and each finished activity
+// with the result it returns (its code and the JSON under ConstValue.NavBackKey).
 using System;
 using System.IO;
 using System.Linq;
@@ -43,7 +44,8 @@ namespace AndroidHost
             Program host = new Program(output);
             ActivityThread.Attach();
             ActivityThread.Shown += host.Print;
-            ActivityThread.Finished += activity => output.WriteLine("finished: " + activity.GetType().Name);
+            ActivityThread.Finished += activity => output.WriteLine("finished: " + activity.GetType().Name
+                + (activity.ResultData == null ? "" : " " + activity.ResultCode + " " + activity.ResultData.GetStringExtra(ConstValue.NavBackKey)));
             try
             {
                 Assembly app = Assembly.Load("Survey");

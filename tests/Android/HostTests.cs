@@ -109,7 +109,8 @@ namespace Tests.Android
         protected override void DestroyObjects() { }
     }
 
-    public class HostTests
+    [Collection("AndroidHost")]
+    public class HostTests : Tests.App.AppHost
     {
         [Fact]
         public void HostRunsScreensAndReturnsResults()
@@ -126,7 +127,7 @@ namespace Tests.Android
             {
                 "activity: ListScreen", "== ListScreen", "  imgBtnMap ImageButton", "  ll_frag LinearLayout",
                 "  listview_roverconfigs ListView", "    [0] alpha | row", "    [1] beta | row",
-                "activity: EditScreen", "toast: beta Curve 12.5", "activity: ListScreen", "finished: EditScreen",
+                "activity: EditScreen", "toast: beta Curve 12.5", "activity: ListScreen", "finished: EditScreen Ok beta Curve 12.5",
                 "dialog: map [OK]", "finished: ListScreen", "no activity left: the app has ended", "",
             }, lines);
         }

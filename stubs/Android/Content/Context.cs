@@ -25,6 +25,13 @@ namespace Android.Content
 
         public virtual ApplicationInfo ApplicationInfo { get; } = new ApplicationInfo { NativeLibraryDir = AppContext.BaseDirectory };
 
+        /// <summary>
+        /// The app's private folder, made when first asked for: the folder that the setting (environment variable)
+        /// ANDROID_FILES_DIR names, else app.droid/files in the user's local application data.
+        /// </summary>
+        public virtual Java.IO.File FilesDir => new Java.IO.File(System.IO.Directory.CreateDirectory(Environment.GetEnvironmentVariable("ANDROID_FILES_DIR")
+            ?? System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "app.droid", "files")).FullName);
+
         public string GetString(int resId)
         {
             return Resources.GetString(resId);

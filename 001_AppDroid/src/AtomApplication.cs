@@ -1,0 +1,66 @@
+using System;
+using System.Composition.Hosting;
+using System.IO;
+using Android.App;
+using App.Droid.Utils;
+using Brimeto.Ems;
+using Brimeto.Ems.Bsi.Sensors;
+using Brimeto.Ems.Cross;
+using Brimeto.Ems.Definition;
+using Brimeto.Ems.Lsi;
+using Services.Pcl;
+using Services.Pcl.Interface;
+using Services.Pcl.Poco;
+using Services.Pcl.Utils;
+
+namespace App.Droid
+{
+    /// <summary>
+    /// The app's start: it composes the managers and services of the library with MEF over one data folder (the
+    /// app's files folder, with the folders of imports, exports, downloads and pictures in it), hands them to the
+    /// screens, and starts the GNSS receiver's driver. The manifest names it as the app's application.
+    /// </summary>
+    public class AtomApplication : Application
+    {
+        public override void OnCreate()
+        {
+            base.OnCreate();
+            string dataDirectory = FilesDir.AbsolutePath;
+            ContainerConfiguration configuration = new ContainerConfiguration().WithAssembly(typeof(PlatBase).Assembly)
+                .WithExport(dataDirectory, "DataDirectoryPath");
+            foreach (string folder in new[] { "Import", "Export", "Download", "Pictures" })
+            {
+                configuration.WithExport(Directory.CreateDirectory(Path.Combine(dataDirectory, folder)).FullName, folder + "DirectoryPath");
+            }
+            PlatBase.Container = configuration.CreateContainer();
+            PlateauService.stakeoutService = PlatBase.GetDenpendency<IStakeoutService>();
+            PlateauService.coordSysService = PlatBase.GetDenpendency<ICoordSysService>();
+            PlateauService.receiverService = PlatBase.GetDenpendency<IReceiverService>();
+            // Each service of PlateauService that is not written yet gets its line here, in the same form.
+            StartGnss();
+        }
+
+        /// <summary>
+        /// Loads the GNSS driver and connects the receiver last chosen (ConfigTags.ReceiverSelectedDevice), whose
+        /// positions the stakeout screens show.
+        /// </summary>
+        private async void StartGnss()
+        {
+            try
+            {
+                IGnssInstrumentManager gnss = PlatBase.GetDenpendency<IGnssInstrumentManager>();
+                string device;
+                if ((await gnss.StartDriver(DriverCategory.Gnss)).IsSuccess()
+                    && PlatBase.GetDenpendency<IConfigureManager>().TryGetValue(ConfigTags.ReceiverSelectedDevice, out device).IsSuccess())
+                {
+                    DevicePoco receiver = ServiceMethod.DeserialContent<DevicePoco>(device);
+                    await gnss.Connect(receiver.connectionType, receiver.Name);
+                }
+            }
+            catch (Exception e)
+            {
+                this.Logger().Error(e.ToString());
+            }
+        }
+    }
+}
