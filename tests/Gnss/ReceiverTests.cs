@@ -20,6 +20,7 @@ namespace Tests.Gnss
     /// The GNSS manager and the receiver part as the program composes them, over the simulated
     /// receiver whose fixes file each test writes.
     /// </summary>
+    [Collection("AndroidHost")]
     public class ReceiverTests : IDisposable
     {
         private readonly string folder = Path.Combine(Path.GetTempPath(), "gnss-" + Guid.NewGuid().ToString("N"));

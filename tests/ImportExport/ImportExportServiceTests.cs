@@ -24,6 +24,7 @@ namespace Tests.ImportExport
     /// The service composed with MEF over a fresh data folder, as the app's start composes it; the job
     /// XML writer and the DXF exporter find the CRS manager through PlatBase's container.
     /// </summary>
+    [Collection("AndroidHost")]
     public class ImportExportServiceTests : IDisposable
     {
         private readonly string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());

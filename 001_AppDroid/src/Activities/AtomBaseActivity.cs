@@ -1,8 +1,11 @@
 using System.Collections.Generic;
 using Android.App;
+using Android.Content;
 using Android.OS;
 using Android.Views;
+using App.Droid.Utils;
 using Base.Droid.Utils;
+using Newtonsoft.Json;
 
 namespace App.Droid.Activities
 {
@@ -47,6 +50,15 @@ namespace App.Droid.Activities
         public void Close()
         {
             Finish();
+        }
+
+        /// <summary>Leaves the screen, returning the result as JSON under ConstValue.NavBackKey to the caller that the parameter names.</summary>
+        protected void Close(ActivityNavParam param, object result)
+        {
+            Intent intent = new Intent(this, param.typeActivity);
+            intent.PutExtra(ConstValue.NavBackKey, JsonConvert.SerializeObject(result));
+            SetResult(Result.Ok, intent);
+            Close();
         }
 
         protected abstract void SetContentView();

@@ -1,0 +1,50 @@
+using System;
+using System.Collections.Generic;
+using System.Composition.Hosting;
+using System.Linq;
+using App.Droid.Activities;
+using App.Droid.Utils;
+using Brimeto.Ems.Definition;
+using Newtonsoft.Json;
+using Services.Pcl.Interface;
+using Services.Pcl.Poco;
+using Services.Pcl.Roads;
+using Services.Pcl.Utils;
+using Xunit;
+
+namespace Tests.App
+{
+    /// <summary>The screens that the stakeout and road screens start for a result, each started with its parameter.</summary>
+    [Collection("AndroidHost")]
+    public class ResultScreensTests : JobHost
+    {
+        /// <summary>The JSON that the screen returned, as the line "finished: SCREEN Ok JSON" shows it.</summary>
+        private static string Returned(string[] lines, Type screen)
+        {
+            return lines.Single(l => l.StartsWith("finished: " + screen.Name + " Ok ")).Substring(("finished: " + screen.Name + " Ok ").Length);
+        }
+
+        [Fact]
+        public void DataPointsListsTheStakeoutTargetsByIndexOrAllPointsToPickOne()
+        {
+            SeedJob(null, new[] { 47.0, 9.0 }, new[] { 47.0001, 9.0 });
+            using (CompositionHost container = Compose())
+            {
+                JobPoco job = container.GetExport<IJobService>().GetActiveJob();
+                var staked = new PointPoco { Name = "S1", North = 1, East = 2, Flags = FeatureFlag.StakeOutPoint, SourceType = FeatureSourceType.Stakeout,
+                    DataSetId = job.DataSetList[FeatureSourceType.Stakeout] };
+                container.GetExport<IDataService>().SavePoint(staked, null, null, true);
+            }
+
+            string[] fromStakeout = Run(typeof(DataPointsActivity), JsonConvert.SerializeObject(new ViewPointsParam { typeActivity = GetType(),
+                viewPointsType = ViewPointsType.ViewFromStakeout }), "wait 300", "show", "pick dataPointsList 1");
+            string[] all = Run(typeof(DataPointsActivity), JsonConvert.SerializeObject(new ViewPointsParam { typeActivity = GetType(),
+                viewPointsType = ViewPointsType.ViewAndSelect }), "wait 300", "show", "pick dataPointsList 2");
+
+            Assert.Equal(new[] { "P1", "P2" }, fromStakeout.Where(l => l.StartsWith("    [")).Select(l => l.Split(' ')[5]));
+            Assert.Equal("1", Returned(fromStakeout, typeof(DataPointsActivity)));
+            Assert.Equal(new[] { "P1", "P2", "S1" }, all.Where(l => l.StartsWith("    [")).Select(l => l.Split(' ')[5]));
+            Assert.Equal("S1", JsonConvert.DeserializeObject<PointPoco>(Returned(all, typeof(DataPointsActivity))).Name);
+        }
+    }
+}
