@@ -46,5 +46,17 @@ namespace Tests.App
             Assert.Equal(new[] { "P1", "P2", "S1" }, all.Where(l => l.StartsWith("    [")).Select(l => l.Split(' ')[5]));
             Assert.Equal("S1", JsonConvert.DeserializeObject<PointPoco>(Returned(all, typeof(DataPointsActivity))).Name);
         }
+
+        [Fact]
+        public void DefinePointReturnsThePointOnceItHasItsCoordinates()
+        {
+            string[] lines = Run(typeof(DefinePointActivity), JsonConvert.SerializeObject(new DefineParam { typeActivity = GetType() }),
+                "type definePointName D1", "type definePointCode K", "type definePointNorth 5205160.5", "type definePointEast 500001",
+                "tap definePointOk", "button OK", "type definePointElevation 499.5", "tap definePointOk");
+
+            Assert.Contains("dialog: Please enter valid values [OK]", lines);
+            PointPoco point = JsonConvert.DeserializeObject<PointPoco>(Returned(lines, typeof(DefinePointActivity)));
+            Assert.Equal(new object[] { "D1", "K", 5205160.5, 500001.0, 499.5 }, new object[] { point.Name, point.Code, point.North, point.East, point.Elevation });
+        }
     }
 }

@@ -24,6 +24,16 @@ namespace App.Droid.Methods
             fragment.StartActivityForResult(NavIntent(fragment.Activity, typeof(DataPointsActivity), param), requestCode);
         }
 
+        public static void StartDefinePointActivity(Activity activity, DefineParam param, int requestCode)
+        {
+            activity.StartActivityForResult(NavIntent(activity, typeof(DefinePointActivity), param), requestCode);
+        }
+
+        public static void StartDefinePointActivity(Fragment fragment, DefineParam param, int requestCode)
+        {
+            fragment.StartActivityForResult(NavIntent(fragment.Activity, typeof(DefinePointActivity), param), requestCode);
+        }
+
         private static Intent NavIntent(Context context, Type activity, ActivityNavParam param)
         {
             Intent intent = new Intent(context, activity);
