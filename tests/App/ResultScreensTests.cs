@@ -58,5 +58,19 @@ namespace Tests.App
             PointPoco point = JsonConvert.DeserializeObject<PointPoco>(Returned(lines, typeof(DefinePointActivity)));
             Assert.Equal(new object[] { "D1", "K", 5205160.5, 500001.0, 499.5 }, new object[] { point.Name, point.Code, point.North, point.East, point.Elevation });
         }
+
+        [Fact]
+        public void StakeoutSettingsStoresAndReturnsTheGuide()
+        {
+            string[] lines = Run(typeof(StakeoutSettingsActivity), JsonConvert.SerializeObject(new ActivityNavParam { typeActivity = GetType() }),
+                "show", "pick stakeoutSettingsGuideType 1", "tap stakeoutSettingsOk");
+
+            Assert.Contains("    *[0] Arrow: left/right and forward/backward", lines);
+            Assert.Equal("1", Returned(lines, typeof(StakeoutSettingsActivity)));
+            using (CompositionHost container = Compose())
+            {
+                Assert.Equal(StakeoutGuideType.offsetValues, container.GetExport<IStakeoutService>().GetGuideType());
+            }
+        }
     }
 }
