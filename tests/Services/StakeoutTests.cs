@@ -5,6 +5,7 @@ using Brimeto.Ems.Cross.Types;
 using Brimeto.Ems.Definition;
 using Brimeto.Ems.Lsi;
 using Brimeto.Ems.Units;
+using Services.Pcl.Interface;
 using Services.Pcl.Poco;
 using Services.Pcl.Roads;
 using Services.Pcl.Services;

@@ -1,4 +1,5 @@
 using System;
+using Services.Pcl.Interface;
 
 namespace Services.Pcl.Utils
 {

@@ -1,4 +1,4 @@
-namespace Services.Pcl.Utils
+namespace Services.Pcl.Interface
 {
     /// <summary>
     /// Where the target lies from the last position: the offsets are target minus position, in
