@@ -72,5 +72,21 @@ namespace Tests.App
                 Assert.Equal(StakeoutGuideType.offsetValues, container.GetExport<IStakeoutService>().GetGuideType());
             }
         }
+
+        [Fact]
+        public void SurveyGnssReturnsTheCurrentPositionInTheJobsGrid()
+        {
+            PointPoco fix = SeedJob(new SinglePointOffset { northOffset = 1 }, new[] { 47.0, 9.0 })[0];
+            SeedReceiver(47.0);
+
+            string[] lines = Run(typeof(SurveyGnssActivity), JsonConvert.SerializeObject(new SurveyGnssParam { typeActivity = GetType() }),
+                "tap surveyGnssMeasure", "button OK", "wait 2000", "type surveyGnssName M1", "tap surveyGnssMeasure");
+
+            Assert.Equal("dialog: No position [OK]", lines[1]);
+            PointPoco point = JsonConvert.DeserializeObject<PointPoco>(Returned(lines, typeof(SurveyGnssActivity)));
+            // The job's single point offset (1 m north) is taken off the receiver's position.
+            Assert.Equal(new object[] { "M1", -1.0, 0.0, "RTKFixed" }, new object[] { point.Name, Math.Round(point.North - fix.North, 3),
+                Math.Round(point.East - fix.East, 3), point.SolutionType });
+        }
     }
 }

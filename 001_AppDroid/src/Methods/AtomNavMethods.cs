@@ -34,6 +34,16 @@ namespace App.Droid.Methods
             fragment.StartActivityForResult(NavIntent(fragment.Activity, typeof(DefinePointActivity), param), requestCode);
         }
 
+        public static void StartSurveyGnssActivity(Activity activity, SurveyGnssParam param, int requestCode)
+        {
+            activity.StartActivityForResult(NavIntent(activity, typeof(SurveyGnssActivity), param), requestCode);
+        }
+
+        public static void StartSurveyGnssActivity(Fragment fragment, SurveyGnssParam param, int requestCode)
+        {
+            fragment.StartActivityForResult(NavIntent(fragment.Activity, typeof(SurveyGnssActivity), param), requestCode);
+        }
+
         private static Intent NavIntent(Context context, Type activity, ActivityNavParam param)
         {
             Intent intent = new Intent(context, activity);
