@@ -88,5 +88,15 @@ namespace Tests.App
             Assert.Equal(new object[] { "M1", -1.0, 0.0, "RTKFixed" }, new object[] { point.Name, Math.Round(point.North - fix.North, 3),
                 Math.Round(point.East - fix.East, 3), point.SolutionType });
         }
+
+        [Fact]
+        public void MapListsTheRoadItGets()
+        {
+            var road = new List<RoadHorizontalDefineItem> { new RoadHorizontalDefineItem { startStation = 0, endStation = 120, startNorth = 1000, startEast = 500 } };
+
+            string[] lines = Run(typeof(MapActivity), JsonConvert.SerializeObject(new MapParam { operationType = MapOperationType.ViewRoad, list = road }), "show");
+
+            Assert.Contains("    [0] 0.000 - 120.000 | N 1000.000 E 500.000", lines);
+        }
     }
 }
