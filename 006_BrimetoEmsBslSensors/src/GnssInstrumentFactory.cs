@@ -41,7 +41,7 @@ namespace Brimeto.Ems.Bsl.Sensors
             return Find(monitors, "Monitor", gnss ? PositionMonitorType.Smartphone : monitorType);
         }
 
-        private static T Find<T>(IEnumerable<Lazy<T, IDictionary<string, object>>> exports, string key, object type)
+        internal static T Find<T>(IEnumerable<Lazy<T, IDictionary<string, object>>> exports, string key, object type)
         {
             return exports.Where(e => e.Metadata.ContainsKey(key) && type.Equals(e.Metadata[key])).Select(e => e.Value).FirstOrDefault();
         }

@@ -1,6 +1,7 @@
 // Stand-in for the vendor SDK runtime (see Brasatec.csproj).
 using System;
 using Brimeto.Brasatec.Connection;
+using Communicator.Bluetooth;
 using Communicator.RSeries;
 
 namespace Brimeto.Brasatec
@@ -9,6 +10,7 @@ namespace Brimeto.Brasatec
     {
         private readonly ConnectionType connectionType;
         private IConnectionParameter tcpCommunicator;
+        private BluetoothCommunicator bluetoothCommunicator;
 
         public CommunicatorProvider(ConnectionType connectionType)
         {
@@ -25,13 +27,18 @@ namespace Brimeto.Brasatec
             {
                 if (connectionType == ConnectionType.Tcp)
                     return tcpCommunicator ?? (tcpCommunicator = new TcpCommunicator());
+                if (connectionType == ConnectionType.Bluetooth)
+                    return bluetoothCommunicator;
                 return CurrentCommunicator;
             }
         }
 
         public void IntializeCommunicator(string instrumentId)
         {
-            CurrentCommunicator = new RSeriesCommunicator(instrumentId);
+            if (connectionType == ConnectionType.Bluetooth)
+                bluetoothCommunicator = new BluetoothCommunicator(instrumentId);
+            else
+                CurrentCommunicator = new RSeriesCommunicator(instrumentId);
             CommunicatorReady?.Invoke(this, EventArgs.Empty);
         }
 

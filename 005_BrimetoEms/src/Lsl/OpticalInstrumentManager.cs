@@ -5,8 +5,6 @@ using System.Threading.Tasks;
 using System.Composition;
 using Brimeto.Ems.Bsi;
 using Brimeto.Ems.Bsi.Sensors;
-using Brimeto.Ems.Bsi.Util;
-using Brimeto.Ems.Common;
 using Brimeto.Ems.Cross;
 using Brimeto.Ems.Definition;
 using Brimeto.Ems.Lsi;
@@ -953,14 +951,14 @@ namespace Brimeto.Ems.Lsl
         /// <summary>
         /// Create turnTo parameter
         /// </summary>
-        public void CreateTurnToParameter(object turnToParameterType)
+        public object CreateTurnToParameter(object turnToParameterType)
         {
             if (instrumentController == null)
             {
-                return;
+                return null;
             }
 
-            instrumentController.CreateTurnToParameter(turnToParameterType);
+            return instrumentController.CreateTurnToParameter(turnToParameterType);
         }
 
         /// <summary>

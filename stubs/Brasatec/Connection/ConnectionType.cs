@@ -4,6 +4,7 @@ namespace Brimeto.Brasatec.Connection
     public enum ConnectionType
     {
         BluetoothLE,
+        Bluetooth,
         Tcp
     }
 }

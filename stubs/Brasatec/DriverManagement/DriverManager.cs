@@ -9,17 +9,20 @@ namespace Brimeto.Brasatec.DriverManagement
     /// <summary>
     /// Finds the drivers in the assemblies registered with it. An application id must be granted
     /// by the licence service before any driver is handed out; the developer mode skips the check.
+    /// A driver that takes the application's licence is created with it.
     /// A handler added to NewDriver is told of every driver found so far.
     /// </summary>
     public class DriverManager
     {
         private readonly List<IDriver> drivers = new List<IDriver>();
+        private readonly IsvDetails isvDetails;
         private EventHandler<NewDriverEventArgs> newDriver;
 
         public DriverManager(IsvDetails isvDetails, object context)
         {
             if (isvDetails != IsvDetails.Developer && !LicenseService.Grants(isvDetails))
                 throw new UnauthorizedAccessException("The license service refused the application id " + isvDetails.ApplicationId + ".");
+            this.isvDetails = isvDetails;
         }
 
         public event EventHandler LicenseException;
@@ -42,7 +45,8 @@ namespace Brimeto.Brasatec.DriverManagement
         {
             foreach (var type in assembly.GetTypes().Where(t => typeof(IDriver).IsAssignableFrom(t) && !t.IsAbstract))
             {
-                var driver = (IDriver)Activator.CreateInstance(type);
+                var driver = (IDriver)(type.GetConstructor(new[] { typeof(IApplicationLicense) }) != null
+                    ? Activator.CreateInstance(type, isvDetails) : Activator.CreateInstance(type));
                 drivers.Add(driver);
                 newDriver?.Invoke(this, new NewDriverEventArgs(driver));
             }

@@ -8,8 +8,9 @@ using Brimeto.Brasatec.DriverProxy.Common.Wrapper;
 namespace Brimeto.Brasatec.DriverProxy.Common.Bridge
 {
     /// <summary>
-    /// A sensor served by a native driver: it connects the driver over a communicator, asks it which
-    /// interfaces it has, and keeps the adapter it built for each interface.
+    /// A sensor served by a native driver: it connects the driver over a communicator (and is not
+    /// connected unless the driver brought the link up), asks it which interfaces it has, and keeps
+    /// the adapter it built for each interface.
     /// </summary>
     public abstract class ProxySensor : SensorBase
     {
@@ -33,6 +34,10 @@ namespace Brimeto.Brasatec.DriverProxy.Common.Bridge
             {
                 _communicator = new CommunicatorProxy(communicator);
                 _sensorProxy.connect(_communicator);
+                if (communicator.ConnectionState != ConnectionState.Connected)
+                {
+                    throw new NotConnectedException();
+                }
             }
             catch (Exception)
             {

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Brimeto.Brasatec.Connection;
 using Brimeto.Brasatec.DriverProxy.Common.Wrapper;
 
 namespace Brimeto.Brasatec.DriverProxy.Common.Android.Bridge
@@ -7,7 +8,7 @@ namespace Brimeto.Brasatec.DriverProxy.Common.Android.Bridge
     /// A driver whose sensors are served by a native driver library, loaded after the libraries it
     /// depends on; every sensor it creates shares that native driver.
     /// </summary>
-    public abstract class ProxyDriver
+    public abstract class ProxyDriver : IDriver
     {
         protected readonly IApplicationLicense _license;
         protected readonly IDriverProxy _driverProxy;
@@ -27,6 +28,11 @@ namespace Brimeto.Brasatec.DriverProxy.Common.Android.Bridge
         public ISensor CreateSensor()
         {
             return CreateSensorInternal();
+        }
+
+        public void RemoveSensor(ISensor sensor)
+        {
+            sensor.Disconnect(DisconnectMode.Forced);
         }
 
         protected string GetBrimetoId()
