@@ -5,15 +5,24 @@ using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Threading.Tasks;
+using Brimeto.Brasatec;
+using Brimeto.Brasatec.Connection;
+using Brimeto.Brasatec.DriverManagement;
+using Brimeto.Brasatec.DriverProxy.TotalStation.Android.Bridge;
 using Brimeto.Brasatec.Interfaces.Tilt;
 using Brimeto.Brasatec.Interfaces.TotalStation.Observations;
 using Brimeto.Brasatec.Interfaces.TotalStation.Search;
 using Brimeto.Brasatec.Interfaces.TotalStation.Targets;
+using Brimeto.Brasatec.Interfaces.Vision;
+using Brimeto.Brasatec.Interfaces.Vision.Camera;
+using Brimeto.Brasatec.Interfaces.Vision.Image;
+using Brimeto.Brasatec.Interfaces.Vision.Property;
 using Brimeto.Ems;
 using Brimeto.Ems.Bsi.Sensors;
 using Brimeto.Ems.Definition;
 using Brimeto.Ems.Lsi;
 using Brimeto.Ems.Lsl;
+using Communicator.Bluetooth;
 using Xunit;
 using MeasurementType = Brimeto.Ems.Definition.MeasurementType;
 
@@ -129,6 +138,32 @@ namespace Tests.Optical
             Assert.Equal(new object[] { TiltState.Blue, 0.0001, -0.0002 }, new object[] { tilt.TiltState, tilt.Trunnion, tilt.Sighting });
             Assert.Equal(0.0001, ((LevelTilt)Assert.Single(streamed)).Trunnion);
             Assert.Equal(TargetType.Brimeto_360x, ((ITarget)Manager.GetTarget()).TargetType);
+        }
+
+        [Fact]
+        public void TheCameraCapturesTheScenesImage()
+        {
+            byte[] jpeg = Convert.FromHexString("FFD8FFDB004300" + string.Concat(Enumerable.Repeat("01", 64))
+                + "FFC0000B080008001001011100" + "FFC40014000100000000000000000000000000000000" + "FFC40014100100000000000000000000000000000000"
+                + "FFDA0008010100003F00" + "0F" + "FFD9");
+            File.WriteAllBytes(Path.Combine(folder, "view.jpg"), jpeg);
+            WriteScene("camera view.jpg");
+            var driverManager = new DriverManager(IsvDetails.Developer, null);
+            ISensor sensor = null;
+            driverManager.NewDriver += (s, e) => sensor = e.Driver.CreateSensor();
+            driverManager.RegisterDriverAssembly(typeof(ProxyTotalStationDriver).Assembly);
+            sensor.Connect(new List<IConnectionParameter> { new BluetoothCommunicator("TS1") });
+
+            ICamera camera = sensor.GetInterface<IBrasatecVision>().GetCamera(CameraInformation.WIDE_ANGLE);
+            var capture = (IImageCapture)((ICameraFeatureImage)camera.GetFeature(CameraFeatureType.Image)).CaptureImage();
+
+            var image = new MemoryStream();
+            capture.Stream.CopyTo(image);
+            Assert.Equal(jpeg, image.ToArray());
+            Assert.Equal(new object[] { 16, 8, ImageFormatType.Jpeg }, new object[] { capture.Width, capture.Height, capture.Format });
+            Assert.Equal(16, ((IImagePropertyIntrinsicImage)capture.GetProperty(ImagePropertyType.IntrinsicImage)).ImageWidth);
+            Assert.InRange(capture.TimeStamp, DateTime.UtcNow.AddMinutes(-1), DateTime.UtcNow);
+            sensor.Disconnect(DisconnectMode.Forced);
         }
     }
 }
