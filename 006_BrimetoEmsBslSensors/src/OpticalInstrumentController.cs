@@ -9,8 +9,6 @@ using Brimeto.Brasatec.DriverManagement;
 using Brimeto.Brasatec.DriverManagement.Android;
 using Brimeto.Brasatec.DriverProxy.TotalStation.Android.Bridge;
 using Brimeto.Brasatec.Interfaces;
-using Brimeto.Brasatec.Interfaces.Calibration;
-using Brimeto.Brasatec.Interfaces.Joystick;
 using Brimeto.Brasatec.Interfaces.Servo;
 using Brimeto.Brasatec.Interfaces.Tilt;
 using Brimeto.Brasatec.Interfaces.TotalStation;
