@@ -23,13 +23,16 @@ using Brimeto.Ems.Definition;
 using Brimeto.Ems.Lsi;
 using Brimeto.Ems.Lsl;
 using Communicator.Bluetooth;
+using Services.Pcl.Interface;
+using Services.Pcl.Poco;
 using Xunit;
 using MeasurementType = Brimeto.Ems.Definition.MeasurementType;
 
 namespace Tests.Optical
 {
     /// <summary>
-    /// The total station as the program composes it (the optical manager over MEF), with its driver
+    /// The total station as the program composes it (the optical manager and the total-station
+    /// service over MEF), with its driver
     /// and the native stand-in, over the scene file that each test writes. The station is at
     /// (1000, 2000, 100) and the prism 30 m east, 40 m north and 1.5 m above it: 50 m away
     /// horizontally, at the azimuth atan2(30, 40).
@@ -90,12 +93,11 @@ namespace Tests.Optical
         {
             await ConnectAsync("orientation 1");
 
-            IOpticalPositionReading reading = await MeasureAsync();
+            PointPoco point = await container.GetExport<ITotalStationService>().MeasureAsync(new OpticalMeasureParam { MeasurementType = MeasurementType.Store });
 
-            Assert.True(reading.IsValid);
-            Assert.Equal(1 + Azimuth, reading.HorizontalAngle, 9);
-            Assert.Equal(Math.PI / 2 - Math.Atan(1.5 / 50), reading.VerticalAngle, 9);
-            Assert.Equal(Math.Sqrt(50 * 50 + 1.5 * 1.5), reading.SlopeDistance, 9);
+            Assert.Equal(1 + Azimuth, point.HA, 9);
+            Assert.Equal(Math.PI / 2 - Math.Atan(1.5 / 50), point.VA, 9);
+            Assert.Equal(Math.Sqrt(50 * 50 + 1.5 * 1.5), point.SD, 9);
         }
 
         [Fact]

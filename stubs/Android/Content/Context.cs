@@ -13,12 +13,24 @@ namespace Android.Content
     {
         public const string LayoutInflaterService = "layout_inflater";
         public const string InputMethodService = "input_method";
+        public const string WifiService = "wifi";
+        public const string TelephonyService = "phone";
+
+        private static readonly Net.Wifi.WifiManager wifiManager = new Net.Wifi.WifiManager();
+        private static readonly Telephony.TelephonyManager telephonyManager = new Telephony.TelephonyManager();
 
         public virtual Resources Resources => Resources.Application;
 
         public virtual Context ApplicationContext => Application.Context;
 
         public virtual ApplicationInfo ApplicationInfo { get; } = new ApplicationInfo { NativeLibraryDir = AppContext.BaseDirectory };
+
+        /// <summary>
+        /// The app's private folder, made when first asked for: the folder that the setting (environment variable)
+        /// ANDROID_FILES_DIR names, else app.droid/files in the user's local application data.
+        /// </summary>
+        public virtual Java.IO.File FilesDir => new Java.IO.File(System.IO.Directory.CreateDirectory(Environment.GetEnvironmentVariable("ANDROID_FILES_DIR")
+            ?? System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "app.droid", "files")).FullName);
 
         public string GetString(int resId)
         {
@@ -31,6 +43,8 @@ namespace Android.Content
             {
                 case LayoutInflaterService: return LayoutInflater.From(this);
                 case InputMethodService: return new InputMethodManager();
+                case WifiService: return wifiManager;
+                case TelephonyService: return telephonyManager;
                 default: return null;
             }
         }
