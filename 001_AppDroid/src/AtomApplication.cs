@@ -36,6 +36,7 @@ namespace App.Droid
             PlateauService.stakeoutService = PlatBase.GetDenpendency<IStakeoutService>();
             PlateauService.coordSysService = PlatBase.GetDenpendency<ICoordSysService>();
             PlateauService.receiverService = PlatBase.GetDenpendency<IReceiverService>();
+            PlateauService.totalStationService = PlatBase.GetDenpendency<ITotalStationService>();
             // Each service of PlateauService that is not written yet gets its line here, in the same form.
             StartGnss();
         }
