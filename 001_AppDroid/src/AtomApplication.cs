@@ -47,24 +47,26 @@ namespace App.Droid
             PlateauService.targetService = PlatBase.GetDenpendency<ITargetService>();
             PlateauService.opticalAlgorithService = PlatBase.GetDenpendency<IOpticalAlgorithService>();
             PlateauService.totalStationService = PlatBase.GetDenpendency<ITotalStationService>();
-            StartGnss();
+            StartInstrument();
         }
 
         /// <summary>
-        /// Loads the GNSS driver and connects the receiver last chosen (ConfigTags.ReceiverSelectedDevice), whose
-        /// positions the stakeout screens show.
+        /// Loads the driver of the instrument in use (the total station when IUtilService.GetInstrumentType is
+        /// ExternalOptical, else the GNSS receiver) and connects the device last chosen (ConfigTags.ReceiverSelectedDevice),
+        /// whose positions or measurements the stakeout screens show.
         /// </summary>
-        private async void StartGnss()
+        private async void StartInstrument()
         {
             try
             {
-                IGnssInstrumentManager gnss = PlatBase.GetDenpendency<IGnssInstrumentManager>();
+                IInstrumentManager instrument = PlatBase.GetDenpendency<IUtilService>().GetInstrumentType() == PositionInstrumentType.ExternalOptical
+                    ? (IInstrumentManager)PlatBase.GetDenpendency<IOpticalInstrumentManager>() : PlatBase.GetDenpendency<IGnssInstrumentManager>();
                 string device;
-                if ((await gnss.StartDriver(DriverCategory.Gnss)).IsSuccess()
+                if ((await instrument.StartDriver(DriverCategory.Gnss)).IsSuccess()
                     && PlatBase.GetDenpendency<IConfigureManager>().TryGetValue(ConfigTags.ReceiverSelectedDevice, out device).IsSuccess())
                 {
                     DevicePoco receiver = ServiceMethod.DeserialContent<DevicePoco>(device);
-                    await gnss.Connect(receiver.connectionType, receiver.Name);
+                    await instrument.Connect(receiver.connectionType, receiver.Name);
                 }
             }
             catch (Exception e)

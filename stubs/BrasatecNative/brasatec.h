@@ -5,6 +5,8 @@
 #ifndef BRASATEC_H
 #define BRASATEC_H
 
+#include <time.h>
+
 #define EXPORT __attribute__((visibility("default")))
 
 /* The wrappers' interface keys (BrasatecInterfaceTypeProxy) of the interfaces simulated here. */
@@ -37,8 +39,11 @@ struct instrument {
     double range;                  /* the farthest distance measured (m) */
     double tilt[2];                /* trunnion, sighting (rad) */
     double aim[2];                 /* where the telescope points: horizontal, zenith angle (rad) */
+    int face;                      /* the telescope's face: 1, or 2 (plunged) */
     int target;                    /* the prism's TargetTypeProxy value */
     char camera[1024];             /* the image that the camera sees */
+    char scene[1024];              /* the scene file, and when it was changed as last read */
+    struct timespec read;
     obj *comm;                     /* the communicator the driver is connected over */
     obj *iface[IS_COUNT];
 };
@@ -49,7 +54,9 @@ EXPORT void bs_add(obj *list, obj *item);
 EXPORT void bs_remove(obj *list, obj *item);
 /* Makes the wrapper of module throw a BrasatecException once the call returns. */
 EXPORT void bs_raise(int module, const char *message, int code);
-/* The prism's direction (horizontal reading, zenith angle) and slope distance from the station. */
+/* The prism's direction (horizontal reading, zenith angle, on the telescope's face) and slope distance from the station. */
 EXPORT void bs_prism(const instrument *inst, double *hz, double *va, double *sd);
+/* Reads the scene anew when its file has changed since it was read. */
+EXPORT void bs_follow_scene(instrument *inst);
 
 #endif

@@ -5,6 +5,7 @@
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
+#include <sys/stat.h>
 #include "brasatec.h"
 
 static void (*brasatec_exception)(int module, const char *message, int code);
@@ -53,17 +54,26 @@ void bs_prism(const instrument *in, double *hz, double *va, double *sd)
     *hz = fmod(in->orientation + atan2(de, dn) + 4 * M_PI, 2 * M_PI);
     *va = atan2(hd, dh);
     *sd = hypot(hd, dh);
+    if (in->face == 2) {
+        *hz = fmod(*hz + M_PI, 2 * M_PI);
+        *va = 2 * M_PI - *va;
+    }
 }
 
 /* The scene: one setting a line, "#" starts a comment. */
-static int load_scene(instrument *in, const char *path)
+static int load_scene(instrument *in)
 {
-    FILE *f = path ? fopen(path, "r") : NULL;
+    const char *path = in->scene;
+    FILE *f = fopen(path, "r");
     char line[1100], key[32], file[1024];
     int aimed = 0;
+    struct stat st;
     if (!f)
         return 0;
+    if (!stat(path, &st))
+        in->read = st.st_mtim;
     in->range = 3000;
+    in->face = 1;
     in->target = 3;
     in->tilt[0] = in->tilt[1] = 0;
     in->camera[0] = 0;
@@ -81,6 +91,8 @@ static int load_scene(instrument *in, const char *path)
             sscanf(line, "%*s %lf", &in->range);
         else if (!strcmp(key, "tilt"))
             sscanf(line, "%*s %lf %lf", &in->tilt[0], &in->tilt[1]);
+        else if (!strcmp(key, "face"))
+            sscanf(line, "%*s %d", &in->face);
         else if (!strcmp(key, "target"))
             sscanf(line, "%*s %d", &in->target);
         else if (!strcmp(key, "aim"))
@@ -99,6 +111,13 @@ static int load_scene(instrument *in, const char *path)
         bs_prism(in, &in->aim[0], &in->aim[1], &sd);
     }
     return 1;
+}
+
+void bs_follow_scene(instrument *in)
+{
+    struct stat st;
+    if (!stat(in->scene, &st) && (st.st_mtim.tv_sec != in->read.tv_sec || st.st_mtim.tv_nsec != in->read.tv_nsec))
+        load_scene(in);
 }
 
 EXPORT void SWIGRegisterBrasatecExceptionCallback_BrimetoBrasatecCommon(void (*callback)(int, const char *, int))
@@ -124,7 +143,8 @@ EXPORT void CSharp_IDriverProxy_connect(obj *driver, obj *communicator)
     const char *scene = getenv("BRASATEC_TS_SCENE");
     if (!connect || !connect(communicator))
         return;
-    if (!load_scene(driver->inst, scene)) {
+    snprintf(driver->inst->scene, sizeof driver->inst->scene, "%s", scene ? scene : "");
+    if (!load_scene(driver->inst)) {
         fprintf(stderr, "Total-station stand-in: no scene file (BRASATEC_TS_SCENE=%s)\n", scene ? scene : "");
         ((int (*)(obj *))communicator->fn[1])(communicator);
         return;

@@ -106,12 +106,14 @@ EXPORT obj *CSharp_new_MMeasurementSettings__SWIG_1(int measurementType, obj *pa
     return made(K_SETTINGS, 1, NULL, measurementType);
 }
 
-/* Angles are read where the telescope points. A distance needs the prism in the beam and within
- * range, and no measurement is made while the tilt is beyond the compensator's range. */
+/* The scene as it stands now: angles are read where the telescope points. A distance needs the
+ * prism in the beam and within range, and no measurement is made while the tilt is beyond the
+ * compensator's range. */
 EXPORT obj *CSharp_IBrasatecMeasurementProxy_measure(obj *measurement, obj *settings)
 {
     instrument *in = measurement->inst;
     double hz, va, sd;
+    bs_follow_scene(in);
     bs_prism(in, &hz, &va, &sd);
     int tilted = fabs(in->tilt[0]) > COMPENSATOR_RANGE || fabs(in->tilt[1]) > COMPENSATOR_RANGE;
     int distance = settings->type == ANGLES_AND_DISTANCE;
@@ -131,6 +133,11 @@ EXPORT obj *CSharp_IBrasatecMeasurementProxy_measure(obj *measurement, obj *sett
         bs_add(container, slope);
     }
     return container;
+}
+
+/* A measurement is over as soon as it is asked for: there is none to cancel. */
+EXPORT void CSharp_IBrasatecMeasurementProxy_cancelMeasure(obj *measurement)
+{
 }
 
 EXPORT obj *CSharp_TSObservationContainerProxy_getObservations(obj *container)

@@ -95,8 +95,8 @@ namespace Tests.Optical
 
             PointPoco point = await container.GetExport<ITotalStationService>().MeasureAsync(new OpticalMeasureParam { MeasurementType = MeasurementType.Store });
 
-            Assert.Equal(1 + Azimuth, point.HA, 9);
-            Assert.Equal(Math.PI / 2 - Math.Atan(1.5 / 50), point.VA, 9);
+            Assert.Equal((1 + Azimuth) * 180 / Math.PI, point.HA, 9);
+            Assert.Equal(90 - Math.Atan(1.5 / 50) * 180 / Math.PI, point.VA, 9);
             Assert.Equal(Math.Sqrt(50 * 50 + 1.5 * 1.5), point.SD, 9);
         }
 

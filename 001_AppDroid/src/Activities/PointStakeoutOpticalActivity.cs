@@ -711,9 +711,7 @@ namespace App.Droid.Activities
             );
 
             haExpected.AngleText = ha.ToString(CultureInfo.InvariantCulture);
-            // Converts with the current culture, unlike the other values on this screen, which use
-            // InvariantCulture.
-            haOffset.AngleText = (ha - observedPoint.HA).ToString();
+            haOffset.AngleText = (ha - observedPoint.HA).ToString(CultureInfo.InvariantCulture);
 
             #endregion
 
@@ -821,6 +819,11 @@ namespace App.Droid.Activities
                 // name and code in the dialog before saving, and both are trimmed.
                 position.Name = pointName.Text + "_stakeout";
                 position.Code = pointCode.Text;
+                // Offsets are stored as measured minus target in each axis, so a point 0.02 north
+                // of its target is saved with OffsetNorth = +0.02.
+                position.OffsetNorth = position.North - targetPoint.North;
+                position.OffsetEast = position.East - targetPoint.East;
+                position.OffsetUp = position.Elevation - targetPoint.Elevation;
 
                 TableLayout tableLayout = (TableLayout)LayoutInflater.Inflate(Resource.Layout.PointDefine, null);
                 EditText savePtName = tableLayout.FindViewById<EditText>(Resource.Id.point_name);
@@ -870,11 +873,6 @@ namespace App.Droid.Activities
                     return;
                 }
 
-                // Offsets are stored as measured minus target in each axis, so a point 0.02 north
-                // of its target is saved with OffsetNorth = +0.02.
-                position.OffsetNorth = position.North - targetPoint.North;
-                position.OffsetEast = position.East - targetPoint.East;
-                position.OffsetUp = position.Elevation - targetPoint.Elevation;
                 position.SourceType = FeatureSourceType.SurveyOptical;
                 position.DataSetId = PlateauService.dataService.GetDatasetIdBySourceType(position.SourceType, jobPoco.DataSetList);
                 position.CoordinateType = CoordinateType.Grid;

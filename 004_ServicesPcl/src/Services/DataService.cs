@@ -115,7 +115,7 @@ namespace Services.Pcl.Services
                 {
                     feature.Geometry = new Point(new CoordinateZ(point.Latitude, point.Longitude, point.Height, CoordinateType.Geodetic));
                 }
-                feature.Attributes = new Dictionary<string, string>
+                var attributes = new Dictionary<string, string>
                 {
                     { PointAttribute.Name, point.Name },
                     { PointAttribute.Code, point.Code },
@@ -141,8 +141,9 @@ namespace Services.Pcl.Services
                 };
                 foreach (var number in numbers)
                 {
-                    feature.Attributes[number.Key] = number.Value.ToString("R", CultureInfo.InvariantCulture);
+                    attributes[number.Key] = number.Value.ToString("R", CultureInfo.InvariantCulture);
                 }
+                feature.Attributes = attributes;
                 return new NamePoco(dataManager.AddFeature(feature)) { Id = feature.Id, Name = point.Name };
             }
             catch (Exception ex)

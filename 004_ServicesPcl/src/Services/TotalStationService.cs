@@ -3,6 +3,7 @@ using System.Threading.Tasks;
 
 using Brimeto.Ems.Definition;
 using Brimeto.Ems.Lsi;
+using Brimeto.Ems.Units;
 
 using Services.Pcl.Interface;
 using Services.Pcl.Poco;
@@ -11,7 +12,7 @@ namespace Services.Pcl.Services
 {
     /// <summary>
     /// Measures through the optical instrument manager; a reading is handed on as the observation
-    /// of a point.
+    /// of a point, its angles in degrees as the points keep them.
     /// </summary>
     [Export(typeof(ITotalStationService)), Shared]
     public class TotalStationService : ServiceBase, ITotalStationService
@@ -27,7 +28,7 @@ namespace Services.Pcl.Services
         public async Task<PointPoco> MeasureAsync(OpticalMeasureParam measureParam)
         {
             var reading = await instrumentManager.MeasureAsync(measureParam);
-            return reading == null ? null : new PointPoco { HA = reading.HorizontalAngle, VA = reading.VerticalAngle, SD = reading.SlopeDistance };
+            return reading == null ? null : new PointPoco { HA = reading.HorizontalAngle.ToDegree(), VA = reading.VerticalAngle.ToDegree(), SD = reading.SlopeDistance };
         }
 
         public Task<ReturnCode> CancelMeasureAsync()
