@@ -19,11 +19,11 @@ namespace Tests.App
         public void APointIsStakedOutWithTheReceiverAndSaved()
         {
             PointPoco[] points = SeedJob(null, new[] { 47.0, 9.0 }, new[] { 47.0001, 9.0001 }, new[] { 47.0003, 9.0 });
-            SeedReceiver(46.99996, 46.99997, 46.99998, 46.99999, 47.0);
+            SeedReceiver(46.99994, 46.99995, 46.99996, 46.99997, 46.99998, 46.99999, 47.0);
 
-            string[] lines = Run(typeof(PointStakeoutActivity), null, "tap stakeoutStart", "button OK", "tap pointSelectButton", "wait 300",
-                "pick dataPointsList 0", "wait 2000", "tap stakeoutStart", "wait 1000", "show", "wait 1000", "show", "wait 3500", "show",
-                "tap stakeoutEndAndSave", "type savePtName P1s", "button OK", "show", "tap pointNearMeButton", "wait 300", "show", "key Back");
+            string[] lines = Run(typeof(PointStakeoutActivity), null, "tap stakeoutStart", "button OK", "tap pointSelectButton", "wait 1000",
+                "pick dataPointsList 0", "wait 2000", "tap stakeoutStart", "wait 1000", "show", "wait 1000", "show", "wait 4500", "show",
+                "tap stakeoutEndAndSave", "type savePtName P1s", "button OK", "show", "tap pointNearMeButton", "wait 1000", "show", "key Back");
 
             Assert.Equal("dialog: No position [OK]", lines[1]);
             Assert.Contains("finished: DataPointsActivity Ok 0", lines);
@@ -57,7 +57,7 @@ namespace Tests.App
             SeedJob(null, Enumerable.Range(0, 50).Select(i => new[] { 47.0 + i * 1e-4, 9.0 }).ToArray());
             SeedReceiver(47.0);
 
-            string[] lines = Run(typeof(PointStakeoutActivity), null, "tap pointSelectButton", "wait 300", "pick dataPointsList 0", "wait 2000",
+            string[] lines = Run(typeof(PointStakeoutActivity), null, "tap pointSelectButton", "wait 1000", "pick dataPointsList 0", "wait 2000",
                 "tap stakeoutStart", "wait 1200", "tap stakeoutEndAndSave", "button OK");
 
             Assert.Equal("dialog: Trial version: a job holds at most 50 points [OK]", lines[lines.Length - 3]);

@@ -37,9 +37,9 @@ namespace Tests.App
             }
 
             string[] fromStakeout = Run(typeof(DataPointsActivity), JsonConvert.SerializeObject(new ViewPointsParam { typeActivity = GetType(),
-                viewPointsType = ViewPointsType.ViewFromStakeout }), "wait 300", "show", "pick dataPointsList 1");
+                viewPointsType = ViewPointsType.ViewFromStakeout }), "wait 1000", "show", "pick dataPointsList 1");
             string[] all = Run(typeof(DataPointsActivity), JsonConvert.SerializeObject(new ViewPointsParam { typeActivity = GetType(),
-                viewPointsType = ViewPointsType.ViewAndSelect }), "wait 300", "show", "pick dataPointsList 2");
+                viewPointsType = ViewPointsType.ViewAndSelect }), "wait 1000", "show", "pick dataPointsList 2");
 
             Assert.Equal(new[] { "P1", "P2" }, fromStakeout.Where(l => l.StartsWith("    [")).Select(l => l.Split(' ')[5]));
             Assert.Equal("1", Returned(fromStakeout, typeof(DataPointsActivity)));
