@@ -36,6 +36,16 @@ namespace App.Droid
             PlateauService.stakeoutService = PlatBase.GetDenpendency<IStakeoutService>();
             PlateauService.coordSysService = PlatBase.GetDenpendency<ICoordSysService>();
             PlateauService.receiverService = PlatBase.GetDenpendency<IReceiverService>();
+            PlateauService.cogoService = PlatBase.GetDenpendency<IAtomCogoService>();
+            PlateauService.surveyService = PlatBase.GetDenpendency<IAtomSurveyService>();
+            PlateauService.jobService = PlatBase.GetDenpendency<IJobService>();
+            PlateauService.dataService = PlatBase.GetDenpendency<IDataService>();
+            PlateauService.roadService = PlatBase.GetDenpendency<IRoadService>();
+            PlateauService.positionService = PlatBase.GetDenpendency<IPositionService>();
+            PlateauService.antennaService = PlatBase.GetDenpendency<IAntennaService>();
+            PlateauService.instrumentService = PlatBase.GetDenpendency<IInstrumentService>();
+            PlateauService.targetService = PlatBase.GetDenpendency<ITargetService>();
+            PlateauService.opticalAlgorithService = PlatBase.GetDenpendency<IOpticalAlgorithService>();
             // Each service of PlateauService that is not written yet gets its line here, in the same form.
             StartGnss();
         }

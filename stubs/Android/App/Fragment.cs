@@ -1,4 +1,4 @@
-// Stand-in for Android.App.Fragment and its manager: a committed transaction runs on the UI thread after the code
+// Stand-in for Android.App.Fragment, its manager and DialogFragment: a committed transaction runs on the UI thread after the code
 // that committed it, puts the fragment's view into its container and runs the fragment's lifecycle.
 using System.Collections.Generic;
 using Android.Content;
@@ -68,6 +68,8 @@ namespace Android.App
 
         internal IEnumerable<Fragment> Fragments => added.Values;
 
+        internal Activity Activity => activity;
+
         public FragmentTransaction BeginTransaction()
         {
             return new FragmentTransaction(this);
@@ -122,6 +124,25 @@ namespace Android.App
         {
             ActivityThread.Post(() => replaced.ForEach(r => manager.Replace(r.Key, r.Value)));
             return 0;
+        }
+    }
+
+    /// <summary>A fragment shown as a dialog: Show puts the dialog that OnCreateDialog makes over the activity.</summary>
+    public class DialogFragment : Fragment
+    {
+        public virtual Dialog OnCreateDialog(Bundle savedInstanceState)
+        {
+            return new Dialog(Activity);
+        }
+
+        public void Show(FragmentManager manager, string tag)
+        {
+            ActivityThread.Post(() =>
+            {
+                Activity = manager.Activity;
+                OnCreate(null);
+                OnCreateDialog(null).Show();
+            });
         }
     }
 }
