@@ -46,7 +46,7 @@ namespace App.Droid
             PlateauService.instrumentService = PlatBase.GetDenpendency<IInstrumentService>();
             PlateauService.targetService = PlatBase.GetDenpendency<ITargetService>();
             PlateauService.opticalAlgorithService = PlatBase.GetDenpendency<IOpticalAlgorithService>();
-            // Each service of PlateauService that is not written yet gets its line here, in the same form.
+            PlateauService.totalStationService = PlatBase.GetDenpendency<ITotalStationService>();
             StartGnss();
         }
 
