@@ -627,7 +627,7 @@ namespace App.Droid.Fragments
 			}
 
 			ItemShow = true;
-			startShow = false;
+			StartShow = false;
 		}
 
         /// <summary>
@@ -668,7 +668,7 @@ namespace App.Droid.Fragments
 			insertIndex = index;
 
 			ItemShow = true;
-			startShow = false;
+			StartShow = false;
 		}
 
 		/// <summary>
@@ -902,11 +902,11 @@ namespace App.Droid.Fragments
 				int countBefore = list.Count;
 				Add(false);
 				// The move runs only if Add actually appended, because validation failures return
-				// early without changing the list. The new item goes from the end into insertIndex
-				// by a swap, so the item that was there ends up last.
+				// early without changing the list. The new item moves up from the end into
+				// insertIndex, one place at a time, so the items from there on shift down by one.
 				if (list.Count > countBefore)
 				{
-					MoveAction(list.Count - 1, insertIndex);
+					for (int i = list.Count - 1; i > insertIndex; i--) MoveAction(i, i - 1);
 					roadDefineHorizontalAdd.SetText(Resource.String.editclear);
 				}
 			}

@@ -430,8 +430,7 @@ namespace App.Droid.Fragments
             if (roadDefineHorizontalAdd.Text == Resources.GetString(Resource.String.SI_InsertNewRecode))
             {
                 var count = list.Count;
-                // Because the insert path passes false, Add shows only its own success toast here.
-                // Plain Add() shows the toast twice, once after appending and once at the end.
+                // Because the insert path passes false, Add shows no success toast here.
                 Add(false);
                 // The point is moved only when Add really appended one; Add returns early without
                 // appending when north or east fails to parse. With 5 items and insertIndex 2, the
@@ -529,7 +528,6 @@ namespace App.Droid.Fragments
                 }
 
                 list.Add(temp);
-                BasePopupMethods.ToastShow(context, Resource.String.SI_AddSuccess, ToastLength.Short);
             }
 
             hItemAdapter.NotifyDataSetChanged();

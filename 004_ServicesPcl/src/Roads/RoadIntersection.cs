@@ -194,7 +194,8 @@ namespace Services.Pcl.Roads
         /// <param name="points"></param>
         public static void InitIntersectionElements(List<AlignmentIntersectionPoint> points)
         {
-            // The first and last points have no curve and keep their values of 0.
+            // The first and last points have no curve and keep their values of 0; the last gets its
+            // bearing from the one before, which the first element of a road of two points takes.
             for (var i = 0; i < points.Count; i++)
             {
                 if (i != 0 && i != points.Count - 1)
@@ -252,6 +253,10 @@ namespace Services.Pcl.Roads
                     // start.
                     points[i].LengthOfLine = points[i].distanceOfIntersection - points[i - 1].T2 - points[i].T1;
                     points[i].distanceAzimuth = RoadUtil.CalcLineAzimuth(preN, preE, curN, curE);
+                }
+                else if (i != 0)
+                {
+                    points[i].distanceAzimuth = RoadUtil.CalcLineAzimuth(points[i - 1].point.North, points[i - 1].point.East, points[i].point.North, points[i].point.East);
                 }
             }
         }

@@ -1,0 +1,71 @@
+using System;
+using System.Composition.Hosting;
+using App.Droid.Activities;
+using Services.Pcl.Interface;
+using Services.Pcl.Poco;
+using Services.Pcl.Roads;
+using Xunit;
+
+namespace Tests.Screens
+{
+    [Collection("AndroidHost")]
+    public class RoadDefineTests : Tests.App.AppHost
+    {
+        private const string New = "{\"type\":0}";
+
+        /// <summary>
+        /// 100 m east from N 1000 E 2000, then 80 m of arc of radius 200 to the right; 3.5 m at -2 % on the right.
+        /// Saved, the road stakeout finds it; opened again in detail, it cannot be saved.
+        /// </summary>
+        [Fact]
+        public void NewRoadByElementsIsSavedForTheStakeout()
+        {
+            string[] lines = Run(typeof(RoadDefineActivity), New, "type roadDefineName R1", "type roadDefineInterval 20",
+                "tap roadDefineHorizontalElements", "type roadDefineHorizontalStartStation 0", "type roadDefineHorizontalStartNorth 1000",
+                "type roadDefineHorizontalStartEast 2000", "type roadDefineHorizontalStartAzimuth 90", "tap roadDefineHorizontalItemParameterRow",
+                "type roadDefineHorizontalItemLength 100", "tap roadDefineHorizontalAdd", "pick roadDefineHorizontalItemType 1",
+                "type roadDefineHorizontalItemLength 80", "pick roadDefineHorizontalItemDirection 1", "type roadDefineHorizontalItemStartRadius 200",
+                "tap roadDefineHorizontalAdd", "key Back", "tap roadDefineTransverse",
+                "type AppSurveyMobile_Fragment_Define_Transverse_RightWidth 3.5", "type AppSurveyMobile_Fragment_Define_Transverse_Right_Slope -2",
+                "tap AppSurveyMobile_Fragment_Define_Transverse_Right_Add", "key Back", "tap roadDefineCheck", "tap roadDefineCheckSave");
+            Assert.Contains("finished: RoadDefineActivity", lines);
+
+            using (CompositionHost host = Compose())
+            {
+                IRoadService roads = host.GetExport<IRoadService>();
+                RoadPoco road = roads.Open(roads.List()[0]);
+                Assert.Equal(new[] { 0, 180, 20.0 }, new[] { road.startRoadStation, road.endRoadStation, road.intervalDistance });
+                Assert.Equal(RoadHorizontalDefineMethod.Element, road.RoadInfo.horizontalDefineMethod);
+                Assert.Equal(RoadItemDirection.Right, road.RoadInfo.listHorizontalItems[1].direction);
+                Assert.Equal(-0.02, road.RoadInfo.listRightTranverseItems[0].slope, 12);
+            }
+
+            lines = Run(typeof(RoadDefineActivity), "{\"type\":2,\"poco\":{\"Name\":\"R1\"}}", "tap roadDefineCheck", "tap roadDefineCheckSave");
+            Assert.Contains("error: The view roadDefineCheckSave is hidden or disabled", lines);
+        }
+
+        /// <summary>
+        /// Saved only with two points or more; a road of two points runs from the first to the second (here east).
+        /// </summary>
+        [Fact]
+        public void RoadByIntersectionPointsNeedsTwoPoints()
+        {
+            string[] lines = Run(typeof(RoadDefineActivity), New, "type roadDefineName R2", "type roadDefineInterval 10",
+                "tap roadDefineHorizontalIntersection", "type roadDefineHorizontalHPINorth 0", "type roadDefineHorizontalHPIEast 0",
+                "tap roadDefineHorizontalAdd", "key Back", "tap roadDefineCheck", "tap roadDefineCheckSave", "button OK", "key Back",
+                "tap roadDefineHorizontalIntersection", "type roadDefineHorizontalHPINorth 0", "type roadDefineHorizontalHPIEast 100",
+                "tap roadDefineHorizontalAdd", "key Back", "tap roadDefineCheck", "tap roadDefineCheckSave");
+            Assert.Contains("dialog: At least two intersection points are needed [OK]", lines);
+            Assert.Contains("finished: RoadDefineActivity", lines);
+
+            using (CompositionHost host = Compose())
+            {
+                IRoadService roads = host.GetExport<IRoadService>();
+                RoadPoco road = roads.Open(roads.List()[0]);
+                Assert.Equal(100, road.endRoadStation, 6);
+                double[] centre = roads.CalcRoadStationCentralPillar(road, 50);
+                Assert.Equal(new[] { 0, 50.0 }, new[] { Math.Round(centre[0], 6), Math.Round(centre[1], 6) });
+            }
+        }
+    }
+}
