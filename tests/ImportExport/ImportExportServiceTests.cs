@@ -22,8 +22,7 @@ namespace Tests.ImportExport
 {
     /// <summary>
     /// The service composed with MEF over a fresh data folder, as the app's start composes it; the job
-    /// XML writer and the DXF exporter find the CRS manager through PlatBase's container, which the app's start
-    /// sets as well: these tests run in turn with the app's.
+    /// XML writer and the DXF exporter find the CRS manager through PlatBase's container.
     /// </summary>
     [Collection("AndroidHost")]
     public class ImportExportServiceTests : IDisposable
