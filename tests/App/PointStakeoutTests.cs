@@ -58,9 +58,9 @@ namespace Tests.App
             SeedReceiver(47.0);
 
             string[] lines = Run(typeof(PointStakeoutActivity), null, "tap pointSelectButton", "wait 1000", "pick dataPointsList 0", "wait 2000",
-                "tap stakeoutStart", "wait 1200", "tap stakeoutEndAndSave", "button OK");
+                "tap stakeoutStart", "wait 1200", "tap stakeoutEndAndSave", "button OK", "button OK", "key Back");
 
-            Assert.Equal("dialog: Trial version: a job holds at most 50 points [OK]", lines[lines.Length - 3]);
+            Assert.Equal("dialog: Trial version: a job holds at most 50 points [OK]", lines[lines.Length - 4]);
             using (CompositionHost container = Compose())
             {
                 JobPoco job = container.GetExport<IJobService>().GetActiveJob();

@@ -94,7 +94,7 @@ namespace Tests.App
         {
             var road = new List<RoadHorizontalDefineItem> { new RoadHorizontalDefineItem { startStation = 0, endStation = 120, startNorth = 1000, startEast = 500 } };
 
-            string[] lines = Run(typeof(MapActivity), JsonConvert.SerializeObject(new MapParam { operationType = MapOperationType.ViewRoad, list = road }), "show");
+            string[] lines = Run(typeof(MapActivity), JsonConvert.SerializeObject(new MapParam { operationType = MapOperationType.ViewRoad, list = road }), "show", "key Back");
 
             Assert.Contains("    [0] 0.000 - 120.000 | N 1000.000 E 500.000", lines);
         }
