@@ -48,6 +48,28 @@ namespace Tests.App
         }
 
         [Fact]
+        public void DataLinesListsTheJobsLinesToPickOne()
+        {
+            SeedJob(null);
+            JobPoco job;
+            using (CompositionHost container = Compose())
+            {
+                job = container.GetExport<IJobService>().GetActiveJob();
+                foreach (string name in new[] { "L1", "L2" })
+                {
+                    container.GetExport<IDataService>().SaveLine(new LinePoco { Name = name, StartPosition = new PointPoco(), EndPosition = new PointPoco { North = 10 } },
+                        job.DataSetList[FeatureSourceType.StakeoutPoint]);
+                }
+            }
+
+            string[] lines = Run(typeof(DataLinesActivity), JsonConvert.SerializeObject(new ViewLinesParam { typeActivity = GetType(), jobPoco = job }),
+                "show", "pick dataLinesList 1");
+
+            Assert.Equal(new[] { "L1", "L2" }, lines.Where(l => l.StartsWith("    [")).Select(l => l.Split(' ')[5]));
+            Assert.Equal("L2", JsonConvert.DeserializeObject<NamePoco>(Returned(lines, typeof(DataLinesActivity))).Name);
+        }
+
+        [Fact]
         public void DefinePointReturnsThePointOnceItHasItsCoordinates()
         {
             string[] lines = Run(typeof(DefinePointActivity), JsonConvert.SerializeObject(new DefineParam { typeActivity = GetType() }),

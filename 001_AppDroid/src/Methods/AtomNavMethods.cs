@@ -44,6 +44,11 @@ namespace App.Droid.Methods
             fragment.StartActivityForResult(NavIntent(fragment.Activity, typeof(SurveyGnssActivity), param), requestCode);
         }
 
+        public static void StartDataLinesActivity(Activity activity, ViewLinesParam param, int requestCode)
+        {
+            activity.StartActivityForResult(NavIntent(activity, typeof(DataLinesActivity), param), requestCode);
+        }
+
         private static Intent NavIntent(Context context, Type activity, ActivityNavParam param)
         {
             Intent intent = new Intent(context, activity);
