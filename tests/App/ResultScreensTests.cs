@@ -70,6 +70,24 @@ namespace Tests.App
         }
 
         [Fact]
+        public void DefineLineSavesTheLineWithTheJobOnceItHasAnInterval()
+        {
+            SeedJob(null);
+
+            string[] lines = Run(typeof(DefineLineActivity), JsonConvert.SerializeObject(new ActivityNavParam { typeActivity = GetType() }),
+                "type defineLineName A1", "type defineLineStartNorth 1000", "type defineLineStartEast 500", "type defineLineStartElevation 10",
+                "type defineLineEndNorth 1030", "type defineLineEndEast 540", "type defineLineEndElevation 12", "type defineLineStartStation 100",
+                "type defineLineInterval 0", "tap defineLineOk", "button OK", "type defineLineInterval 20", "tap defineLineOk");
+
+            Assert.Contains("dialog: Please enter valid values [OK]", lines);
+            using (CompositionHost container = Compose())
+            {
+                LinePoco line = container.GetExport<IDataService>().GetLine(JsonConvert.DeserializeObject<NamePoco>(Returned(lines, typeof(DefineLineActivity))).Id, null, null);
+                Assert.Equal(new object[] { "A1", 100.0, 20.0, 50.0 }, new object[] { line.Name, line.StartStation, line.Interval, Math.Round(line.Length, 6) });
+            }
+        }
+
+        [Fact]
         public void DefinePointReturnsThePointOnceItHasItsCoordinates()
         {
             string[] lines = Run(typeof(DefinePointActivity), JsonConvert.SerializeObject(new DefineParam { typeActivity = GetType() }),
