@@ -2,6 +2,7 @@ using Android.App;
 using Android.Content;
 using Android.Content.PM;
 using Android.OS;
+using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using App.Droid.CustomViews;
@@ -1004,6 +1005,10 @@ namespace App.Droid.Activities
 				if (!string.IsNullOrWhiteSpace(tolerance.RangeText))
 				{
 					jobPoco.LastTolerenceStakeout = tolerance.RangeText;
+				}
+				if (linePoco?.Name != null)
+				{
+					jobPoco.LastLineStakeoutId = linePoco.Id;
 				}
 				PlateauService.jobService.Save(jobPoco);
 			}
