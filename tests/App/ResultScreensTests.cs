@@ -48,6 +48,46 @@ namespace Tests.App
         }
 
         [Fact]
+        public void DataLinesListsTheJobsLinesToPickOne()
+        {
+            SeedJob(null);
+            JobPoco job;
+            using (CompositionHost container = Compose())
+            {
+                job = container.GetExport<IJobService>().GetActiveJob();
+                foreach (string name in new[] { "L1", "L2" })
+                {
+                    container.GetExport<IDataService>().SaveLine(new LinePoco { Name = name, StartPosition = new PointPoco(), EndPosition = new PointPoco { North = 10 } },
+                        job.DataSetList[FeatureSourceType.StakeoutPoint]);
+                }
+            }
+
+            string[] lines = Run(typeof(DataLinesActivity), JsonConvert.SerializeObject(new ViewLinesParam { typeActivity = GetType(), jobPoco = job }),
+                "show", "pick dataLinesList 1");
+
+            Assert.Equal(new[] { "L1", "L2" }, lines.Where(l => l.StartsWith("    [")).Select(l => l.Split(' ')[5]));
+            Assert.Equal("L2", JsonConvert.DeserializeObject<NamePoco>(Returned(lines, typeof(DataLinesActivity))).Name);
+        }
+
+        [Fact]
+        public void DefineLineSavesTheLineWithTheJobOnceItHasAnInterval()
+        {
+            SeedJob(null);
+
+            string[] lines = Run(typeof(DefineLineActivity), JsonConvert.SerializeObject(new ActivityNavParam { typeActivity = GetType() }),
+                "type defineLineName A1", "type defineLineStartNorth 1000", "type defineLineStartEast 500", "type defineLineStartElevation 10",
+                "type defineLineEndNorth 1030", "type defineLineEndEast 540", "type defineLineEndElevation 12", "type defineLineStartStation 100",
+                "type defineLineInterval 0", "tap defineLineOk", "button OK", "type defineLineInterval 20", "tap defineLineOk");
+
+            Assert.Contains("dialog: Please enter valid values [OK]", lines);
+            using (CompositionHost container = Compose())
+            {
+                LinePoco line = container.GetExport<IDataService>().GetLine(JsonConvert.DeserializeObject<NamePoco>(Returned(lines, typeof(DefineLineActivity))).Id, null, null);
+                Assert.Equal(new object[] { "A1", 100.0, 20.0, 50.0 }, new object[] { line.Name, line.StartStation, line.Interval, Math.Round(line.Length, 6) });
+            }
+        }
+
+        [Fact]
         public void DefinePointReturnsThePointOnceItHasItsCoordinates()
         {
             string[] lines = Run(typeof(DefinePointActivity), JsonConvert.SerializeObject(new DefineParam { typeActivity = GetType() }),
