@@ -37,14 +37,54 @@ namespace Tests.App
             }
 
             string[] fromStakeout = Run(typeof(DataPointsActivity), JsonConvert.SerializeObject(new ViewPointsParam { typeActivity = GetType(),
-                viewPointsType = ViewPointsType.ViewFromStakeout }), "wait 300", "show", "pick dataPointsList 1");
+                viewPointsType = ViewPointsType.ViewFromStakeout }), "wait 1000", "show", "pick dataPointsList 1");
             string[] all = Run(typeof(DataPointsActivity), JsonConvert.SerializeObject(new ViewPointsParam { typeActivity = GetType(),
-                viewPointsType = ViewPointsType.ViewAndSelect }), "wait 300", "show", "pick dataPointsList 2");
+                viewPointsType = ViewPointsType.ViewAndSelect }), "wait 1000", "show", "pick dataPointsList 2");
 
             Assert.Equal(new[] { "P1", "P2" }, fromStakeout.Where(l => l.StartsWith("    [")).Select(l => l.Split(' ')[5]));
             Assert.Equal("1", Returned(fromStakeout, typeof(DataPointsActivity)));
             Assert.Equal(new[] { "P1", "P2", "S1" }, all.Where(l => l.StartsWith("    [")).Select(l => l.Split(' ')[5]));
             Assert.Equal("S1", JsonConvert.DeserializeObject<PointPoco>(Returned(all, typeof(DataPointsActivity))).Name);
+        }
+
+        [Fact]
+        public void DataLinesListsTheJobsLinesToPickOne()
+        {
+            SeedJob(null);
+            JobPoco job;
+            using (CompositionHost container = Compose())
+            {
+                job = container.GetExport<IJobService>().GetActiveJob();
+                foreach (string name in new[] { "L1", "L2" })
+                {
+                    container.GetExport<IDataService>().SaveLine(new LinePoco { Name = name, StartPosition = new PointPoco(), EndPosition = new PointPoco { North = 10 } },
+                        job.DataSetList[FeatureSourceType.StakeoutPoint]);
+                }
+            }
+
+            string[] lines = Run(typeof(DataLinesActivity), JsonConvert.SerializeObject(new ViewLinesParam { typeActivity = GetType(), jobPoco = job }),
+                "show", "pick dataLinesList 1");
+
+            Assert.Equal(new[] { "L1", "L2" }, lines.Where(l => l.StartsWith("    [")).Select(l => l.Split(' ')[5]));
+            Assert.Equal("L2", JsonConvert.DeserializeObject<NamePoco>(Returned(lines, typeof(DataLinesActivity))).Name);
+        }
+
+        [Fact]
+        public void DefineLineSavesTheLineWithTheJobOnceItHasAnInterval()
+        {
+            SeedJob(null);
+
+            string[] lines = Run(typeof(DefineLineActivity), JsonConvert.SerializeObject(new ActivityNavParam { typeActivity = GetType() }),
+                "type defineLineName A1", "type defineLineStartNorth 1000", "type defineLineStartEast 500", "type defineLineStartElevation 10",
+                "type defineLineEndNorth 1030", "type defineLineEndEast 540", "type defineLineEndElevation 12", "type defineLineStartStation 100",
+                "type defineLineInterval 0", "tap defineLineOk", "button OK", "type defineLineInterval 20", "tap defineLineOk");
+
+            Assert.Contains("dialog: Please enter valid values [OK]", lines);
+            using (CompositionHost container = Compose())
+            {
+                LinePoco line = container.GetExport<IDataService>().GetLine(JsonConvert.DeserializeObject<NamePoco>(Returned(lines, typeof(DefineLineActivity))).Id, null, null);
+                Assert.Equal(new object[] { "A1", 100.0, 20.0, 50.0 }, new object[] { line.Name, line.StartStation, line.Interval, Math.Round(line.Length, 6) });
+            }
         }
 
         [Fact]
@@ -94,7 +134,7 @@ namespace Tests.App
         {
             var road = new List<RoadHorizontalDefineItem> { new RoadHorizontalDefineItem { startStation = 0, endStation = 120, startNorth = 1000, startEast = 500 } };
 
-            string[] lines = Run(typeof(MapActivity), JsonConvert.SerializeObject(new MapParam { operationType = MapOperationType.ViewRoad, list = road }), "show");
+            string[] lines = Run(typeof(MapActivity), JsonConvert.SerializeObject(new MapParam { operationType = MapOperationType.ViewRoad, list = road }), "show", "key Back");
 
             Assert.Contains("    [0] 0.000 - 120.000 | N 1000.000 E 500.000", lines);
         }
