@@ -91,13 +91,13 @@ namespace Tests.App
             yield return "tap point_select";
             yield return "wait 300";
             yield return "pick dataPointsList 0";
-            yield return "wait 300";
+            yield return "wait 1000";
             yield return "tap start";
             yield return "key Back";
-            yield return "wait 500";
+            yield return "wait 1000";
             yield return "show";
             Prism(p1, 0.01, -0.01, 0.002);
-            foreach (string command in new[] { "tap start", "wait 500", "show", "tap end_and_save", "type point_name P1s", "button OK", "show" })
+            foreach (string command in new[] { "tap start", "wait 1000", "show", "tap end_and_save", "type point_name P1s", "button OK", "show" })
             {
                 yield return command;
             }
@@ -134,13 +134,13 @@ namespace Tests.App
         {
             foreach (string command in new[] { "tap action_setting", "pick opticalSurveySettingsFaceOrder 1", "tap opticalSurveySettingsOk", "tap point_define",
                 "type definePointName D1", "type definePointNorth " + (p1.North + 1).ToString("R", CultureInfo.InvariantCulture),
-                "type definePointEast " + p1.East.ToString("R", CultureInfo.InvariantCulture), "type definePointElevation 500", "tap definePointOk", "tap start", "wait 500" })
+                "type definePointEast " + p1.East.ToString("R", CultureInfo.InvariantCulture), "type definePointElevation 500", "tap definePointOk", "wait 1000", "tap start", "wait 1000" })
             {
                 yield return command;
             }
             Prism(p1, 0.48, -0.2, 0.1, 2);
             yield return "button OK";
-            yield return "wait 500";
+            yield return "wait 1000";
             yield return "show";
         }
 
