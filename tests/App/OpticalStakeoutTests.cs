@@ -32,7 +32,7 @@ namespace Tests.App
 
         private PointPoco[] SeedStation()
         {
-            PointPoco[] points = SeedJob(null, new[] { 47.0, 9.0 }, new[] { 47.0001, 9.0001 });
+            PointPoco[] points = SeedJob(null, new[] { 47.0, 9.0 }, new[] { 47.001, 9.0 });
             station = new PointPoco { Name = "ST", North = points[0].North - 40, East = points[0].East - 30, Elevation = 498 };
             using (CompositionHost container = Compose())
             {
@@ -127,6 +127,56 @@ namespace Tests.App
                 Assert.Equal(new object[] { "P1s", "C1", 0.01, -0.01, 0.002, "ST", station.North, 1.6, 1.5, 1.0 }, new object[] { staked.Name, staked.Code,
                     Math.Round(staked.OffsetNorth, 6), Math.Round(staked.OffsetEast, 6), Math.Round(staked.OffsetUp, 6), staked.StationName, staked.StationNorth,
                     staked.InstrumentHeight, staked.TargetHeight, staked.CombineScaleFactor });
+            }
+        }
+
+        private IEnumerable<string> StakeOutStation20(PointPoco p1)
+        {
+            foreach (string command in new[] { "tap select", "pick dataLinesList 0", "tap stationRight", "type offset 2", "type designElevation 500", "wait 1000",
+                "tap stakeoutStart", "wait 1000", "show" })
+            {
+                yield return command;
+            }
+            Prism(p1, 20.01, 2.01, 0.002);
+            foreach (string command in new[] { "tap stakeoutStart", "wait 1000", "show", "tap stakeoutEndAndSave", "type savePtName L1s", "type savePtCode K",
+                "button OK", "show", "tap ic_action_settings", "tap opticalSurveySettingsOk", "key Back" })
+            {
+                yield return command;
+            }
+        }
+
+        [Fact]
+        public void ALineStationIsStakedOutWithTheTotalStationAndSaved()
+        {
+            // The line L1 runs north from P1 to P2, its stations from 0 by 20 m; station 20 is staked 2 m to its right.
+            PointPoco[] points = SeedStation();
+            using (CompositionHost container = Compose())
+            {
+                JobPoco job = container.GetExport<IJobService>().GetActiveJob();
+                container.GetExport<IDataService>().SaveLine(new LinePoco { Name = "L1", StartPosition = points[0], EndPosition = points[1], StartStation = 0, Interval = 20 },
+                    job.DataSetList[FeatureSourceType.StakeoutPoint]);
+            }
+            Prism(points[0], 20.5, 1.8, 0.1);
+
+            string[] lines = Run(typeof(LineStakeoutOpticalActivity), StakeOutStation20(points[0]));
+            string[] again = Run(typeof(LineStakeoutOpticalActivity), new[] { "show" });
+
+            Assert.Equal(new[] { "20.500 Left 1.800 Cut 0.500 56.7204 0.3452 Right 0.410 Forward 0.350 Down 0.100",
+                "20.010 Left 2.010 Cut 0.010 56.7204 -0.0035 Left 0.004 Forward 0.014 Down 0.002" }, Shown(lines, "toCurrentStation", "toLineOffsetText",
+                "toLineOffset", "toVerticalLineOffsetText", "toVerticalLineOffset", "haExpected", "haOffset", "leftRightText", "leftRight", "forwardBackwardText",
+                "forwardBackward", "downUpText", "downUp"));
+            // Within the tolerance it ends without asking, and the next station comes up; the settings open from the action bar.
+            Assert.DoesNotContain(lines, l => l.Contains("Leave the stakeout?"));
+            Assert.Contains("  station StationEditText \"40.000\"", lines);
+            Assert.Contains(lines, l => l.StartsWith("finished: OpticalSurveySettingsActivity Ok"));
+            Assert.Contains("  lineName TextView \"L1\"", again);
+            using (CompositionHost container = Compose())
+            {
+                JobPoco job = container.GetExport<IJobService>().GetActiveJob();
+                PointPoco staked = container.GetExport<IDataManager>().GetFeatures((id, type, flags) => id == job.DataSetList[FeatureSourceType.ExternalCogoPt])
+                    .Select(f => ServiceMethod.PointToPointPoco(f, null, null)).Single();
+                Assert.Equal(new object[] { "L1s", "K", 0.01, 0.01, 0.002, "ST", 1.6, 1.5 }, new object[] { staked.Name, staked.Code, Math.Round(staked.OffsetNorth, 6),
+                    Math.Round(staked.OffsetEast, 6), Math.Round(staked.OffsetUp, 6), staked.StationName, staked.InstrumentHeight, staked.TargetHeight });
             }
         }
 

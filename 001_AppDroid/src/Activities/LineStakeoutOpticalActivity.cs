@@ -140,8 +140,8 @@ namespace App.Droid.Activities
             {
                 actions = new List<CustomViewAction>()
                 {
-                    new CustomViewAction(Resource.Drawable.ic_action_settings,ShowSetting),
-                    new CustomViewAction(Resource.Drawable.ic_action_maps,ShowMap)
+                    new CustomViewAction(Resource.Id.ic_action_settings,ShowSetting),
+                    new CustomViewAction(Resource.Id.ic_action_maps,ShowMap)
                 };
                 actionViewList = BaseActionBarMethods.setActionBarCustomView(this, ActionBar, Resource.Layout.action_bar, actions);
             }
@@ -873,6 +873,11 @@ namespace App.Droid.Activities
                 // line "L1" at station 25 at 14:30:05 gives "L1_25_143005_stakeout". The user can
                 // edit the name and code in the dialog.
                 position.Name = string.Concat(linePoco.Name, '_', station.Station, '_', DateTime.Now.ToString("HHmmss", CultureInfo.InvariantCulture), "_stakeout");
+                // The stored offsets are the observed point minus the design target. For example,
+                // observed north 100.02 against a target of 100.00 gives an OffsetNorth of 0.02.
+                position.OffsetNorth = position.North - targetPoint.North;
+                position.OffsetEast = position.East - targetPoint.East;
+                position.OffsetUp = position.Elevation - targetPoint.Elevation;
 
                 var layout = (TableLayout)this.LayoutInflater.Inflate(Resource.Layout.DialogSavePoint, null);
                 var savePtName = layout.FindViewById<EditText>(Resource.Id.savePtName);
@@ -924,12 +929,6 @@ namespace App.Droid.Activities
                 {
                     return;
                 }
-
-                // The stored offsets are the observed point minus the design target. For example,
-                // observed north 100.02 against a target of 100.00 gives an OffsetNorth of 0.02.
-                position.OffsetNorth = position.North - targetPoint.North;
-                position.OffsetEast = position.East - targetPoint.East;
-                position.OffsetUp = position.Elevation - targetPoint.Elevation;
 
                 // The source is ExternalCogoPt, which InitConfig removes from filterSource. The
                 // dataset id is looked up for that source in the job.
@@ -1099,7 +1098,7 @@ namespace App.Droid.Activities
         #region SaveJob
         /// <summary>
         /// The tolerance is written back to the job only when it is not blank, so that the next
-        /// visit can restore it. The job is saved either way.
+        /// visit can restore it, as is the line staked out. The job is saved either way.
         /// </summary>
         public void SaveJob()
         {
@@ -1108,6 +1107,10 @@ namespace App.Droid.Activities
                 if (!string.IsNullOrWhiteSpace(tolerance.RangeText))
                 {
                     jobPoco.LastTolerenceStakeout = tolerance.RangeText;
+                }
+                if (linePoco?.Name != null)
+                {
+                    jobPoco.LastLineStakeoutId = linePoco.Id;
                 }
                 PlateauService.jobService.Save(jobPoco);
             }
