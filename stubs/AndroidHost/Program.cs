@@ -7,6 +7,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using Android.App;
 using Android.Content;
 using Android.Views;
@@ -42,6 +43,7 @@ namespace AndroidHost
                 return 2;
             }
             Program host = new Program(output);
+            SynchronizationContext caller = SynchronizationContext.Current;
             ActivityThread.Attach();
             ActivityThread.Shown += host.Print;
             ActivityThread.Finished += activity => output.WriteLine("finished: " + activity.GetType().Name
@@ -91,6 +93,7 @@ namespace AndroidHost
             }
             finally
             {
+                SynchronizationContext.SetSynchronizationContext(caller);
                 ActivityThread.Shown -= host.Print;
             }
         }
