@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Composition.Hosting;
 using System.Linq;
 using App.Droid.Activities;
@@ -6,6 +7,7 @@ using Brimeto.Ems.Geometries;
 using Brimeto.Ems.Lsi;
 using Services.Pcl.Interface;
 using Services.Pcl.Poco;
+using Services.Pcl.Roads;
 using Services.Pcl.Utils;
 using Xunit;
 
@@ -38,9 +40,9 @@ namespace Tests.App
             }
             SeedReceiver(47.0001, 47.00018);
 
-            string[] lines = Run(typeof(LineStakeoutActivity), null, "tap select", "pick dataLinesList 0", "tap station_right", "wait 2000",
+            string[] lines = Run(typeof(LineStakeoutActivity), null, "tap select", "pick dataNamesList 0", "tap station_right", "wait 2000",
                 "tap start_stakeout", "wait 2500", "show", "tap end_and_save_stakeout", "button OK", "show", "key Back");
-            string[] again = Run(typeof(LineStakeoutActivity), null, "show");
+            string[] again = Run(typeof(LineStakeoutActivity), null, "show", "key Back");
 
             Assert.Contains("  toCurrentStation StationTextView \"20.003\"", lines);
             Assert.Contains("  toLineOffset DistanceTextView \"0.000\"", lines);
@@ -49,6 +51,45 @@ namespace Tests.App
             Assert.EndsWith("_stakeout", point.Name);
             Assert.Equal(0.003, Math.Round(point.North - ends[0].North - 20, 3));
             Assert.Contains("  line_name TextView \"L1\"", again);
+        }
+
+        [Fact]
+        public void RoadStakeoutStakesAnOffsetOfTheRoadWithinTheTrialLimits()
+        {
+            // 49 points, and the road R1 from the first 200 m north, rising 1 %: 3 m wide on the left, 3.5 m on the right, falling 2 %.
+            PointPoco start = SeedJob(null, Enumerable.Repeat(new[] { 47.0, 9.0 }, 49).ToArray())[0];
+            string[] none = Run(typeof(RoadStakeoutActivity), null);
+            using (CompositionHost container = Compose())
+            {
+                container.GetExport<IRoadService>().Save(new RoadPoco { Name = "R1", startRoadStation = 0, endRoadStation = 200, intervalDistance = 20, RoadInfo = new Road
+                {
+                    horizontalDefineMethod = RoadHorizontalDefineMethod.hItemList,
+                    listHorizontalItems = new List<RoadHorizontalDefineItem> { new RoadHorizontalDefineItem { startStation = 0, endStation = 200, length = 200,
+                        startNorth = start.North, startEast = start.East, azimuth = 0, startRadius = 1e45, endRadius = 1e45, direction = RoadItemDirection.Line } },
+                    listVerticalItems = new List<RoadVerticalDefineItem> { new RoadVerticalDefineItem { slopeChangeStation = 0, slopeChangeElevation = 500 },
+                        new RoadVerticalDefineItem { slopeChangeStation = 200, slopeChangeElevation = 502 } },
+                    listLeftTranverseItems = new List<RoadTranverseDefineItem> { new RoadTranverseDefineItem { width = 3, slope = -0.02 } },
+                    listRightTranverseItems = new List<RoadTranverseDefineItem> { new RoadTranverseDefineItem { width = 3.5, slope = -0.02 } },
+                    listIntersectionPoints = new List<IntersectionPoint>()
+                } });
+            }
+            SeedReceiver(47.0001, 47.00018);
+
+            // 2 m left of station 20, after an offset past the right edge; the 50th point is saved, the 51st is not; station 100 lies 5 intervals out.
+            string[] lines = Run(typeof(RoadStakeoutActivity), null, "pick stakeoutRoadType_Id 3", "tap roadCustomOffset_Id", "type inputStandard 4", "button OK", "button OK",
+                "type inputStandard -2", "button OK", "tap stakeoutStationRight_Id", "show", "wait 2000", "tap stakeoutStart_Id", "wait 2500", "show",
+                "tap stakeoutEndAndSave_Id", "button OK", "button OK", "tap stakeoutStart_Id", "tap stakeoutEndAndSave_Id", "button OK", "button OK", "button OK",
+                "type stakeoutStation_Id 100", "tap stakeoutStart_Id", "button OK", "key Back");
+
+            Assert.Contains("toast: No road is defined", none);
+            Assert.Contains("dialog: The offset is outside the road [OK]", lines);
+            Assert.Contains("  stakeoutEast_Id DistanceTextView \"499998.000\"", lines);
+            Assert.Contains("  stakeoutElevation_Id DistanceTextView \"500.160\"", lines);
+            Assert.Contains("  toRoadCurrentStation_Id StationTextView \"20.003\"", lines);
+            Assert.Contains("  toRoadOffsetStation_Id DistanceTextView \"0.000\"", lines);
+            Assert.EndsWith("_stakeout", Saved("R1_20_").Single().Name);
+            Assert.Contains("dialog: Trial version: a job holds at most 50 points [OK]", lines);
+            Assert.Contains("dialog: Trial version: stakeout is limited to 5 stations from the road start [OK]", lines);
         }
     }
 }

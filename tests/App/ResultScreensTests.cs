@@ -63,7 +63,7 @@ namespace Tests.App
             }
 
             string[] lines = Run(typeof(DataLinesActivity), JsonConvert.SerializeObject(new ViewLinesParam { typeActivity = GetType(), jobPoco = job }),
-                "show", "pick dataLinesList 1");
+                "show", "pick dataNamesList 1");
 
             Assert.Equal(new[] { "L1", "L2" }, lines.Where(l => l.StartsWith("    [")).Select(l => l.Split(' ')[5]));
             Assert.Equal("L2", JsonConvert.DeserializeObject<NamePoco>(Returned(lines, typeof(DataLinesActivity))).Name);

@@ -22,6 +22,7 @@ using Newtonsoft.Json;
 using Brimeto.Ems.Definition;
 using App.Droid.License;
 using System.Globalization;
+using Base.Droid.Utils;
 using static Base.Droid.Utils.ConstValue;
 
 namespace App.Droid.Fragments

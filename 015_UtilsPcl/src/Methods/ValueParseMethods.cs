@@ -14,6 +14,11 @@ namespace Utils.Pcl.Methods
             return double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out result) ? result : double.NaN;
         }
 
+        public static bool DoubleTryParse(this string value, out double result)
+        {
+            return double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out result);
+        }
+
         public static int IntParse(this string value)
         {
             int result;
