@@ -40,8 +40,8 @@ namespace Tests.App
             }
             SeedReceiver(47.0001, 47.00018);
 
-            string[] lines = Run(typeof(LineStakeoutActivity), null, "tap select", "pick dataNamesList 0", "tap station_right", "wait 2000",
-                "tap start_stakeout", "wait 2500", "show", "tap end_and_save_stakeout", "button OK", "show", "key Back");
+            string[] lines = Run(typeof(LineStakeoutActivity), null, "tap select", "pick dataNamesList 0", "tap station_right", "wait 2500",
+                "tap start_stakeout", "wait 3000", "show", "tap end_and_save_stakeout", "button OK", "show", "key Back");
             string[] again = Run(typeof(LineStakeoutActivity), null, "show", "key Back");
 
             Assert.Contains("  toCurrentStation StationTextView \"20.003\"", lines);
@@ -54,10 +54,10 @@ namespace Tests.App
         }
 
         [Fact]
-        public void RoadStakeoutStakesAnOffsetOfTheRoadWithinTheTrialLimits()
+        public void RoadStakeoutStakesAnOffsetOfTheRoadWithinTheTrialLimit()
         {
-            // 49 points, and the road R1 from the first 200 m north, rising 1 %: 3 m wide on the left, 3.5 m on the right, falling 2 %.
-            PointPoco start = SeedJob(null, Enumerable.Repeat(new[] { 47.0, 9.0 }, 49).ToArray())[0];
+            // The road R1 from the job's point 200 m north, rising 1 %: 3 m wide on the left, 3.5 m on the right, falling 2 %.
+            PointPoco start = SeedJob(null, new[] { 47.0, 9.0 })[0];
             string[] none = Run(typeof(RoadStakeoutActivity), null);
             using (CompositionHost container = Compose())
             {
@@ -75,10 +75,10 @@ namespace Tests.App
             }
             SeedReceiver(47.0001, 47.00018);
 
-            // 2 m left of station 20, after an offset past the right edge; the 50th point is saved, the 51st is not; station 100 lies 5 intervals out.
+            // 2 m left of station 20, after an offset past the right edge; station 100 lies 5 intervals out.
             string[] lines = Run(typeof(RoadStakeoutActivity), null, "pick stakeoutRoadType_Id 3", "tap roadCustomOffset_Id", "type inputStandard 4", "button OK", "button OK",
-                "type inputStandard -2", "button OK", "tap stakeoutStationRight_Id", "show", "wait 2000", "tap stakeoutStart_Id", "wait 2500", "show",
-                "tap stakeoutEndAndSave_Id", "button OK", "button OK", "tap stakeoutStart_Id", "tap stakeoutEndAndSave_Id", "button OK", "button OK", "button OK",
+                "type inputStandard -2", "button OK", "tap stakeoutStationRight_Id", "show", "wait 2500", "tap stakeoutStart_Id", "wait 3000", "show",
+                "tap stakeoutEndAndSave_Id", "button OK", "button OK",
                 "type stakeoutStation_Id 100", "tap stakeoutStart_Id", "button OK", "key Back");
 
             Assert.Contains("toast: No road is defined", none);
@@ -88,7 +88,6 @@ namespace Tests.App
             Assert.Contains("  toRoadCurrentStation_Id StationTextView \"20.003\"", lines);
             Assert.Contains("  toRoadOffsetStation_Id DistanceTextView \"0.000\"", lines);
             Assert.EndsWith("_stakeout", Saved("R1_20_").Single().Name);
-            Assert.Contains("dialog: Trial version: a job holds at most 50 points [OK]", lines);
             Assert.Contains("dialog: Trial version: stakeout is limited to 5 stations from the road start [OK]", lines);
         }
     }

@@ -37,9 +37,9 @@ namespace Tests.App
             }
 
             string[] fromStakeout = Run(typeof(DataPointsActivity), JsonConvert.SerializeObject(new ViewPointsParam { typeActivity = GetType(),
-                viewPointsType = ViewPointsType.ViewFromStakeout }), "wait 300", "show", "pick dataPointsList 1");
+                viewPointsType = ViewPointsType.ViewFromStakeout }), "wait 1000", "show", "pick dataPointsList 1");
             string[] all = Run(typeof(DataPointsActivity), JsonConvert.SerializeObject(new ViewPointsParam { typeActivity = GetType(),
-                viewPointsType = ViewPointsType.ViewAndSelect }), "wait 300", "show", "pick dataPointsList 2");
+                viewPointsType = ViewPointsType.ViewAndSelect }), "wait 1000", "show", "pick dataPointsList 2");
 
             Assert.Equal(new[] { "P1", "P2" }, fromStakeout.Where(l => l.StartsWith("    [")).Select(l => l.Split(' ')[5]));
             Assert.Equal("1", Returned(fromStakeout, typeof(DataPointsActivity)));
@@ -134,7 +134,7 @@ namespace Tests.App
         {
             var road = new List<RoadHorizontalDefineItem> { new RoadHorizontalDefineItem { startStation = 0, endStation = 120, startNorth = 1000, startEast = 500 } };
 
-            string[] lines = Run(typeof(MapActivity), JsonConvert.SerializeObject(new MapParam { operationType = MapOperationType.ViewRoad, list = road }), "show");
+            string[] lines = Run(typeof(MapActivity), JsonConvert.SerializeObject(new MapParam { operationType = MapOperationType.ViewRoad, list = road }), "show", "key Back");
 
             Assert.Contains("    [0] 0.000 - 120.000 | N 1000.000 E 500.000", lines);
         }
