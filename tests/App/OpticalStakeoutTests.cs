@@ -132,7 +132,7 @@ namespace Tests.App
 
         private IEnumerable<string> StakeOutStation20(PointPoco p1)
         {
-            foreach (string command in new[] { "tap select", "pick dataLinesList 0", "tap stationRight", "type offset 2", "type designElevation 500", "wait 1000",
+            foreach (string command in new[] { "tap select", "pick dataNamesList 0", "tap stationRight", "type offset 2", "type designElevation 500", "wait 1000",
                 "tap stakeoutStart", "wait 1000", "show" })
             {
                 yield return command;
