@@ -58,11 +58,12 @@ namespace Tests.AppServices
                 jobs.Save(job);
                 foreach (var i in Enumerable.Range(1, 5))
                 {
-                    // Targets to stake out, and between them a point staked out before.
+                    // Targets to stake out, and between them a point staked out before, saved as the
+                    // screens save it: with no kind (flag) of its own.
                     var point = new PointPoco { Name = "P" + i, North = 1000 + i, East = 500, Elevation = 10, Flags = FeatureFlag.StakeOutPoint, SourceType = FeatureSourceType.StakeoutPoint };
                     point.DataSetId = data.GetDatasetIdBySourceType(point.SourceType, job.DataSetList);
                     Assert.True(data.SavePoint(point, null, null, true).Status.IsSuccess());
-                    var staked = new PointPoco { Name = "S" + i, North = 2000, East = 600, Flags = FeatureFlag.StakeOutPoint, SourceType = FeatureSourceType.Stakeout };
+                    var staked = new PointPoco { Name = "S" + i, North = 2000, East = 600, SourceType = FeatureSourceType.Stakeout };
                     staked.DataSetId = data.GetDatasetIdBySourceType(staked.SourceType, job.DataSetList);
                     data.SavePoint(staked, null, null, true);
                 }

@@ -125,11 +125,12 @@ namespace Services.Pcl.Utils
         }
 
         /// <summary>
-        /// True when a point of the given flags is one of the kinds in filter.
+        /// True when a point of the given flags is one of the kinds in filter; every point, a
+        /// normal one of no kind too, is one of all kinds.
         /// </summary>
         public static bool PointTypeContains(FeatureFlag flags, FeatureFlag filter)
         {
-            return (flags & filter) != 0;
+            return filter == FeatureFlag.All || (flags & filter) != 0;
         }
         #endregion
         #region Conversions
