@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Composition.Hosting;
 using System.IO;
 using Brimeto.Ems;
@@ -29,9 +30,30 @@ namespace Tests.App
         /// <summary>Runs the host on the activity with its JSON parameter and the commands: the lines that it prints.</summary>
         protected static string[] Run(Type activity, string json, params string[] commands)
         {
+            return Run(activity, json, (IEnumerable<string>)commands);
+        }
+
+        /// <summary>The commands are taken one at a time, so that a test can change the scene between two of them.</summary>
+        protected static string[] Run(Type activity, string json, IEnumerable<string> commands)
+        {
             StringWriter output = new StringWriter();
-            Assert.Equal(0, AndroidHost.Program.Run(new[] { activity.FullName, json }, new StringReader(string.Join("\n", commands)), output, false));
+            Assert.Equal(0, AndroidHost.Program.Run(new[] { activity.FullName, json }, new Script(commands), output, false));
             return output.ToString().Split(Environment.NewLine);
+        }
+
+        private class Script : TextReader
+        {
+            private readonly IEnumerator<string> commands;
+
+            public Script(IEnumerable<string> commands)
+            {
+                this.commands = commands.GetEnumerator();
+            }
+
+            public override string ReadLine()
+            {
+                return commands.MoveNext() ? commands.Current : null;
+            }
         }
 
         public void Dispose()

@@ -4,7 +4,6 @@ using System.Composition.Hosting;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Runtime.InteropServices;
 using App.Droid.Activities;
 using Brimeto.Ems.Bsi.Sensors;
 using Brimeto.Ems.Lsi;
@@ -25,10 +24,6 @@ namespace Tests.App
     public class OpticalStakeoutTests : JobHost
     {
         private PointPoco station;
-
-        /// <summary>The native stand-in reads the process environment, which Environment.SetEnvironmentVariable does not change on Linux.</summary>
-        [DllImport("libc")]
-        private static extern int setenv(string name, string value, int overwrite);
 
         private PointPoco[] SeedStation()
         {
@@ -53,30 +48,7 @@ namespace Tests.App
             File.WriteAllLines(scene, new[] { "orientation 0.5", "face " + face,
                 string.Format(CultureInfo.InvariantCulture, "station {0} {1} {2}", station.East, station.North, station.Elevation + 1.6),
                 string.Format(CultureInfo.InvariantCulture, "prism {0} {1} {2}", at.East + east, at.North + north, at.Elevation + 1.5 + up) });
-            setenv("BRASATEC_TS_SCENE", scene, 1);
-        }
-
-        /// <summary>Feeds the host the commands one at a time, so that the test can change the scene between two of them.</summary>
-        private class Script : TextReader
-        {
-            private readonly IEnumerator<string> commands;
-
-            public Script(IEnumerable<string> commands)
-            {
-                this.commands = commands.GetEnumerator();
-            }
-
-            public override string ReadLine()
-            {
-                return commands.MoveNext() ? commands.Current : null;
-            }
-        }
-
-        private static string[] Run(Type activity, IEnumerable<string> commands)
-        {
-            StringWriter output = new StringWriter();
-            Assert.Equal(0, AndroidHost.Program.Run(new[] { activity.FullName }, new Script(commands), output, false));
-            return output.ToString().Split(Environment.NewLine);
+            Optical.TotalStationTests.setenv("BRASATEC_TS_SCENE", scene, 1);
         }
 
         /// <summary>What the view showed at each show, label and value run together: "Left 0.457".</summary>
@@ -109,7 +81,7 @@ namespace Tests.App
             PointPoco[] points = SeedStation();
             Prism(points[0], 0.5, -0.2, 0.1);
 
-            string[] lines = Run(typeof(PointStakeoutOpticalActivity), StakeOutP1(points[0]));
+            string[] lines = Run(typeof(PointStakeoutOpticalActivity), null, StakeOutP1(points[0]));
 
             // Cancelling the measurement tells the instrument; its answer, the prism 0.5 m north, 0.2 m west and 0.1 m
             // above P1, is shown: where P1 lies from it, and the circle reading towards P1 (its azimuth 36.87 + 28.65).
@@ -158,8 +130,8 @@ namespace Tests.App
             }
             Prism(points[0], 20.5, 1.8, 0.1);
 
-            string[] lines = Run(typeof(LineStakeoutOpticalActivity), StakeOutStation20(points[0]));
-            string[] again = Run(typeof(LineStakeoutOpticalActivity), new[] { "show" });
+            string[] lines = Run(typeof(LineStakeoutOpticalActivity), null, StakeOutStation20(points[0]));
+            string[] again = Run(typeof(LineStakeoutOpticalActivity), null, "show");
 
             Assert.Equal(new[] { "20.500 Left 1.800 Cut 0.500 56.7204 0.3452 Right 0.410 Forward 0.350 Down 0.100",
                 "20.010 Left 2.010 Cut 0.010 56.7204 -0.0035 Left 0.004 Forward 0.014 Down 0.002" }, Shown(lines, "toCurrentStation", "toLineOffsetText",
@@ -200,7 +172,7 @@ namespace Tests.App
             PointPoco[] points = SeedStation();
             Prism(points[0], 0.52, -0.2, 0.1);
 
-            string[] lines = Run(typeof(PointStakeoutOpticalActivity), OnTwoFaces(points[0]));
+            string[] lines = Run(typeof(PointStakeoutOpticalActivity), null, OnTwoFaces(points[0]));
 
             Assert.Contains("finished: OpticalSurveySettingsActivity Ok {\"FaceOrder\":1,\"StakeoutPerspective\":0}", lines);
             Assert.Contains("dialog: Prompt | Change face, aim at the prism and measure again [OK] [Cancel]", lines);

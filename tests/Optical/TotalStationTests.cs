@@ -55,7 +55,7 @@ namespace Tests.Optical
         /// does not change on Linux.
         /// </summary>
         [DllImport("libc")]
-        private static extern int setenv(string name, string value, int overwrite);
+        internal static extern int setenv(string name, string value, int overwrite);
 
         private OpticalInstrumentManager Manager
         {
