@@ -17,7 +17,7 @@ namespace Tests.App
     [Collection("AndroidHost")]
     public class LineRoadStakeoutTests : JobHost
     {
-        /// <summary>The stored points whose names start with the prefix (a staked point has no feature flag, so no listing of the job's points shows it).</summary>
+        /// <summary>The stored points whose names start with the prefix.</summary>
         private PointPoco[] Saved(string prefix)
         {
             using (CompositionHost container = Compose())
