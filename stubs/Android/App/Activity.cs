@@ -13,7 +13,6 @@ namespace Android.App
     {
         Canceled = 0,
         Ok = -1,
-        FirstUser = 1,
     }
 
     [AttributeUsage(AttributeTargets.Class)]
@@ -53,7 +52,7 @@ namespace Android.App
         internal int RequestCode = -1;
         internal Result ResultCode = Result.Canceled;
         internal Intent ResultData;
-        internal bool Started, Resumed, Destroyed;
+        internal bool Started, Resumed;
 
         public Intent Intent { get; set; }
         public ActionBar ActionBar { get; } = new ActionBar();
@@ -146,11 +145,6 @@ namespace Android.App
             ActivityThread.Start(this, intent, requestCode, null);
         }
 
-        public void SetResult(Result resultCode)
-        {
-            SetResult(resultCode, null);
-        }
-
         public void SetResult(Result resultCode, Intent data)
         {
             ResultCode = resultCode;
@@ -182,11 +176,9 @@ namespace Android.App
         public string Title { get; set; }
         public string Subtitle { get; set; }
         public View CustomView { get; set; }
-        public bool DisplayShowCustomEnabled { get; private set; }
 
         public void SetDisplayShowCustomEnabled(bool showCustom)
         {
-            DisplayShowCustomEnabled = showCustom;
         }
     }
 }

@@ -131,7 +131,6 @@ namespace Android.App
                 f.OnDestroy();
             }
             activity.OnDestroy();
-            activity.Destroyed = true;
             Finished?.Invoke(activity);
         }
 

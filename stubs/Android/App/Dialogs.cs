@@ -16,7 +16,6 @@ namespace Android.App
     public enum ProgressDialogStyle
     {
         Spinner = 0,
-        Horizontal = 1,
     }
 
     public class DialogClickEventArgs : EventArgs
@@ -42,7 +41,6 @@ namespace Android.App
         public Context Context { get; }
         public bool IsShowing { get; private set; }
         internal bool Cancelable { get; private set; } = true;
-        internal bool CanceledOnTouchOutside { get; private set; }
 
         public void Show()
         {
@@ -76,7 +74,6 @@ namespace Android.App
 
         public void SetCanceledOnTouchOutside(bool cancel)
         {
-            CanceledOnTouchOutside = cancel;
         }
     }
 
@@ -160,12 +157,6 @@ namespace Android.App
                 return SetButton(DialogButtonType.Negative, textId, handler);
             }
 
-            public Builder SetCancelable(bool cancelable)
-            {
-                dialog.SetCancelable(cancelable);
-                return this;
-            }
-
             public AlertDialog Create()
             {
                 return dialog;
@@ -200,11 +191,9 @@ namespace Android.App
         }
 
         public bool Indeterminate { get; set; }
-        internal ProgressDialogStyle Style { get; private set; }
 
         public void SetProgressStyle(ProgressDialogStyle style)
         {
-            Style = style;
         }
     }
 }

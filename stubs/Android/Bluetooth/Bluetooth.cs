@@ -6,8 +6,6 @@ namespace Android.Bluetooth
 {
     public enum Bond
     {
-        None = 10,
-        Bonding = 11,
         Bonded = 12,
     }
 

@@ -79,8 +79,6 @@ namespace Android.Content
         /// <summary>The activity class that the intent starts.</summary>
         public Type Component { get; }
 
-        public ActivityFlags Flags { get; set; }
-
         public Intent PutExtra(string name, string value)
         {
             extras[name] = value;
@@ -93,9 +91,9 @@ namespace Android.Content
             return extras.TryGetValue(name, out value) ? value : null;
         }
 
+        /// <summary>The host keeps one stack of activities and no tasks: the flags change nothing here.</summary>
         public Intent SetFlags(ActivityFlags flags)
         {
-            Flags = flags;
             return this;
         }
     }
@@ -105,8 +103,6 @@ namespace Android.Content.PM
 {
     public enum ScreenOrientation
     {
-        Unspecified = -1,
-        Landscape = 0,
         Portrait = 1,
     }
 

@@ -6,7 +6,6 @@ namespace Android.Text
     [Flags]
     public enum InputTypes
     {
-        ClassText = 0x1,
         ClassNumber = 0x2,
         NumberFlagSigned = 0x1000,
         NumberFlagDecimal = 0x2000,

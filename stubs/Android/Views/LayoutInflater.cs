@@ -83,7 +83,6 @@ namespace Android.Views
 
     public enum Keycode
     {
-        Home = 3,
         Back = 4,
         VolumeUp = 24,
         VolumeDown = 25,
@@ -92,7 +91,6 @@ namespace Android.Views
     public enum KeyEventActions
     {
         Down = 0,
-        Up = 1,
     }
 
     public class KeyEvent : Java.Lang.Object

@@ -34,10 +34,6 @@ namespace Android.Views
             Enabled = attrs?.GetAttributeValue(AndroidNs, "enabled") != "false";
         }
 
-        public View(Context context) : this(context, null)
-        {
-        }
-
         public event EventHandler Click;
         public event EventHandler<LongClickEventArgs> LongClick;
 
@@ -49,12 +45,10 @@ namespace Android.Views
         public bool Clickable { get; set; } = true;
         public Java.Lang.Object Tag { get; set; }
         public ViewGroup Parent { get; internal set; }
-        public Color BackgroundColor { get; private set; }
         public IBinder WindowToken => windowToken;
 
         public void SetBackgroundColor(Color color)
         {
-            BackgroundColor = color;
         }
 
         public virtual bool PerformClick()

@@ -59,15 +59,12 @@ namespace Android.Widget
             this.objects = new List<T>(objects);
         }
 
-        public int DropDownViewResource { get; private set; }
-
         public override int Count => objects.Count;
 
         public override T this[int position] => objects[position];
 
         public void SetDropDownViewResource(int resource)
         {
-            DropDownViewResource = resource;
         }
 
         public void Add(T item)

@@ -29,7 +29,6 @@ namespace Android.Widget
 
         public string Hint { get; set; }
         public InputTypes InputType { get; set; }
-        public Color TextColor { get; private set; } = Color.Black;
 
         public void SetText(int resid)
         {
@@ -38,7 +37,6 @@ namespace Android.Widget
 
         public void SetTextColor(Color color)
         {
-            TextColor = color;
         }
 
         /// <summary>The user ends the input with the keyboard's action key.</summary>
@@ -55,7 +53,6 @@ namespace Android.Widget
             }
 
             public ImeAction ActionId { get; }
-            public bool Handled { get; set; }
         }
     }
 
@@ -147,7 +144,6 @@ namespace Android.Widget
     public enum ToastLength
     {
         Short = 0,
-        Long = 1,
     }
 
     public class Toast : Java.Lang.Object
