@@ -20,21 +20,16 @@ enum { SEARCH_RUNNING = 0, SEARCH_STOPPED = 1 };                   /* SearchStat
 enum { RELATIVE_ANGLES = 0 };                                      /* SearchParameterTypeProxy */
 enum { LISTENS_TILT = 1, LISTENS_TILT_STATE, LISTENS_TARGET };
 
-static void (*exceptions[11])(const char *message);
 static void (*argument_exceptions[3])(const char *message, const char *parameter);
-static void *string_callback;
 static void (*invalid_measurement)(int tiltOutOfRange, int stdDevNotReached, int wrongTargetDistance);
-static void (*invalid_tracking)(int, int, int);
 static int module;
 
+/* The wrapper registers all its error callbacks as it loads; only the argument and invalid-measurement
+ * errors and the common library's BrasatecException are raised here. */
 EXPORT void SWIGRegisterExceptionCallbacks_BrimetoBrasatecTotalStation(void *application, void *arithmetic, void *divideByZero,
     void *indexOutOfRange, void *invalidCast, void *invalidOperation, void *io, void *nullReference, void *outOfMemory,
     void *overflow, void *system)
 {
-    void *callbacks[11] = { application, arithmetic, divideByZero, indexOutOfRange, invalidCast, invalidOperation, io,
-                            nullReference, outOfMemory, overflow, system };
-    for (int i = 0; i < 11; i++)
-        exceptions[i] = callbacks[i];
 }
 
 EXPORT void SWIGRegisterExceptionArgumentCallbacks_BrimetoBrasatecTotalStation(void *argument, void *argumentNull, void *argumentOutOfRange)
@@ -46,7 +41,6 @@ EXPORT void SWIGRegisterExceptionArgumentCallbacks_BrimetoBrasatecTotalStation(v
 
 EXPORT void SWIGRegisterStringCallback_BrimetoBrasatecTotalStation(void *callback)
 {
-    string_callback = callback;
 }
 
 EXPORT void BrasatecInvalidMeasurementExceptionRegisterCallback(void *callback)
@@ -56,7 +50,6 @@ EXPORT void BrasatecInvalidMeasurementExceptionRegisterCallback(void *callback)
 
 EXPORT void BrasatecInvalidTrackingObservationsExceptionRegisterCallback(void *callback)
 {
-    invalid_tracking = callback;
 }
 
 EXPORT void SetModuleTypeIdentifier_BrimetoBrasatecTotalStation(int identifier)
