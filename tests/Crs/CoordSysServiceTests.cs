@@ -1,9 +1,8 @@
-using System.Composition.Hosting;
-using System.IO;
 using Brimeto.Ems.Definition;
 using Brimeto.Ems.Lsi;
 using Services.Pcl;
 using Services.Pcl.Interface;
+using Tests.Data;
 using Xunit;
 
 namespace Tests.Crs
@@ -13,10 +12,7 @@ namespace Tests.Crs
         [Fact]
         public void ScreensCoordinateSystemsAndPassword()
         {
-            var container = new ContainerConfiguration()
-                .WithAssembly(typeof(ICoordSysService).Assembly)
-                .WithExport(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()), "DataDirectoryPath")
-                .CreateContainer();
+            var container = Store.Compose(out _);
             var service = container.GetExport<ICoordSysService>();
 
             // The job's system by its names; with none, the default WGS84 has no grid.

@@ -1,7 +1,6 @@
-using System.Composition.Hosting;
-using System.IO;
 using Brimeto.Ems.Definition;
 using Brimeto.Ems.Lsi;
+using Tests.Data;
 using Xunit;
 
 namespace Tests.Crs
@@ -10,12 +9,7 @@ namespace Tests.Crs
     {
         private static ICrsManager Compose()
         {
-            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            var container = new ContainerConfiguration()
-                .WithAssembly(typeof(ICrsManager).Assembly)
-                .WithExport(folder, "DataDirectoryPath")
-                .CreateContainer();
-            return container.GetExport<ICrsManager>();
+            return Store.Compose(out _).GetExport<ICrsManager>();
         }
 
         [Fact]

@@ -16,6 +16,7 @@ using Services.Pcl;
 using Services.Pcl.ImportExport;
 using Services.Pcl.Interface;
 using Services.Pcl.Utils;
+using Tests.Data;
 using Xunit;
 
 namespace Tests.ImportExport
@@ -27,7 +28,7 @@ namespace Tests.ImportExport
     [Collection("AndroidHost")]
     public class ImportExportServiceTests : IDisposable
     {
-        private readonly string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        private readonly string folder;
         private readonly CompositionHost host;
         private readonly IDataManager data;
         private readonly ICrsManager crsManager;
@@ -36,14 +37,7 @@ namespace Tests.ImportExport
 
         public ImportExportServiceTests()
         {
-            Directory.CreateDirectory(Path.Combine(folder, "import"));
-            Directory.CreateDirectory(Path.Combine(folder, "export"));
-            host = new ContainerConfiguration()
-                .WithAssembly(typeof(IImportExportService).Assembly)
-                .WithExport(Path.Combine(folder, "data"), "DataDirectoryPath")
-                .WithExport(Path.Combine(folder, "import"), "ImportDirectoryPath")
-                .WithExport(Path.Combine(folder, "export"), "ExportDirectoryPath")
-                .CreateContainer();
+            host = Store.Compose(out folder);
             PlatBase.Container = host;
             data = host.GetExport<IDataManager>();
             crsManager = host.GetExport<ICrsManager>();

@@ -1,13 +1,12 @@
 using System;
-using System.Composition.Hosting;
 using System.IO;
 using System.Linq;
-using Brimeto.Ems;
 using Brimeto.Ems.Bsi.Sensors;
 using Brimeto.Ems.Definition;
 using Services.Pcl.Interface;
 using Services.Pcl.Poco;
 using Services.Pcl.Utils;
+using Tests.Data;
 using Xunit;
 
 namespace Tests.Services
@@ -17,20 +16,11 @@ namespace Tests.Services
     /// </summary>
     public class SettingsStoreTests
     {
-        private static CompositionHost Compose()
-        {
-            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            return new ContainerConfiguration().WithAssembly(typeof(PlatBase).Assembly)
-                .WithExport(Path.Combine(folder, "data"), "DataDirectoryPath")
-                .WithExport(Path.Combine(folder, "download"), "DownloadDirectoryPath")
-                .WithExport(Path.Combine(folder, "pictures"), "PicturesDirectoryPath")
-                .CreateContainer();
-        }
-
         [Fact]
         public void SettingsWrittenWithTheirDefaultsAndReadBack()
         {
-            using (var host = Compose())
+            string folder;
+            using (var host = Store.Compose(out folder))
             {
                 var settings = host.GetExport<IUtilService>();
                 Assert.Equal(DateTime.MinValue, settings.GetLicenseOnlineCheckDate());
@@ -53,12 +43,14 @@ namespace Tests.Services
                 Assert.True(settings.IsInChina(new PointPoco { Longitude = 105, Latitude = 25 }, square));
                 Assert.False(settings.IsInChina(new PointPoco { Longitude = 111, Latitude = 25 }, square));
             }
+            Directory.Delete(folder, true);
         }
 
         [Fact]
         public void RecordsOfJobsAndReceiversRoundTrip()
         {
-            using (var host = Compose())
+            string folder;
+            using (var host = Store.Compose(out folder))
             {
                 var records = host.GetExport<IDataEnvironmentService>();
                 var job = new NamePoco { Name = "Job1" };
@@ -92,6 +84,7 @@ namespace Tests.Services
                 Assert.True(records.DeleteReceiverRecord("5001"));
                 Assert.Null(records.GetReceiver("5001"));
             }
+            Directory.Delete(folder, true);
         }
     }
 }
