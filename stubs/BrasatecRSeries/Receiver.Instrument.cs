@@ -13,8 +13,8 @@ namespace Brimeto.Brasatec.Driver.RSeries
 {
     internal partial class Receiver : IBrasatecSensorProperties, IBrasatecAntenna, IBrasatecSatellites, IBrasatecRadioConfigurationBeta
     {
-        private readonly Antenna internalAntenna = new Antenna(AntennaType.Internal);
-        private readonly Antenna externalAntenna = new Antenna(AntennaType.External);
+        private readonly Antenna internalAntenna = new Antenna();
+        private readonly Antenna externalAntenna = new Antenna();
         private readonly Dictionary<SatelliteMaskParameterType, MaskParameter> satelliteMask =
             Enum.GetValues(typeof(SatelliteMaskParameterType)).Cast<SatelliteMaskParameterType>().Distinct()
                 .ToDictionary(t => t, t => new MaskParameter { Type = t, Track = true, MinElevation = 10 });
@@ -78,15 +78,8 @@ namespace Brimeto.Brasatec.Driver.RSeries
 
         internal class Antenna : IAntennaInternal
         {
-            public Antenna(AntennaType type)
-            {
-                Type = type;
-                SerialNumber = "";
-            }
-
-            public AntennaType Type { get; private set; }
             public int ID { get; set; }
-            public string SerialNumber { get; set; }
+            public string SerialNumber { get; set; } = "";
         }
         #endregion
 

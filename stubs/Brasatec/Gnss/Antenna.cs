@@ -17,7 +17,6 @@ namespace Brimeto.Brasatec.Interfaces.Gnss.Antenna
 
     public interface IAntenna
     {
-        AntennaType Type { get; }
         int ID { get; set; }
         string SerialNumber { get; set; }
     }

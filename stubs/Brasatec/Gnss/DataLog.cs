@@ -85,7 +85,7 @@ namespace Brimeto.Brasatec.Interfaces.Gnss.DataLog
         public MeasurementMethod MeasurementMethod { get; private set; }
     }
 
-    public interface ILogParameter { LogParameterType Type { get; } }
+    public interface ILogParameter { }
 
     public interface ILogPointNameParameter : ILogParameter { string Name { get; set; } }
 

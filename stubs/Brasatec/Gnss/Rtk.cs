@@ -168,7 +168,6 @@ namespace Brimeto.Brasatec.Interfaces.Gnss.Rtk
 
     public interface ICorrectionDataSource
     {
-        CorrectionDataSourceType Type { get; }
     }
 
     /// <summary>
