@@ -67,10 +67,6 @@ namespace Android.Content
     {
         private readonly Dictionary<string, string> extras = new Dictionary<string, string>();
 
-        public Intent()
-        {
-        }
-
         public Intent(Context packageContext, Type type)
         {
             Component = type;

@@ -155,11 +155,6 @@ namespace Android.Widget
 
         internal string Text { get; }
 
-        public static Toast MakeText(Context context, string text, ToastLength duration)
-        {
-            return new Toast(text);
-        }
-
         public static Toast MakeText(Context context, int resId, ToastLength duration)
         {
             return new Toast(context.GetString(resId));
