@@ -625,9 +625,9 @@ namespace Brimeto.Ems.Bsl.Sensors
             Do<IBrasatecServo>(s => s.CancelTurnTo());
         }
 
-        public object CreateTurnToParameter(object turnToParameterType)
+        public void CreateTurnToParameter(object turnToParameterType)
         {
-            return Read<IBrasatecServo, object>(s => s.CreateTurnToParameter((TurnToParameterType)turnToParameterType), null);
+            Do<IBrasatecServo>(s => s.CreateTurnToParameter((TurnToParameterType)turnToParameterType));
         }
 
         public void CreateTurnToFeature(object turnToFeatureType)

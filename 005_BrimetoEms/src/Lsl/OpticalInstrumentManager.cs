@@ -951,14 +951,14 @@ namespace Brimeto.Ems.Lsl
         /// <summary>
         /// Create turnTo parameter
         /// </summary>
-        public object CreateTurnToParameter(object turnToParameterType)
+        public void CreateTurnToParameter(object turnToParameterType)
         {
             if (instrumentController == null)
             {
-                return null;
+                return;
             }
 
-            return instrumentController.CreateTurnToParameter(turnToParameterType);
+            instrumentController.CreateTurnToParameter(turnToParameterType);
         }
 
         /// <summary>

@@ -62,7 +62,7 @@ namespace Brimeto.Ems.Bsi.Sensors
         void TurnToBySettings(object turnToSettings);
         void TurnToByParameter(object parameter);
         void CancelTurnTo();
-        object CreateTurnToParameter(object turnToParameterType);
+        void CreateTurnToParameter(object turnToParameterType);
         void CreateTurnToFeature(object turnToFeatureType);
         IEnumerable<object> ListSupportedTurnToParameterTypes();
         IEnumerable<object> ListSupportedTurnToFeatureTypes(object turnToParameterType);
