@@ -5,8 +5,5 @@ namespace Brimeto.Ems.Lsi
     /// </summary>
     public class DownloadProgress
     {
-        public string FileName { get; set; }
-        public long BytesReceived { get; set; }
-        public long TotalBytes { get; set; }
     }
 }
