@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 
@@ -14,8 +13,8 @@ using Services.Pcl.Utils;
 namespace Services.Pcl.Interface
 {
     /// <summary>
-    /// Points, lines and polygons of a job to and from files, the column templates of text files,
-    /// coordinate systems and static reports as files, and job XML.
+    /// Points, lines and polygons of a job to files, the column templates of text files,
+    /// coordinate systems as files, and job XML.
     /// </summary>
     public interface IImportExportService : IService
     {
@@ -23,13 +22,7 @@ namespace Services.Pcl.Interface
 
         string ExportDirectory { get; set; }
 
-        IEnumerable<string> ListFiles(string path, string searchPattern = "*.*");
-
-        Task<ImportExportResult> ImportFromAsync(string path, IDataSetMetadata toDataset, int sourceSrid, bool isWgs84, bool isFromLlh, IImporter importer, CancellationToken ct, DistanceType distanceType);
-
         Task<ImportExportResult> ExportToAsync(string path, int[] datasetids, int targetSrid, ICrs crsDefault, IExporter exporter, CancellationToken ct, DistanceType distanceType, FeatureFlag flag = FeatureFlag.All, SolutionType solutionType = SolutionType.All);
-
-        Task<ImportExportResult> ExportCrossSectionAsync(string path, int[] datasetids, int targetSrid, ICrs crsDefault, IExporter exporter, CancellationToken ct, DistanceType distanceType, FeatureFlag flag = FeatureFlag.All, SolutionType solutionType = SolutionType.All);
 
         ImportExportCustomizePoco GetCustomizeTemplate(bool isImport, bool isOptical);
 
@@ -39,17 +32,9 @@ namespace Services.Pcl.Interface
 
         ReturnCode ExportCrs(string path, byte[] content);
 
-        ReturnCode ExportStaticSurveyReport(string path, string content);
-
-        Task<ICrs> ImportJobXMLCrsAsync(String path);
-
         ICrs ImportJobXMLCrs(String path);
 
-        Task<ImportJxlResult> ImportJobXMLDataAsync(String path, ICrs crs, ICrs crsDefault, String dataSetName);
-
         ImportJxlResult ImportJobXMLData(String path, ICrs crs, ICrs crsDefault, String dataSetName);
-
-        Task<ReturnCode> ExportJobXMLAsync(String path, JxlExportInfo jxlExportInfo, DataEnvironment dataEnvironment, Func<String, bool> ActionCopyRtdFile = null);
 
         ReturnCode ExportJobXML(String path, JxlExportInfo jxlExportInfo, DataEnvironment dataEnvironment, Func<String, bool> ActionCopyRtdFile = null);
     }
