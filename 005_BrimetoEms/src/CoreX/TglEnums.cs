@@ -9,16 +9,12 @@ namespace Brimeto.Ems.CoreX
     {
         NoDatum = -1,
         WGS84 = 0,
-        Molodensky = 1,
-        SevenParameter = 3,
-        GridDatum = 4,
     }
 
     public enum DatumDirectionType
     {
         None = -1,
         ToWgs84 = 0,
-        FromWgs84 = 1,
     }
 
     public enum OriginType

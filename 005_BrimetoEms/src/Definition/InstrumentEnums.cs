@@ -25,9 +25,6 @@ namespace Brimeto.Ems.Definition
 	public enum BatteryState : byte
 	{
 		Unknown = 0,
-		Good = 1,
-		Low = 2,
-		Critical = 3,
 	}
 
 	public enum InternalOrExternal : byte

@@ -8,12 +8,7 @@ namespace Brimeto.Ems.Bsi.Communication
 	{
 		Baudrate_NONE = -1,
 		Auto = 0,
-		Baud4800 = 4800,
-		Baud9600 = 9600,
-		Baud19200 = 19200,
 		Baud38400 = 38400,
-		Baud57600 = 57600,
-		Baud115200 = 115200,
 	}
 
 	/// <summary>
@@ -41,7 +36,6 @@ namespace Brimeto.Ems.Bsi.Communication
 	{
 		Zero = 0,
 		One = 1,
-		Two = 2,
 		None = Zero,
 	}
 }

@@ -43,7 +43,5 @@ namespace Brimeto.Ems.Bsi.Sensors
 	public enum InstrumentConnectionType : int
 	{
 		Bluetooth = 0,
-		BluetoothLE = 1,
-		Wifi = 2,
 	}
 }
