@@ -16,12 +16,9 @@ using Projection = Brimeto.Ems.Lsi.Projection;
 namespace Brimeto.Ems.CoreX
 {
     /// <summary>
-    /// A coordinate reference system: WGS84 (ITRF2008 taken as WGS84, with no plate motion), the
-    /// local datum on its ellipsoid, its projection, then the plane and vertical adjustments of the
-    /// grid. ProjNET does the geodesy (ellipsoid, Helmert transformation, projection); this class
-    /// maps the coordinate types onto its systems. Geodata grids (geoid, shift or datum grid) are
-    /// not read: a system that needs one cannot transform. The JSON of the named parts is the
-    /// system's bytes.
+    /// A coordinate reference system: WGS84 (ITRF2008 taken as WGS84), the local datum, its
+    /// projection (through ProjNET), then the grid's plane and vertical adjustments. A system that
+    /// needs a geodata grid cannot transform. The JSON of the named parts is the system's bytes.
     /// </summary>
     [Code(Developers.Peter)]
     [JsonObject(MemberSerialization.OptIn)]

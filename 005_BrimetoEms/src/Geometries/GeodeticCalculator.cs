@@ -6,12 +6,8 @@ using Brimeto.Ems.Units;
 namespace Brimeto.Ems.Geometries
 {
     /// <summary>
-    /// Lengths, areas and geodesics on the WGS84 ellipsoid. An arc is taken on the sphere that
-    /// osculates the ellipsoid at its centre (radius sqrt(M N), M and N the radii of curvature in
-    /// the meridian and the prime vertical), where a geodesic circle of radius r has the
-    /// circumference 2 pi R sin(r / R) and encloses 2 pi R^2 (1 - cos(r / R)); the arc and its
-    /// sector are the share of these that its angle spans. Geodesics follow Vincenty's direct
-    /// formula.
+    /// Lengths, areas and geodesics on the WGS84 ellipsoid: an arc on the sphere of the Gaussian
+    /// radius at its centre, a geodesic by Vincenty's direct formula.
     /// </summary>
     public class GeodeticCalculator
     {
