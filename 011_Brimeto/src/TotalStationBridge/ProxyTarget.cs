@@ -20,14 +20,14 @@ namespace TotalStationBridge
 
         public ITargetProxy ProxyObject { get; private set; }
 
-        /// <summary>
-        /// Has an empty body; calling it leaves the wrapper's state as it is.
-        /// </summary>
         protected int ProductSpecificFeatures(int feature)
         {
             return ProxyObject.productSpecificFeatures(feature);
         }
 
+        /// <summary>
+        /// Has an empty body; calling it leaves the wrapper's state as it is.
+        /// </summary>
         public void UpdateFromProxy()
         {
         }

@@ -75,17 +75,17 @@ public class ITargetProxy : IDisposable {
    return (TargetTypeProxy)ret;
  }
 
-  /// <summary>
-  /// Each getter below follows the same pattern. It asks native code to view iObj as one specific
-  /// target kind and wraps the result in a non-owning proxy. It returns null when that kind does
-  /// not apply and rethrows any recorded native error.
-  /// </summary>
   public virtual int productSpecificFeatures(int feature) {
     int ret = NativeCallbacks.ITargetProxy_productSpecificFeatures(swigCPtr, feature);
     if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
+  /// <summary>
+  /// Each getter below follows the same pattern. It asks native code to view iObj as one specific
+  /// target kind and wraps the result in a non-owning proxy. It returns null when that kind does
+  /// not apply and rethrows any recorded native error.
+  /// </summary>
   public static IDirectReflexTargetProxy getDirectReflexTarget(ITargetProxy iObj) {
     IntPtr cPtr = NativeCallbacks.GetDirectReflexTarget(ITargetProxy.GetHandleRef(iObj));
     // A zero pointer means the target is not of this kind, so the caller gets null rather than an
