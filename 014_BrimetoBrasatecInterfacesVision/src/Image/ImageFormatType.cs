@@ -15,6 +15,8 @@ namespace Brimeto.Brasatec.Interfaces.Vision.Image
 		YUV422,
 		RGB888,
 		ARGB8888,
-		Raw10
+		Raw10,
+		Png,
+		Bitmap = Bmp
 	}
 }

@@ -121,12 +121,13 @@ namespace Brimeto.Brasatec.DriverCommon.Interfaces.Vision
 				// Only Jpeg carries a quality; every Jpeg format made here uses the quality fixed
 				// at construction, since that field is readonly.
 				return new Image.ImageFormatJpeg(_defaultOrUserQuality);
-			// Bmp and Raw share one basic format that records only its type.
-			case ImageFormatType.Bmp:
+			case ImageFormatType.Png:
+			// Png, Bitmap and Raw share one basic format that records only its type.
+			case ImageFormatType.Bitmap:
 			case ImageFormatType.Raw:
 				return new Image.ImageFormatBasic(type);
 			default:
-				// Types outside these three cases throw even when they appear in the supported
+				// Types outside these four cases throw even when they appear in the supported
 				// list.
 				throw new ArgumentException("ImageFormatType not defined", "type");
 			}
