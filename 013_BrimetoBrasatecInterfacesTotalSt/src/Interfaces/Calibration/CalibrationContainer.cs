@@ -2,7 +2,6 @@ namespace Brimeto.Brasatec.Interfaces.Calibration
 {
     using System;
     using System.Collections.Generic;
-    using Brimeto.Brasatec.DriverCommon;
 
     /// <summary>
     /// One calibration of the instrument: its steps, parameters and requirements, and the run.
@@ -25,14 +24,6 @@ namespace Brimeto.Brasatec.Interfaces.Calibration
 
         public abstract void RunCalibrationBlocking(IEnumerable<ICalibrationParameter> parameters);
 
-        public virtual IAsyncResult BeginRunCalibration(IEnumerable<ICalibrationParameter> parameters, AsyncCallback callback, object state)
-        {
-            return AsyncHelper.BeginMethod(RunCalibrationBlocking, parameters, callback, state);
-        }
-
-        public virtual void EndRunCalibration(IAsyncResult asyncResult)
-        {
-            AsyncHelper.EndMethod(asyncResult);
-        }
+        public abstract void EndRunCalibration(IAsyncResult asyncResult);
     }
 }
