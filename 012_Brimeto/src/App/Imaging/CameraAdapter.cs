@@ -43,7 +43,6 @@ namespace App.Imaging
             return newCppCaptureParameters;
         }
 
-
         private static ICaptureParameterProxy ToNativeCaptureParameter(ICaptureParameter captureParameter)
         {
             var proxyObjectHolder = captureParameter as IProxyObjectHolder<ICaptureParameterProxy>;
@@ -53,6 +52,7 @@ namespace App.Imaging
             }
             return proxyObjectHolder.ProxyObject;
         }
+
         #endregion Static methods
 
         private readonly ProxySensor proxySensor;
