@@ -14,8 +14,6 @@ namespace Brimeto.Brasatec.DriverCommon.Interfaces.Servo
         {
             VerticalAngleMinimum = verticalAngleMinimum;
             VerticalAngleMaximum = verticalAngleMaximum;
-            HorizontalAngleMinimum = horizontalAngleMinimum;
-            HorizontalAngleMaximum = horizontalAngleMaximum;
         }
 
         public TurnToParameterType Type
@@ -26,10 +24,6 @@ namespace Brimeto.Brasatec.DriverCommon.Interfaces.Servo
         public double VerticalAngleMinimum { get; private set; }
 
         public double VerticalAngleMaximum { get; private set; }
-
-        public double HorizontalAngleMinimum { get; private set; }
-
-        public double HorizontalAngleMaximum { get; private set; }
 
         public virtual double VerticalAngle
         {
