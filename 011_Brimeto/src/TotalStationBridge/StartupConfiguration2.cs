@@ -22,12 +22,6 @@ namespace TotalStationBridge
 		/// </summary>
 		private class StartupModeMap : MappingTable<StartupModeMap, StartupMode, Brimeto.Brasatec.DriverProxy.Common.Wrapper.StartupModeProxy>
 		{
-			// The two enumerations name the same modes.
-			protected override void Fill()
-			{
-				foreach (StartupMode startupMode in Enum.GetValues(typeof(StartupMode)))
-					Add(startupMode, (StartupModeProxy)Enum.Parse(typeof(StartupModeProxy), startupMode.ToString()));
-			}
 		}
 
 		/// <summary>
