@@ -4,16 +4,13 @@ using Brimeto.Brasatec.Interfaces.Display;
 namespace Brimeto.Brasatec.DriverCommon.Interfaces.Display
 {
     /// <summary>
-    /// Base for drivers of the instrument's display; the listener is told of its buttons.
+    /// Base for drivers of the instrument's display.
     /// </summary>
     public abstract class BrasatecDisplayBase : IBrasatecDisplayBeta
     {
         protected BrasatecDisplayBase(IButtonListener buttonListener)
         {
-            ButtonListener = buttonListener;
         }
-
-        protected IButtonListener ButtonListener { get; private set; }
 
         public InterfaceType InterfaceType => InterfaceType.Display;
 
