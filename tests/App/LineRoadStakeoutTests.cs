@@ -56,39 +56,46 @@ namespace Tests.App
         [Fact]
         public void RoadStakeoutStakesAnOffsetOfTheRoadWithinTheTrialLimit()
         {
-            // The road R1 from the job's point 200 m north, rising 1 %: 3 m wide on the left, 3.5 m on the right, falling 2 %.
+            // The road R1 from the job's point 200 m north, rising 1 %: 3 m wide on the left, 3.5 m on the right, falling 2 %;
+            // R0, the same 100 m east, is stored first and offered first, and R1 is picked from the roads list.
             PointPoco start = SeedJob(null, new[] { 47.0, 9.0 })[0];
             string[] none = Run(typeof(RoadStakeoutActivity), null);
             using (CompositionHost container = Compose())
             {
-                container.GetExport<IRoadService>().Save(new RoadPoco { Name = "R1", startRoadStation = 0, endRoadStation = 200, intervalDistance = 20, RoadInfo = new Road
+                var road = new RoadPoco { Name = "R0", startRoadStation = 0, endRoadStation = 200, intervalDistance = 20, RoadInfo = new Road
                 {
                     horizontalDefineMethod = RoadHorizontalDefineMethod.hItemList,
                     listHorizontalItems = new List<RoadHorizontalDefineItem> { new RoadHorizontalDefineItem { startStation = 0, endStation = 200, length = 200,
-                        startNorth = start.North, startEast = start.East, azimuth = 0, startRadius = 1e45, endRadius = 1e45, direction = RoadItemDirection.Line } },
+                        startNorth = start.North, startEast = start.East + 100, azimuth = 0, startRadius = 1e45, endRadius = 1e45, direction = RoadItemDirection.Line } },
                     listVerticalItems = new List<RoadVerticalDefineItem> { new RoadVerticalDefineItem { slopeChangeStation = 0, slopeChangeElevation = 500 },
                         new RoadVerticalDefineItem { slopeChangeStation = 200, slopeChangeElevation = 502 } },
                     listLeftTranverseItems = new List<RoadTranverseDefineItem> { new RoadTranverseDefineItem { width = 3, slope = -0.02 } },
                     listRightTranverseItems = new List<RoadTranverseDefineItem> { new RoadTranverseDefineItem { width = 3.5, slope = -0.02 } },
                     listIntersectionPoints = new List<IntersectionPoint>()
-                } });
+                } };
+                container.GetExport<IRoadService>().Save(road);
+                road.Name = "R1";
+                road.RoadInfo.listHorizontalItems[0].startEast = start.East;
+                container.GetExport<IRoadService>().Save(road);
             }
             SeedReceiver(47.0001, 47.00018);
 
-            // 2 m left of station 20, after an offset past the right edge; station 100 lies 5 intervals out.
-            string[] lines = Run(typeof(RoadStakeoutActivity), null, "pick stakeoutRoadType_Id 3", "tap roadCustomOffset_Id", "type inputStandard 4", "button OK", "button OK",
+            // 2 m left of station 20, after an offset past the right edge; station 100 lies 5 intervals out; the end station 200.
+            string[] lines = Run(typeof(RoadStakeoutActivity), null, "tap stakeoutRoadList_Id", "pick dataNamesList 1", "pick stakeoutRoadType_Id 3", "tap roadCustomOffset_Id", "type inputStandard 4", "button OK", "button OK",
                 "type inputStandard -2", "button OK", "tap stakeoutStationRight_Id", "show", "wait 2500", "tap stakeoutStart_Id", "wait 3000", "show",
                 "tap stakeoutEndAndSave_Id", "button OK", "button OK",
-                "type stakeoutStation_Id 100", "tap stakeoutStart_Id", "button OK", "key Back");
+                "type stakeoutStation_Id 100", "tap stakeoutStart_Id", "button OK", "type stakeoutStation_Id 200", "show", "key Back");
 
             Assert.Contains("toast: No road is defined", none);
             Assert.Contains("dialog: The offset is outside the road [OK]", lines);
+            Assert.Contains("    *[1] R1", lines);
             Assert.Contains("  stakeoutEast_Id DistanceTextView \"499998.000\"", lines);
             Assert.Contains("  stakeoutElevation_Id DistanceTextView \"500.160\"", lines);
             Assert.Contains("  toRoadCurrentStation_Id StationTextView \"20.003\"", lines);
             Assert.Contains("  toRoadOffsetStation_Id DistanceTextView \"0.000\"", lines);
             Assert.EndsWith("_stakeout", Saved("R1_20_").Single().Name);
             Assert.Contains("dialog: Trial version: stakeout is limited to 5 stations from the road start [OK]", lines);
+            Assert.Contains("  stakeoutElevation_Id DistanceTextView \"501.960\"", lines);
         }
     }
 }

@@ -111,6 +111,8 @@ namespace Tests.Services
             // 109.4 on the tangent less 15^2 / 10000.
             Assert.Equal(109.3775, RoadCalcElevation.Calc_ElevationByStation(560, list), 6);
             Assert.Equal(107, RoadCalcElevation.Calc_ElevationByStation(800, list), 6);
+            // The last point's own station is the profile's end.
+            Assert.Equal(105, RoadCalcElevation.Calc_ElevationByStation(1000, list), 6);
         }
     }
 }

@@ -364,6 +364,24 @@ namespace App.Droid.Fragments
             return base.OnCreateView(inflater, container, savedInstanceState);
         }
 
+        public override void OnActivityResult(int requestCode, Result resultCode, Intent data)
+        {
+            base.OnActivityResult(requestCode, resultCode, data);
+            try
+            {
+                // The roads list returns the picked road's NamePoco; it is selected as in the spinner.
+                if (requestCode == AtomRequestCode.survey_stakeout_road_list && resultCode == Result.Ok)
+                {
+                    NamePoco road = JsonConvert.DeserializeObject<NamePoco>(data.GetStringExtra(NavBackKey));
+                    SelectedStakeoutRoadItem = StakeoutRoadItems.Find(x => x.Name == road.Name);
+                }
+            }
+            catch (Exception ex)
+            {
+                this.Logger().Error(ex.ToString());
+            }
+        }
+
         protected override void DestroyEvents()
         {
             if (progressStakeout != null)
