@@ -132,10 +132,10 @@ namespace Services.Pcl.Roads
             var elevation = double.NaN;
             for (var i = 1; i < roadList.Count; i++)
             {
-                // The first point whose curve ends beyond the station is used, the last point's up to its curve end.
+                // The first point whose curve ends beyond the station is used; the last curve's end is included.
                 // roadList[i].parameters must be set, as it is by Calc_RoadVerticalParameter.
                 // Stations before roadList[0] or past the last curve end give NaN.
-                if (ServiceMethod.IsDistanceLargerThanOrEqual(station, roadList[0].station) && (ServiceMethod.IsDistanceLessThan(station, roadList[i].parameters.mileageYZ) || i == roadList.Count - 1 && ServiceMethod.IsDistanceLessThanOrEqual(station, roadList[i].parameters.mileageYZ)))
+                if (ServiceMethod.IsDistanceLargerThanOrEqual(station, roadList[0].station) && (i < roadList.Count - 1 ? ServiceMethod.IsDistanceLessThan(station, roadList[i].parameters.mileageYZ) : ServiceMethod.IsDistanceLessThanOrEqual(station, roadList[i].parameters.mileageYZ)))
                 {
                     elevation = Calc_Elevation(station, roadList[i], roadList[i - 1]);
                     break;
