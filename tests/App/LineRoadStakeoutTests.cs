@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Composition.Hosting;
+using System.Globalization;
 using System.Linq;
 using App.Droid.Activities;
 using Brimeto.Ems.Geometries;
@@ -42,7 +43,9 @@ namespace Tests.App
 
             string[] lines = Run(typeof(LineStakeoutActivity), null, "tap select", "pick dataNamesList 0", "tap station_right", "wait 2500",
                 "tap start_stakeout", "wait 3000", "show", "tap end_and_save_stakeout", "button OK", "show", "key Back");
-            string[] again = Run(typeof(LineStakeoutActivity), null, "show", "key Back");
+            // Again, at station 120 past the line's end and 2 m right of it, started, quit and started again.
+            string[] again = Run(typeof(LineStakeoutActivity), null, new[] { "show" }.Concat(Enumerable.Repeat("tap station_right", 6))
+                .Concat(new[] { "type offset 2", "wait 2500", "tap start_stakeout", "wait 1000", "key Back", "tap start_stakeout", "wait 1000", "show", "key Back", "key Back" }).ToArray());
 
             Assert.Contains("  toCurrentStation StationTextView \"20.003\"", lines);
             Assert.Contains("  toLineOffset DistanceTextView \"0.000\"", lines);
@@ -51,6 +54,8 @@ namespace Tests.App
             Assert.EndsWith("_stakeout", point.Name);
             Assert.Equal(0.003, Math.Round(point.North - ends[0].North - 20, 3));
             Assert.Contains("  line_name TextView \"L1\"", again);
+            // The target stays 2 m right of the line, the offset applied once.
+            Assert.Equal(2, Math.Round(double.Parse(again.Last(l => l.StartsWith("  east ")).Split('"')[1], CultureInfo.InvariantCulture) - ends[0].East, 3));
         }
 
         [Fact]

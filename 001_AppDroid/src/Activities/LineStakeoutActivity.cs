@@ -754,9 +754,13 @@ namespace App.Droid.Activities
 			stakeoutNavigation.TargetPoint = null;
 			stakeoutNavigation.CurrentPoint = null;
 			// Quitting via Back or Home only leaves navigation mode. It neither saves a point nor
-			// advances the station.
+			// advances the station, and shows the station's point on the line again.
 			if (isQuit)
 			{
+				if (linePoco != null)
+				{
+					LoadLineStation();
+				}
 				return;
 			}
 			if (save)
