@@ -753,10 +753,9 @@ namespace App.Droid.Activities
                 return false;
             }
 
-            // Coordinates are recomputed only for distances from 0 up to, but not including, the
-            // line length. Outside that range, including exactly at the end, the north and east
-            // already in the fields are kept.
-            if (currentStationConvertToLength >= 0 && currentStationConvertToLength < linePoco.Length)
+            // Coordinates are recomputed only for distances from 0 up to and including the line
+            // length. Outside that range, the north and east already in the fields are kept.
+            if (currentStationConvertToLength >= 0 && currentStationConvertToLength <= linePoco.Length)
             {
                 var map = PlateauService.cogoService.CalcLineCustomizedStation(linePoco, currentStationConvertToLength);
                 east.DistanceText = map[0].ToString(CultureInfo.InvariantCulture);
@@ -833,7 +832,7 @@ namespace App.Droid.Activities
 
         /// <summary>
         /// isQuit is used by Back and Home while staking. It returns to selection mode without
-        /// saving and without stepping the station.
+        /// saving and without stepping the station, and shows the station's point on the line again.
         /// </summary>
         private void EndStakeout(bool save = false, bool isQuit = false)
         {
@@ -846,6 +845,10 @@ namespace App.Droid.Activities
             stakeoutNavigation.CurrentPoint = null;
             if (isQuit)
             {
+                if (linePoco != null)
+                {
+                    LoadLineStation();
+                }
                 return;
             }
             if (save)
