@@ -110,6 +110,7 @@ namespace App.Droid.Activities
         private System.Collections.Generic.List<PointPoco> pointList;
         private int currIndex;
         private int currIndexInJob;
+        private System.Collections.Generic.List<PointPoco> definedPoints = new System.Collections.Generic.List<PointPoco>();
         private bool reached = false;
         private bool isGridCoor = false;
 
@@ -556,7 +557,7 @@ namespace App.Droid.Activities
                     {
                         if (x.IsCompleted && x.Status == TaskStatus.RanToCompletion)
                         {
-                            if (x.Result != null && x.Result.Count > 0)
+                            if (x.Result != null && x.Result.Count > 0 && positionReportFragment.LastPoint != null)
                             {
                                 // The nearest point's position in this full list is taken as its
                                 // job index. ReloadPoints then pages from there, which assumes
@@ -748,16 +749,23 @@ namespace App.Droid.Activities
                 StakeoutSavePoint(positionReportFragment.LastPoint);
             }
 
-            /// Reload points if necessary
+            /// Reload points if necessary; a defined point is not in the job, so it does not step the job index
+            bool isDefinedTarget = currIndex < pointList.Count && definedPoints.Contains(pointList[currIndex]);
             currIndex++;
             if (currIndex < pointList.Count)
             {
-                currIndexInJob++;
+                if (!isDefinedTarget)
+                {
+                    currIndexInJob++;
+                }
                 LoadPoint(currIndex);
             }
             else
             {
-                currIndexInJob++;
+                if (!isDefinedTarget)
+                {
+                    currIndexInJob++;
+                }
                 ReloadPoints(currIndexInJob);
             }
         }
@@ -871,8 +879,9 @@ namespace App.Droid.Activities
         public void Define(PointPoco poco)
         {
             // A defined point is inserted at the current position in the loaded page and shown at
-            // once. currIndexInJob is not changed, so the job index no longer matches one-for-one
-            // after an insert.
+            // once. currIndexInJob is not changed, so the job index still refers to the job list.
+            currIndex = Math.Min(currIndex, pointList.Count);
+            definedPoints.Add(poco);
             pointList.Insert(currIndex, poco);
             LoadPoint(currIndex);
         }
