@@ -164,6 +164,10 @@ namespace Tests.App
             yield return "button OK";
             yield return "wait 1000";
             yield return "show";
+            foreach (string command in new[] { "tap end", "button OK", "wait 1000", "show", "key Back" })
+            {
+                yield return command;
+            }
         }
 
         [Fact]
@@ -177,8 +181,13 @@ namespace Tests.App
             Assert.Contains("finished: OpticalSurveySettingsActivity Ok {\"FaceOrder\":1,\"StakeoutPerspective\":0}", lines);
             Assert.Contains("dialog: Prompt | Change face, aim at the prism and measure again [OK] [Cancel]", lines);
             // The prism 0.52 m north of P1 on face 1 and 0.48 m on face 2: as if 0.5 m, 0.2 m west, with D1 1 m north of P1.
-            Assert.Equal(new[] { "D1 Right 0.135 Forward 0.521 Up 0.100" },
+            // Ending D1, which the job does not hold, brings P1 back, and the job's progress stays at it.
+            Assert.Equal(new[] { "D1 Right 0.135 Forward 0.521 Up 0.100", "P1" },
                 Shown(lines, "point_name", "left_right_text", "left_right", "forward_backward_text", "forward_backward", "down_up_text", "down_up"));
+            using (CompositionHost container = Compose())
+            {
+                Assert.Equal(0, container.GetExport<IJobService>().GetActiveJob().LastPointStakeoutIndex);
+            }
         }
     }
 }

@@ -121,6 +121,8 @@ namespace App.Droid.Activities
         
         PointPoco f1Point;
 
+        List<PointPoco> definedPoints = new List<PointPoco>();
+
         #endregion
 
         #region UITemplateMethods
@@ -798,18 +800,23 @@ namespace App.Droid.Activities
             }
 
             // currIndex walks the loaded page of up to 200 points while currIndexInJob tracks the
-            // same point's position in the whole job, so the two are advanced together. When the
-            // page runs out, the next page is fetched starting at the following job index.
+            // same point's position in the whole job, so the two are advanced together, except past
+            // a defined point, which the job does not hold. When the page runs out, the next page
+            // is fetched starting at the following job index.
+            bool isDefinedTarget = definedPoints.Contains(targetPoint);
             if (++currIndex < pointList.Count)
             {
-                ++currIndexInJob;
+                if (!isDefinedTarget)
+                {
+                    ++currIndexInJob;
+                }
                 LoadPoint(currIndex);
             }
             else
             {
                 // The pre-increment makes the next page start one past the point just staked.
                 // ReloadPoints then resets currIndex to 0 through LoadPoint(0).
-                ReloadPoints(++currIndexInJob);
+                ReloadPoints(isDefinedTarget ? currIndexInJob : ++currIndexInJob);
             }
         }
 
@@ -914,6 +921,8 @@ namespace App.Droid.Activities
             // becomes the active target at once. The points that were already loaded shift one
             // place later and are reached after it. currIndexInJob is not changed, so the saved
             // progress still refers to the job list.
+            currIndex = Math.Min(currIndex, pointList.Count);
+            definedPoints.Add(poco);
             pointList.Insert(currIndex, poco);
             LoadPoint(currIndex);
         }
