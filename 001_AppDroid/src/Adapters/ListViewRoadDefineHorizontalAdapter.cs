@@ -82,12 +82,11 @@ namespace App.Droid.Adapters
             // This endRadius text is overwritten a few lines below.
             holder.endRadius.DistanceText = datas[position].endRadius.ToString(CultureInfo.InvariantCulture);
             
-            // These values use the current culture, while the ones above use the invariant
-            // culture.
-            holder.endStation.DistanceText = datas[position].endStation.ToString();
-            holder.startRadius.DistanceText = datas[position].startRadius.ToString();
+            // These values use the invariant culture, like the ones above.
+            holder.endStation.DistanceText = datas[position].endStation.ToString(CultureInfo.InvariantCulture);
+            holder.startRadius.DistanceText = datas[position].startRadius.ToString(CultureInfo.InvariantCulture);
            
-            holder.endRadius.DistanceText = datas[position].endRadius.ToString();
+            holder.endRadius.DistanceText = datas[position].endRadius.ToString(CultureInfo.InvariantCulture);
             holder.direction.Text = AtomTypeParseMethods.RoadDirectionToString(this.context.Resources, datas[position].direction);
             return convertView;
 
