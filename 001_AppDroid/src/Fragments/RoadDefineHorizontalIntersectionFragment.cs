@@ -74,11 +74,12 @@ namespace App.Droid.Fragments
 
             // 交点
             list = activity.roadPoco.RoadInfo.listIntersectionPoints;
-            // When the road has no list yet, a new local list is used. It is not assigned back to
-            // RoadInfo, so points added to it are not seen by the activity or by OnDestroy.
+            // When the road has no list yet, a new list is created and assigned back to
+            // RoadInfo, so points added to it are seen by the activity and by OnDestroy.
             if (list == null)
             {
                 list = new List<IntersectionPoint>();
+                activity.roadPoco.RoadInfo.listIntersectionPoints = list;
             }
 
             activity.IsShowMap = true;
