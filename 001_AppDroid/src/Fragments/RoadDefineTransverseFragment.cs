@@ -77,17 +77,19 @@ namespace App.Droid.Fragments
             RoadDefineActivity activity=(RoadDefineActivity)Activity;
 
             // When the road already has a list, edits change that list in place. When it is null,
-            // a new local list is used, and this method never stores it back on RoadInfo.
+            // a new list is created and stored on RoadInfo.
             leftList = activity.roadPoco.RoadInfo.listLeftTranverseItems;
             if (leftList == null)
             {
                 leftList = new List<RoadTranverseDefineItem>();
+                activity.roadPoco.RoadInfo.listLeftTranverseItems = leftList;
             }
 
             rightList = activity.roadPoco.RoadInfo.listRightTranverseItems;
             if (rightList == null)
             {
                 rightList = new List<RoadTranverseDefineItem>();
+                activity.roadPoco.RoadInfo.listRightTranverseItems = rightList;
             }
 
             activity.IsShowMap = false;
