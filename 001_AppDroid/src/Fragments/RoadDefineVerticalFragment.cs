@@ -57,11 +57,12 @@ namespace App.Droid.Fragments
             RoadDefineActivity activity = (RoadDefineActivity)Activity;
 
             // When the road already has a list, it is edited in place. When it is null, a new
-            // local list is used, and this method never stores it back on RoadInfo.
+            // list is created and stored on RoadInfo.
             list = activity.roadPoco.RoadInfo.listVerticalItems;
             if (list == null)
             {
                 list = new List<RoadVerticalDefineItem>();
+                activity.roadPoco.RoadInfo.listVerticalItems = list;
             }
 
             activity.IsShowMap = false;
