@@ -905,7 +905,7 @@ namespace App.Droid.Fragments
                 typeActivity = Activity.GetType(),
             };
             var nav = new Intent(context, typeof(Activities.DataRoadsActivity));
-            nav.SetFlags(ActivityFlags.ClearTop | ActivityFlags.NewTask);
+            nav.SetFlags(ActivityFlags.ClearTop);
             nav.PutExtra(NavToKey, JsonConvert.SerializeObject(vp));
             StartActivityForResult(nav, AtomRequestCode.survey_stakeout_road_list);
         }
