@@ -28,7 +28,7 @@ namespace Services.Pcl.Poco
             Name = name;
             Datas = datas;
             // DirectoryName stays null in this constructor. Reading FullName before a path is set
-            // passes null to Path.Combine, which throws.
+            // gives the name and extension alone.
             Extension = GetExtension(datas);
         }
         #endregion
@@ -44,7 +44,7 @@ namespace Services.Pcl.Poco
         {
             get
             {
-                return Path.Combine(DirectoryName, Name + Extension);
+                return Path.Combine(DirectoryName ?? string.Empty, Name + Extension);
             }
             // Setting the path splits it into directory, name and extension. For example,
             // "a/b.csv" gives "a", "b" and ".csv". It does not update Datas.
