@@ -214,9 +214,9 @@ namespace Services.Pcl.Roads
             Calc_TranverseParameters(list, elevation);
             for (var i = 0; i < list.Count; i++)
             {
-                // Finds the first segment that ends beyond the offset and interpolates within it.
+                // Finds the first segment that ends at or beyond the offset and interpolates within it.
                 // Offsets beyond the total width give NaN.
-                if (ServiceMethod.IsDistanceLessThan(localOffset, list[i].distanceToCenter))
+                if (ServiceMethod.IsDistanceLessThanOrEqual(localOffset, list[i].distanceToCenter))
                 {
                     double startElevation = elevation;
                     double preMile = 0;
