@@ -315,11 +315,11 @@ namespace Services.Pcl.Roads
             var c0 = new NEPoint()
             {
                 station = station,
-                n = elements[0].startPoint.North,
-                e = elements[0].startPoint.East,
+                n = elements[0].startPoint.North + offset * RoadUtil.mcos(offset_angle + elements[0].azimuth),
+                e = elements[0].startPoint.East + offset * RoadUtil.msin(offset_angle + elements[0].azimuth),
                 azimuth = elements[0].azimuth,
             };
-            // The start point is taken directly from the first element, without any offset
+            // The start point is taken directly from the first element, with the offset
             // applied.
             coordCode.Add(c0);
             station = station + interval;
@@ -360,13 +360,12 @@ namespace Services.Pcl.Roads
             }
             foreach (var element in elements)
             {
-                // An exact start station returns the stored start point. The offset is not applied
-                // on this branch.
+                // An exact start station returns the stored start point, moved by the offset.
                 if (ServiceMethod.IsDistanceEqual(station, element.startStation))
                 {
                     neResult.station = station;
-                    neResult.n = element.startPoint.North;
-                    neResult.e = element.startPoint.East;
+                    neResult.n = element.startPoint.North + offset * RoadUtil.mcos(offset_angle + element.azimuth);
+                    neResult.e = element.startPoint.East + offset * RoadUtil.msin(offset_angle + element.azimuth);
                     neResult.azimuth = element.azimuth;
                     break;
                 }
