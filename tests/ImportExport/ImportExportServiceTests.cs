@@ -212,6 +212,14 @@ namespace Tests.ImportExport
                 Assert.Equal(pair.p.Z, pair.c.Z, 3);
                 Assert.Equal(pair.p.Latitude, pair.c.Latitude, 7);
             }
+
+            // A point whose antenna the environment does not hold is written without the antenna's ID.
+            int other = Job("Other");
+            Add(other, new Point(p2), new Dictionary<string, string> { { PointAttribute.Name, "P3" }, { PointAttribute.CreationType, "GpsRTKControlPoint" },
+                { PointAttribute.SolutionType, "RtkFixed" }, { PointAttribute.DateTime, "20240506070809" }, { PointAttribute.AntennaRecordName, "none" } });
+            info.DatasetIds = new[] { other };
+            Assert.Equal(ReturnCode.Ok, service.ExportJobXML(path, info, environment));
+            Assert.Equal("", XDocument.Load(path).Root.Element("FieldBook").Elements("PointRecord").Last().Element("AntennaID").Value);
         }
 
         [Fact]

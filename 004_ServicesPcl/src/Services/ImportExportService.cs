@@ -1572,13 +1572,13 @@ namespace Services.Pcl.Services
             {
                 // The base name comes from the reference station most recently written, not from
                 // this point's own ReferenceStationRecordName.
-                pointRecordAttr.Add("RTK_Base", dataEnvironmentApplied.ReferenceStationRecord.Name);
+                pointRecordAttr.Add("RTK_Base", dataEnvironmentApplied.ReferenceStationRecord != null ? dataEnvironmentApplied.ReferenceStationRecord.Name : string.Empty);
             }
 
             // This reads the antenna ID from Applied, which only FormatFieldBookGps sets. The GPS
             // setup records therefore have to be produced before the point record, as
             // FormatFieldBook does.
-            pointRecordAttr.Add("AntennaID", dataEnvironmentApplied.AntennaRecord.Index.ToString("x8", CultureInfo.InvariantCulture));
+            pointRecordAttr.Add("AntennaID", dataEnvironmentApplied.AntennaRecord != null ? dataEnvironmentApplied.AntennaRecord.Index.ToString("x8", CultureInfo.InvariantCulture) : string.Empty);
         }
         private void FormatFieldBookPointRecordTotalStation(Dictionary<string, string> attrs, Dictionary<string, string> pointRecordAttr,
             DataEnvironment dataEnvironment, DataEnvironmentApplied dataEnvironmentApplied, PointCreationType creationType)
