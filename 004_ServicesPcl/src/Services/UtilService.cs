@@ -534,9 +534,9 @@ namespace Services.Pcl.Services
         /// </summary>
         private string CreatePostProcessingDirectory()
         {
-            // The stored default is an empty string, but a successful first creation returns the
-            // instrument download directory. Later reads return the stored empty string.
-            string content = ServiceMethod.SerialContent<string>(string.Empty);
+            // The stored default is the instrument download directory, which a successful first
+            // creation also returns. Later reads return the same stored directory.
+            string content = ServiceMethod.SerialContent<string>(instrumentManager.DownloadDirectory);
 
             if (configManager.Add(ConfigTags.PostProcessingDirectory, content, false).IsSuccess())
             {
