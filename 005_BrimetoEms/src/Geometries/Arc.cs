@@ -216,7 +216,7 @@ namespace Brimeto.Ems.Geometries
                 if (pieAngle <= 90)
                 {
                     //情况B：被象限交叉处的坐标轴截弧；
-                    if (IsCrossQuadrant(StartAngle, EndAngle, out axis))
+                    if (IsCrossQuadrant(MathTool.ModPositive(StartAngle, 360), MathTool.ModPositive(EndAngle, 360), out axis))
                     {
                         // The geometric angles here run counter-clockwise from east: axis 90 is
                         // north, 180 west, 270 south, 0 east. A short arc crossing one axis lies
@@ -279,7 +279,7 @@ namespace Brimeto.Ems.Geometries
                     double middleAngle = MathTool.ModPositive(StartAngle + 90, 360);
                     // The second test runs only when the first succeeds, so axis2 is not set
                     // otherwise.
-                    if (IsCrossQuadrant(StartAngle, middleAngle, out axis1) && IsCrossQuadrant(middleAngle, EndAngle, out axis2))
+                    if (IsCrossQuadrant(MathTool.ModPositive(StartAngle, 360), middleAngle, out axis1) && IsCrossQuadrant(middleAngle, MathTool.ModPositive(EndAngle, 360), out axis2))
                     {
                         return square;
                     }
