@@ -198,7 +198,7 @@ namespace Brimeto.Ems.Io.JobXml
         /// </summary>
         public JobFile GetDataFromJxl(string path, ICrs crs, ICrs crsDefault, IReadOnlyList<string> record_elemnts)
         {
-            using (FileStream fs = new FileStream(path, FileMode.Open))
+            using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read))
             {
                 JobFile jobfile = new JobFile();
                 try
@@ -854,13 +854,13 @@ namespace Brimeto.Ems.Io.JobXml
                 XElement point_element_name = new XElement(XName.Get(kJXLTagName));
                 string name_field = "";
                 tmp.Attributes.TryGetValue(kJXLTagName, out name_field);
-                point_element_name.Value = name_field;
+                point_element_name.Value = name_field ?? "";
                 point_element.Add(point_element_name);
 
                 XElement point_element_code = new XElement(XName.Get(kJXLTagCode));
                 string code_field = "";
                 tmp.Attributes.TryGetValue(kJXLTagCode, out code_field);
-                point_element_code.Value = code_field;
+                point_element_code.Value = code_field ?? "";
                 point_element.Add(point_element_code);
 
                 // Writes each requested field-book element rebuilt from the flattened attributes.
@@ -884,7 +884,7 @@ namespace Brimeto.Ems.Io.JobXml
                     if (geo_point.Coordinate.CoordinateType == CoordinateType.XYZ)
                     {
                         if (jobfile.Environment.CoordinateSystem != null && !jobfile.Environment.CoordinateSystem.Transform(CoordinateTypes.ReferenceGlobalXYZ,
-                            geo_point.Coordinate.X, geo_point.Coordinate.Y, z, CoordinateTypes.OrientatedNEE,
+                            geo_point.Coordinate.X, geo_point.Coordinate.Y, z, CoordinateTypes.ReferenceGlobalLLH,
                             out latitude, out longitude, out height))
                         {
                             // When the transform fails, the point and record are still written,
@@ -928,7 +928,7 @@ namespace Brimeto.Ems.Io.JobXml
                     {
                         double north, east, elevation;
                         if (jobfile.Environment.CoordinateSystem.Transform(CoordinateTypes.ReferenceGlobalLLH,
-                            geo_point.Coordinate.X, geo_point.Coordinate.Y, z, CoordinateTypes.OrientatedNEE,
+                            latitude, longitude, height, CoordinateTypes.OrientatedNEE,
                             out north, out east, out elevation))
                         {
                             XElement grid_element = new XElement(XName.Get(kJXLTagGrid));
