@@ -1114,9 +1114,9 @@ namespace Brimeto.Ems.Lsl
             }
 
             // Success is judged by reading the track list back after the set completes: Ok only if
-            // the task ran to completion and the list is non-empty.
+            // the task ran to completion with Ok and the list is non-empty.
             return IsReady ? instrumentController.SetSatelliteTrack(trackList).ContinueWith(t =>
-                                t.IsCompleted && t.Status == TaskStatus.RanToCompletion ?
+                                t.IsCompleted && t.Status == TaskStatus.RanToCompletion && t.Result == ReturnCode.Ok ?
                                     SatelliteTrackList.Count > 0 ?
                                         ReturnCode.Ok : ReturnCode.Error_OperationFailed
                                     : ReturnCode.Error_OperationFailed) :
@@ -1133,9 +1133,9 @@ namespace Brimeto.Ems.Lsl
             }
 
             // Success is judged by reading MinElevation back: Ok only if the task ran to
-            // completion and the value is 0 or more; a NaN read also fails the check.
+            // completion with Ok and the value is 0 or more; a NaN read also fails the check.
             return IsReady ? instrumentController.SetSatelliteMinElevation(minElevation).ContinueWith(t =>
-                               t.IsCompleted && t.Status == TaskStatus.RanToCompletion ?
+                               t.IsCompleted && t.Status == TaskStatus.RanToCompletion && t.Result == ReturnCode.Ok ?
                                    MinElevation >= 0.0 ?
                                        ReturnCode.Ok : ReturnCode.Error_OperationFailed
                                    : ReturnCode.Error_OperationFailed) :
