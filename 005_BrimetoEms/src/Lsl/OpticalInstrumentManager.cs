@@ -598,7 +598,7 @@ namespace Brimeto.Ems.Lsl
                 return Task.FromResult(double.NaN);
             }
 
-            return instrumentController.GetPressureAsync();
+            return instrumentController.GetIdleAngleAsync();
         }
 
         public object TiltStreamingState
