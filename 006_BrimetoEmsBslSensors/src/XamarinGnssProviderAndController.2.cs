@@ -119,7 +119,7 @@ namespace Brimeto.Ems.Bsl.Sensors
                 // The time is formatted to whole seconds with this fixed pattern so that
                 // GetDateTimeFromPosition can parse it back with the invariant culture. Any
                 // fraction of a second is dropped here.
-                gpsTime = ObsContainer.GetObservation<IGpsTimeObservation>(ObservationType.GpsTime).GpsTime.ToString("yyyy-MM-dd HH:mm:ss");
+                gpsTime = ObsContainer.GetObservation<IGpsTimeObservation>(ObservationType.GpsTime).GpsTime.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
             }
 
             if (ObsContainer.HasObservation<ISolutionTypeObservation>(ObservationType.SolutionType))
