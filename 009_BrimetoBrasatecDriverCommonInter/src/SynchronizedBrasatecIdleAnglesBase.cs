@@ -27,6 +27,8 @@ namespace Brimeto.Brasatec.DriverCommon.Interfaces.TotalStation
         /// </summary>
         private ManualResetEvent _synchronizationEvent;
 
+        private readonly object _startStopLock = new object();
+
         protected abstract SphericalAngles GetIdleAnglesSynchronized();
 
         protected abstract void StartStreamingIdleAnglesSynchronized();
@@ -64,13 +66,16 @@ namespace Brimeto.Brasatec.DriverCommon.Interfaces.TotalStation
 
         sealed public override IAsyncResult BeginStartStreamingIdleAngles(AsyncCallback asyncCallback, object state)
         {
-            // Each asynchronous start swaps in a fresh signalled event, so a thread still waiting
-            // on the old, closed handle may fail.
-            if( _synchronizationEvent != null )
+            // Each asynchronous start swaps in a fresh signalled event, under the lock, so no
+            // start in progress is left with the old, closed handle.
+            lock (_startStopLock)
             {
-                _synchronizationEvent.Close();
+                if( _synchronizationEvent != null )
+                {
+                    _synchronizationEvent.Close();
+                }
+                _synchronizationEvent = new ManualResetEvent(true);
             }
-            _synchronizationEvent = new ManualResetEvent(true);
                 
             return base.BeginStartStreamingIdleAngles(asyncCallback, state);
         }
@@ -86,22 +91,25 @@ namespace Brimeto.Brasatec.DriverCommon.Interfaces.TotalStation
 
         sealed public override void StartStreamingIdleAngles()
         {
-            if( _synchronizationEvent == null )
+            lock (_startStopLock)
             {
-                _synchronizationEvent = new ManualResetEvent(true);
-            }
+                if( _synchronizationEvent == null )
+                {
+                    _synchronizationEvent = new ManualResetEvent(true);
+                }
 
-            // The event is never reset, so this wait passes at once and does not by itself keep
-            // two starts apart.
-            _synchronizationEvent.WaitOne();
+                // The event is never reset, so this wait passes at once and does not by itself keep
+                // two starts apart; the lock does.
+                _synchronizationEvent.WaitOne();
 
-            try
-            {
-                StartStreamingIdleAnglesSynchronized();
-            }
-            finally
-            {
-                _synchronizationEvent.Set();
+                try
+                {
+                    StartStreamingIdleAnglesSynchronized();
+                }
+                finally
+                {
+                    _synchronizationEvent.Set();
+                }
             }
         }
 
@@ -109,11 +117,14 @@ namespace Brimeto.Brasatec.DriverCommon.Interfaces.TotalStation
         {
             // The wait lets an in-progress start finish before the event is closed; if no start
             // has run, stop goes straight to the instrument.
-            if (_synchronizationEvent != null)
+            lock (_startStopLock)
             {
-                _synchronizationEvent.WaitOne();
-                _synchronizationEvent.Close();
-                _synchronizationEvent = null;
+                if (_synchronizationEvent != null)
+                {
+                    _synchronizationEvent.WaitOne();
+                    _synchronizationEvent.Close();
+                    _synchronizationEvent = null;
+                }
             }
 
             // Called even when streaming was never started, so implementations must cope with a
