@@ -24,10 +24,12 @@ namespace Brimeto.Brasatec.DriverCommon.Interfaces.TotalStation.TargetAiming
             LostTargetFollowTime = lostTargetFollowTimeMinimum;
         }
         /// <summary>
-        /// Both limits stay at 0 here, so only 0 passes the range check; any other value throws.
+        /// The minimum stays at 0 and the maximum is left open, so any time from 0 up passes the
+        /// range check.
         /// </summary>
         public TargetAimingParameterLostTargetFollowTime(double lostTargetFollowTime)
         {
+            LostTargetFollowTimeMaximum = double.MaxValue;
             LostTargetFollowTime = lostTargetFollowTime;
         }
 
