@@ -144,10 +144,11 @@ namespace Brimeto.Brasatec.DriverCommon.Interfaces.Vision.Video
 		/// </summary>
 		protected void OnVideoUpdate(VideoStreamingUpdateEventArgs eventArgs) 
 		{
-			// The field is read twice, so a handler removed between the check and the call may
+			// The field is read once, so a handler removed after that read may
 			// still be invoked.
-			if (videoUpdate != null) {
-				videoUpdate (this, eventArgs);
+			EventHandler<VideoStreamingUpdateEventArgs> handler = videoUpdate;
+			if (handler != null) {
+				handler (this, eventArgs);
 			}
 		}
 
