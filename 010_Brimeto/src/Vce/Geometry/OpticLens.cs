@@ -285,13 +285,19 @@ namespace Brimeto.Vce.Geometry
 		/// </summary>
 		public override int GetHashCode()
 		{
-			// The object's base hash and the array's reference hash are included, so lenses that
-			// Equals calls equal will usually still hash differently.
-			return base.GetHashCode() +
-					this.angularMagnification.GetHashCode() +
+			// Only the compared values are hashed, so lenses that Equals calls equal hash alike.
+			return this.angularMagnification.GetHashCode() +
 					this.decenteringAngle.GetHashCode() +
-					this.lensDistortion.GetHashCode() +
+					this.DistortionHashCode() +
 					this.type.GetHashCode();
+		}
+
+		private int DistortionHashCode()
+		{
+			int hash = 0;
+			foreach (double term in this.lensDistortion)
+				hash = unchecked(hash * 31 + term.GetHashCode());
+			return hash;
 		}
 	}
 }
