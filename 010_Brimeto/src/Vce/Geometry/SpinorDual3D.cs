@@ -94,9 +94,9 @@ namespace Brimeto.Vce.Geometry
         /// <returns>Hashcode of the total object.</returns>
         public override int GetHashCode()
         {
-            // The hash adds the reference-based base hash, so tolerantly equal instances may hash
-            // differently and should not serve as dictionary keys.
-            return base.GetHashCode() + this.f.GetHashCode() + this.g.GetHashCode() + this.h.GetHashCode() + this.triVector.GetHashCode();
+            // The hash adds the exact component hashes, so tolerantly but not exactly equal
+            // instances may hash differently and should not serve as dictionary keys.
+            return this.f.GetHashCode() + this.g.GetHashCode() + this.h.GetHashCode() + this.triVector.GetHashCode();
         }
 
         /// <summary>
