@@ -143,9 +143,9 @@ namespace Brimeto.Brasatec.DriverProxy.TotalStation.Wrapper {
 
     private bool HasSwigMethodOverride(string methodName, Type[] methodTypes) {
       System.Reflection.MethodInfo method = null;
-      // DeclaredOnly looks only at the runtime type itself, so an override declared in an
-      // intermediate subclass is not found from a further-derived type.
-      System.Reflection.MethodInfo[] methods = this.GetType().GetMethods(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.DeclaredOnly);
+      // Inherited methods are included, so an override declared in an intermediate subclass is
+      // found from a further-derived type.
+      System.Reflection.MethodInfo[] methods = this.GetType().GetMethods(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance);
       for(int i = 0; i < methods.Length; ++i) {
         System.Reflection.MethodInfo tmp = methods[i];
         if (tmp.Name != methodName)
@@ -173,7 +173,7 @@ namespace Brimeto.Brasatec.DriverProxy.TotalStation.Wrapper {
       }
 
       if (method != null) {
-        return typeof(ILinkQualityListenerProxy).IsAssignableFrom(method.DeclaringType);
+        return method.DeclaringType.IsSubclassOf(typeof(ILinkQualityListenerProxy));
       }
 
       return false;
@@ -182,9 +182,14 @@ namespace Brimeto.Brasatec.DriverProxy.TotalStation.Wrapper {
     private static void CsharpCallbacklinkQuality(IntPtr intPtr, IntPtr arg0) {
       ILinkQualityListenerProxy listenerInstance;
       lock(swigMethodTypesRegistry) {
-        // The dictionary indexer throws KeyNotFoundException for a pointer that was never
-        // registered or was already removed by Dispose.
-        listenerInstance = (ILinkQualityListenerProxy)swigMethodTypesRegistry[intPtr].Target;
+        // A pointer that was never registered or was already removed by Dispose has no entry
+        // and is skipped, as is a collected wrapper.
+        GCHandle handle;
+        if (!swigMethodTypesRegistry.TryGetValue(intPtr, out handle))
+          return;
+        listenerInstance = (ILinkQualityListenerProxy)handle.Target;
+        if (listenerInstance == null)
+          return;
         // The event wrapper is built without ownership, so it never frees arg0; it is only valid
         // during this call.
         listenerInstance.linkQuality(new LinkQualityEventProxy(arg0, false));
