@@ -130,14 +130,15 @@ public class IMeasurementStateChangedListenerProxy : IDisposable {
     if (methodInfo == null)
       return false;
     var declaringType = methodInfo.DeclaringType;
-    // True also for the base class itself, since IsAssignableFrom includes the same type.
-    return declaringType != null && typeof(IMeasurementStateChangedListenerProxy).IsAssignableFrom (declaringType);
+    // True only when the method is declared in a class derived from this one, not the base itself.
+    return declaringType != null && declaringType.IsSubclassOf (typeof(IMeasurementStateChangedListenerProxy));
   }
 
   private static void SwigDirectorMeasurementStateChanged(IntPtr swigCPtr, IntPtr arg0) {
     lock(SwigDictionary) {
-      // The indexer throws KeyNotFoundException if no override was registered for this pointer.
-      GCHandle swigTargetHandle = SwigDictionary[swigCPtr];
+      // A pointer with no registered override is skipped.
+      GCHandle swigTargetHandle;
+      if (!SwigDictionary.TryGetValue(swigCPtr, out swigTargetHandle)) return;
       ((IMeasurementStateChangedListenerProxy)swigTargetHandle.Target).measurementStateChanged(new MeasurementStateChangedEventProxy(arg0, false));
     }
   }
