@@ -125,18 +125,17 @@ namespace Brimeto.Brasatec.DriverProxy.TotalStation.Wrapper {
       }
       if (methodInfo == null)
         return false;
-      // Always true for a public instance method found on this type, since it is declared either
-      // here or in a subclass.
-      bool hasDerivedMethod = typeof(ISearchObservationsListenerProxy).IsAssignableFrom(methodInfo.DeclaringType);
+      // True only when the public instance method found on this type is declared in a subclass,
+      // not here.
+      bool hasDerivedMethod = methodInfo.DeclaringType.IsSubclassOf(typeof(ISearchObservationsListenerProxy));
       return hasDerivedMethod;
     }
 
     private static void SwigDirectorobservationSearch(IntPtr intPtr, IntPtr arg0) {
       GCHandle swigDelegateHolder = default(GCHandle);
       lock(swigCsharpInstanceCallbackRegistry) {
-        // Throws KeyNotFoundException for a pointer that was never registered or already
-        // disconnected.
-        swigDelegateHolder = swigCsharpInstanceCallbackRegistry[intPtr];
+        // A pointer that was never registered or already disconnected is skipped.
+        if (!swigCsharpInstanceCallbackRegistry.TryGetValue(intPtr, out swigDelegateHolder)) return;
         ((ISearchObservationsListenerProxy)swigDelegateHolder.Target).observationSearch(new SearchObservationsEventProxy(arg0, false));
       }
     }
