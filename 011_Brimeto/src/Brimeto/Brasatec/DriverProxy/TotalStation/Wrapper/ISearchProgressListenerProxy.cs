@@ -135,19 +135,22 @@ public class ISearchProgressListenerProxy : global::System.IDisposable {
     }
     if (methodInfo == null)
       return false;
-    // Any "searchProgressChanged(SearchProgressEventProxy)" found passes this test, including the
-    // one declared here, so every instance gets registered, not only subclasses that override it.
-    bool hasDerivedMethod = typeof(ISearchProgressListenerProxy).IsAssignableFrom(methodInfo.DeclaringType);
+    // Only an override declared in a subclass passes this test, so plain base instances are not
+    // registered.
+    bool hasDerivedMethod = methodInfo.DeclaringType.IsSubclassOf(typeof(ISearchProgressListenerProxy));
     return hasDerivedMethod;
   }
 
 
   private static void SwigDirectorsearchProgressChanged(IntPtr intPtr, IntPtr arg0) {
     lock(swigDirectorReferences) {
-      // The indexer throws KeyNotFoundException when the native pointer was never registered or
-      // was already removed by Dispose, so a callback arriving after disposal fails here.
-      GCHandle gch = swigDirectorReferences[intPtr];
-      ((ISearchProgressListenerProxy)gch.Target).searchProgressChanged(new SearchProgressEventProxy(arg0, false));
+      // When the native pointer was never registered or was already removed by Dispose, the
+      // callback does nothing.
+      GCHandle gch;
+      if (!swigDirectorReferences.TryGetValue(intPtr, out gch))
+        return;
+      ISearchProgressListenerProxy self = (ISearchProgressListenerProxy)gch.Target;
+      if (self != null) self.searchProgressChanged(new SearchProgressEventProxy(arg0, false));
     }
   }
 
