@@ -133,8 +133,8 @@ public class ISearchStateChangedListenerProxy : global::System.IDisposable {
     }
     if (methodInfo == null)
       return false;
-    // Any matching method declared on this type or a subclass counts.
-    bool hasDerivedMethod = typeof(ISearchStateChangedListenerProxy).IsAssignableFrom(methodInfo.DeclaringType);
+    // Only a matching method declared on a subclass counts.
+    bool hasDerivedMethod = methodInfo.DeclaringType.IsSubclassOf(typeof(ISearchStateChangedListenerProxy));
     return hasDerivedMethod;
   }
   
@@ -148,10 +148,11 @@ public class ISearchStateChangedListenerProxy : global::System.IDisposable {
   
   private static void SwigDirectorsearchStateChanged(global::System.IntPtr intPtr, global::System.IntPtr arg0) {
     lock(methodOverrideHandles) {
-      // Throws KeyNotFoundException if the pointer was never registered or was already removed on
-      // Dispose.
-      GCHandle selfReference = methodOverrideHandles[intPtr];
-      ((ISearchStateChangedListenerProxy)selfReference.Target).searchStateChanged(new SearchStateChangedEventProxy(arg0, false));
+      // A pointer that was never registered or was already removed on Dispose is skipped.
+      GCHandle selfReference;
+      if (!methodOverrideHandles.TryGetValue(intPtr, out selfReference)) return;
+      ISearchStateChangedListenerProxy self = (ISearchStateChangedListenerProxy)selfReference.Target;
+      if (self != null) self.searchStateChanged(new SearchStateChangedEventProxy(arg0, false));
     }
   }
   
