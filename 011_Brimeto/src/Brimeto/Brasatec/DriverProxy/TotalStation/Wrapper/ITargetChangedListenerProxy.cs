@@ -120,15 +120,16 @@ public class ITargetChangedListenerProxy : IDisposable {
       }
     }
     if (methodInfo != null)
-      return typeof(ITargetChangedListenerProxy).IsAssignableFrom(methodInfo.DeclaringType);
+      return methodInfo.DeclaringType.IsSubclassOf(typeof(ITargetChangedListenerProxy));
     return false;
   }
 
   private static void SwigDirectorTargetChangedListenerProxy_targetChanged(IntPtr swigCSharpInstance, IntPtr arg0) {
     lock(swigCSharpInstancePool) {
-      // Native callbacks arrive only for instances registered in the pool; the lookup throws
-      // KeyNotFoundException if the address is absent, such as after Dispose removed it.
-      GCHandle handle = swigCSharpInstancePool[swigCSharpInstance];
+      // An address absent from the pool, such as a plain instance or one that Dispose removed,
+      // is skipped.
+      GCHandle handle;
+      if (!swigCSharpInstancePool.TryGetValue(swigCSharpInstance, out handle)) return;
       ((ITargetChangedListenerProxy)handle.Target).targetChanged(new TargetChangedEventProxy(arg0, false));
     }
   }
