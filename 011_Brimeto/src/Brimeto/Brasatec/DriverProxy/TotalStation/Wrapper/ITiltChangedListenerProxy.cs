@@ -141,14 +141,16 @@ public class ITiltChangedListenerProxy : IDisposable {
 
   private static void SwigDirectornativeTiltChanged(IntPtr intPtr, IntPtr tiltChangedEvent) {
     Dictionary<IntPtr, GCHandle> dict = swigDirectorRefs;
+    ITiltChangedListenerProxy obj;
     lock(dict) {
       // Throws KeyNotFoundException if the address was never registered or already removed, and
       // the target is null if the proxy has been collected.
-      ITiltChangedListenerProxy obj = (ITiltChangedListenerProxy)((GCHandle)swigDirectorRefs[intPtr]).Target;
-      // The event proxy does not own the native event, so disposing it leaves native memory
-      // untouched.
-      obj.tiltChanged(new TiltChangedEventProxy(tiltChangedEvent, false));
+      obj = (ITiltChangedListenerProxy)((GCHandle)swigDirectorRefs[intPtr]).Target;
     }
+    if (obj == null) return;
+    // The event proxy does not own the native event, so disposing it leaves native memory
+    // untouched.
+    obj.tiltChanged(new TiltChangedEventProxy(tiltChangedEvent, false));
   }
 
   public delegate void SwigDelegateITiltChangedListenerProxy_0(IntPtr intPtr, IntPtr tiltChangedEvent);
