@@ -147,9 +147,9 @@ namespace Brimeto.Brasatec.DriverProxy.TotalStation.Wrapper {
             if ((methodInfo == null)) {
                 return false;
             }
-            // True for any method found on a type assignable to this class, including the
-            // declaring type itself.
-            return typeof(ITiltStateChangedListenerProxy).IsAssignableFrom(methodInfo.DeclaringType);
+            // True only for a method declared on a type derived from this class, not on this
+            // class itself.
+            return methodInfo.DeclaringType.IsSubclassOf(typeof(ITiltStateChangedListenerProxy));
         }
         
         /// <summary>
@@ -158,9 +158,9 @@ namespace Brimeto.Brasatec.DriverProxy.TotalStation.Wrapper {
         /// </summary>
         private static void SwigDirectorTiltStateChanged(global::System.IntPtr intPtr, global::System.IntPtr tiltStateChangedEvent) {
             lock (swigDirectorMethods) {
-                // Throws KeyNotFoundException if the pointer was never registered or was already
-                // removed by Dispose.
-                global::System.Runtime.InteropServices.GCHandle handle = swigDirectorMethods[intPtr];
+                // A pointer that was never registered or was already removed by Dispose is skipped.
+                global::System.Runtime.InteropServices.GCHandle handle;
+                if (!swigDirectorMethods.TryGetValue(intPtr, out handle)) return;
                 ((ITiltStateChangedListenerProxy)handle.Target).tiltStateChanged(new TiltStateChangedEventProxy(tiltStateChangedEvent, false));
             }
         }
