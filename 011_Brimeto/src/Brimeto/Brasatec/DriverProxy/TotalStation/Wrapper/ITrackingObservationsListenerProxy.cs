@@ -87,7 +87,7 @@ public class ITrackingObservationsListenerProxy : IDisposable {
     wrapperProxyGCHandle = GCHandle.Alloc(this, GCHandleType.Weak);
 
     // Only registered when observationTracked is found with a matching parameter list on a type
-    // assignable to this class.
+    // derived from this class.
     if (DerivedFromWrapperProxySwigMethodProxy("observationTracked", SwigMethodTypesProxy)) {
       lock (ProxyGCHandlesProxy) {
         // Dictionary.Add throws if the same native pointer is already registered, so each native
@@ -136,7 +136,7 @@ public class ITrackingObservationsListenerProxy : IDisposable {
     }
 
     if (methodInfo != null) {
-      return typeof(ITrackingObservationsListenerProxy).IsAssignableFrom(methodInfo.DeclaringType);
+      return methodInfo.DeclaringType.IsSubclassOf(typeof(ITrackingObservationsListenerProxy));
     } else {
       return false;
     }
@@ -146,9 +146,8 @@ public class ITrackingObservationsListenerProxy : IDisposable {
     GCHandle proxyGCHandle;
 
     lock (ProxyGCHandlesProxy) {
-      // Throws KeyNotFoundException if the native pointer was never registered or was removed by
-      // Dispose, since the indexer is used rather than TryGetValue.
-      proxyGCHandle = ProxyGCHandlesProxy[nativeProxyPtr];
+      // A native pointer that was never registered or was removed by Dispose is skipped.
+      if (!ProxyGCHandlesProxy.TryGetValue(nativeProxyPtr, out proxyGCHandle)) return;
 
       ((ITrackingObservationsListenerProxy)proxyGCHandle.Target).observationTracked(new TrackingObservationsEventProxy(arg0, false));
     }
