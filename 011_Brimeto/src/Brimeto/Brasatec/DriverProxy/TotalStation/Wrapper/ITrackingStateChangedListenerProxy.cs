@@ -122,9 +122,9 @@ public class ITrackingStateChangedListenerProxy : IDisposable {
     }
     if (methodInfo == null)
       return false;
-    // Any match found on this type's method list passes here, so the result is decided by the name
-    // and parameter-type match above.
-    return typeof(ITrackingStateChangedListenerProxy).IsAssignableFrom(methodInfo.DeclaringType);
+    // Passes only when the matching method is declared by a subclass, so the base declaration
+    // alone does not count.
+    return methodInfo.DeclaringType.IsSubclassOf(typeof(ITrackingStateChangedListenerProxy));
   }
 
   public delegate void SwigDelegateITrackingStateChangedListenerProxy_0(IntPtr intPtr, IntPtr arg0);
@@ -135,9 +135,10 @@ public class ITrackingStateChangedListenerProxy : IDisposable {
   /// </summary>
   private static void SwigDirectorITrackingStateChangedListenerProxy_trackingStateChanged(IntPtr intPtr, IntPtr arg0) {
     lock (SwigDirectorMethodDictionary) {
-      // Throws KeyNotFoundException if the address was never registered or was already removed on
-      // dispose; only subclasses that override trackingStateChanged are registered.
-      GCHandle gch = SwigDirectorMethodDictionary[intPtr];
+      // Only subclasses that override trackingStateChanged are registered; any other address, or
+      // one already removed on dispose, is skipped.
+      GCHandle gch;
+      if (!SwigDirectorMethodDictionary.TryGetValue(intPtr, out gch)) return;
       ((ITrackingStateChangedListenerProxy)gch.Target).trackingStateChanged(new TrackingStateChangedEventProxy(arg0, false));
     }
   }
