@@ -103,9 +103,9 @@ public class ITurnToStateChangedListenerProxy : IDisposable {
 
   private bool DerivedFromClass(string methodName, Type[] methodTypes) {
     System.Reflection.MethodInfo methodInfo = null;
-    // Only non-public instance methods are searched, so the lookup finds an override only when it
-    // is declared non-public.
-    System.Reflection.MethodInfo[] methods = GetType().GetMethods(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+    // Public and non-public instance methods are searched, so the lookup finds an override
+    // whatever its visibility.
+    System.Reflection.MethodInfo[] methods = GetType().GetMethods(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
     for (int i = 0; i < methods.Length; ++i) {
  var methodBase = methods[i];
       if (methodBase.Name == methodName) { 
@@ -128,7 +128,7 @@ public class ITurnToStateChangedListenerProxy : IDisposable {
       }
     }
     if (methodInfo != null)
-      return typeof(ITurnToStateChangedListenerProxy).IsAssignableFrom(methodInfo.DeclaringType);
+      return methodInfo.DeclaringType.IsSubclassOf(typeof(ITurnToStateChangedListenerProxy));
     return false;
   }
 
@@ -142,7 +142,9 @@ public class ITurnToStateChangedListenerProxy : IDisposable {
     bool lockTaken = false;
     try {
       System.Threading.Monitor.Enter(dict = swigMethodTypes, ref lockTaken);
-        ((ITurnToStateChangedListenerProxy)swigMethodTypes[intPtr].Target).turnToStateChanged(new TurnToStateChangedEventProxy(turnToStateChangedEvent, false));
+      GCHandle h;
+      if (swigMethodTypes.TryGetValue(intPtr, out h))
+        ((ITurnToStateChangedListenerProxy)h.Target).turnToStateChanged(new TurnToStateChangedEventProxy(turnToStateChangedEvent, false));
     }
     finally {
       if (lockTaken) System.Threading.Monitor.Exit(dict);
