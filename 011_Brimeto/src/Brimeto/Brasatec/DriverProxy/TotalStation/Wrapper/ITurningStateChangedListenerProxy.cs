@@ -78,7 +78,7 @@ public class ITurningStateChangedListenerProxy : IDisposable {
   }
 
   private void SetupDirector() {
-    gcHandle = GCHandle.Alloc(this);
+    gcHandle = GCHandle.Alloc(this, GCHandleType.WeakTrackResurrection);
     // Registering only overriding subclasses lets plain instances skip the managed round trip.
     if (IsMethodOverridden("onTurningStateChanged", turningStateChangedTypes)) {
       lock(directorHandles) {
@@ -91,6 +91,7 @@ public class ITurningStateChangedListenerProxy : IDisposable {
   private void ReleaseDirector() {
     lock(directorHandles) {
       directorHandles.Remove(swigCPtr.Handle);
+      if (gcHandle.IsAllocated) gcHandle.Free();
     }
   }
 
@@ -122,17 +123,17 @@ public class ITurningStateChangedListenerProxy : IDisposable {
     if (methodInfo == null) {
       return false;
     }
-    return typeof(ITurningStateChangedListenerProxy).IsAssignableFrom(methodInfo.DeclaringType);
+    return methodInfo.DeclaringType.IsSubclassOf(typeof(ITurningStateChangedListenerProxy));
   }
 
   /// <summary>
-  /// Throws KeyNotFoundException if the pointer was never registered or was already released; the
-  /// event wrapper does not own its native memory.
+  /// Skips a pointer that was never registered or was already released; the event wrapper does
+  /// not own its native memory.
   /// </summary>
   private static void OnTurningStateChangedCallback(System.IntPtr intPtr, System.IntPtr turningStateChangedEvent) {
     GCHandle gch;
     lock(directorHandles) {
-      gch = directorHandles[intPtr];
+      if (!directorHandles.TryGetValue(intPtr, out gch)) return;
       ((ITurningStateChangedListenerProxy)gch.Target).onTurningStateChanged(new TurningStateChangedEventProxy(turningStateChangedEvent, false));
     }
   }
