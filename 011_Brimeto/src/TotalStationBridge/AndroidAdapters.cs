@@ -393,13 +393,13 @@ namespace TotalStationBridge
     internal class SpeedParameter : MeasurementParameterSpeed, IProxyObjectHolder<IMeasurementParameterProxy>
     {
         /// <summary>
-        /// Unlike DistancePrecisionParameter, the constructor does not call UpdateFromProxy, so
-        /// Mode keeps the base class default until UpdateFromProxy is called or Mode is set; it is
-        /// not read from the proxy here.
+        /// Like DistancePrecisionParameter, the constructor calls UpdateFromProxy, so Mode is
+        /// read from the proxy here rather than keeping the base class default.
         /// </summary>
         public SpeedParameter(IMeasurementParameterProxy iMeasurementParameterProxy)
         {
             ProxyObject = iMeasurementParameterProxy;
+            UpdateFromProxy();
         }
 
         #region Properties
