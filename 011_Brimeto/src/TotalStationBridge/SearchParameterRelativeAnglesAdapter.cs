@@ -30,9 +30,9 @@ namespace TotalStationBridge
             getSearchParameterRelativeAngles(proxyObject).getHorizontalAngleMaximum()
             )
         {
-            // The current angles are not loaded from the proxy here, so they keep the base values
-            // until UpdateFromProxy runs.
+            // The current angles are loaded from the proxy here through UpdateFromProxy.
             ProxyObject = proxyObject;
+            UpdateFromProxy();
         }
 
         private static Brimeto.Brasatec.DriverProxy.TotalStation.Wrapper.ISearchParameterRelativeAnglesProxy getSearchParameterRelativeAngles(Brimeto.Brasatec.DriverProxy.TotalStation.Wrapper.ISearchParameterProxy searchParameter)
