@@ -102,12 +102,17 @@ namespace TotalStationBridge
 		}
 
 		/// <summary>
-		/// Unlike the setter, this does not check the connection state before calling the driver.
+		/// Like the setter, this checks the connection state before calling the driver.
 		/// </summary>
 		public override ITargetAimingParameter GetTargetAimingParameter(TargetAimingParameterType parameter)
 		{
 			lock (this.threadLock)
 			{
+				if (this.instance.ConnectionState != ConnectionState.Connected)
+				{
+					throw new NotConnectedException();
+				}
+
 				switch (parameter)
 				{
 					case TargetAimingParameterType.TargetAimingParameterLostTargetFollowTime:
