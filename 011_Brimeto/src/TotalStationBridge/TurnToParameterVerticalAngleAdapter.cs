@@ -17,13 +17,14 @@ namespace TotalStationBridge
         private Brimeto.Brasatec.DriverProxy.TotalStation.Wrapper.ITurnToParameterProxy _ProxyObject;
 
         /// <summary>
-        /// The base is built from constant-table values and no read from the proxy follows, so the
-        /// cached angle keeps those values until UpdateFromProxy is called.
+        /// The base is built from constant-table values and the cached angle is then read from
+        /// the proxy.
         /// </summary>
         public TurnToParameterVerticalAngleAdapter (Brimeto.Brasatec.DriverProxy.TotalStation.Wrapper.ITurnToParameterProxy proxyObject):
             base (ConstantTable.f(0), ConstantTable.f(2), ConstantTable.f(2), ConstantTable.f(3))
         {
             ProxyObject = proxyObject;
+            UpdateFromProxy();
         }
 
         public override double VerticalAngle
