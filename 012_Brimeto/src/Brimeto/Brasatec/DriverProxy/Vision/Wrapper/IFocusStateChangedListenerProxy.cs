@@ -114,18 +114,17 @@ public class IFocusStateChangedListenerProxy : IDisposable {
         break;
       }
     }
-    // The match must be declared on this type or a subclass; for the base class this is always
-    // true because it declares the method itself.
-    bool hasDerivedMethod = methodInfo != null && typeof(IFocusStateChangedListenerProxy).IsAssignableFrom(methodInfo.DeclaringType);
+    // The match must be declared on a subclass; for the base class this is always false because it
+    // declares the method itself.
+    bool hasDerivedMethod = methodInfo != null && methodInfo.DeclaringType.IsSubclassOf(typeof(IFocusStateChangedListenerProxy));
     return hasDerivedMethod;
   }
 
   private static void SwigDirectorfocusStateChanged(IntPtr intPtr, IntPtr arg0) {
     GCHandle gchandle;
     lock(globalTable) {
-      // Throws KeyNotFoundException if the handle was never registered or was already removed by
-      // Dispose.
-      gchandle = globalTable[intPtr];
+      // A handle that was never registered or was already removed by Dispose is skipped.
+      if (!globalTable.TryGetValue(intPtr, out gchandle)) return;
       ((IFocusStateChangedListenerProxy)gchandle.Target).focusStateChanged(new FocusStateChangedEventProxy(arg0, false));
     }
   }
