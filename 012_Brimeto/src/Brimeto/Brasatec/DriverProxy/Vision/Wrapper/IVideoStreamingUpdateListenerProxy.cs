@@ -89,7 +89,7 @@ public class IVideoStreamingUpdateListenerProxy : global::System.IDisposable {
   }
 
   private bool SwigDerivedClassHasMethod(string methodName, Type[] methodTypes) {
-    System.Reflection.MethodInfo methodInfo = this.GetType().GetMethod(methodName, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.DeclaredOnly, null, methodTypes, null);
+    System.Reflection.MethodInfo methodInfo = this.GetType().GetMethod(methodName, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, methodTypes, null);
     bool hasDerivedMethod = methodInfo != null && methodInfo.DeclaringType.IsSubclassOf(typeof(IVideoStreamingUpdateListenerProxy));
     return hasDerivedMethod;
   }
@@ -98,8 +98,10 @@ public class IVideoStreamingUpdateListenerProxy : global::System.IDisposable {
     IVideoStreamingUpdateListenerProxy obj = null;
     System.Collections.Generic.Dictionary<System.IntPtr, System.Runtime.InteropServices.GCHandle> cachedRef = IVideoStreamingUpdateListenerProxy.swigDtorCallBacksGCHandleRef;
     lock(cachedRef) {
-      System.Runtime.InteropServices.GCHandle h = IVideoStreamingUpdateListenerProxy.swigDtorCallBacksGCHandleRef[jarg1];
+      System.Runtime.InteropServices.GCHandle h;
+      if (!IVideoStreamingUpdateListenerProxy.swigDtorCallBacksGCHandleRef.TryGetValue(jarg1, out h)) return;
       obj = (IVideoStreamingUpdateListenerProxy) h.Target;
+      if (obj == null) return;
         obj.videoStreamigUpdate(new VideoStreamingUpdateEventProxy(jarg2, false));
         return;
     }
