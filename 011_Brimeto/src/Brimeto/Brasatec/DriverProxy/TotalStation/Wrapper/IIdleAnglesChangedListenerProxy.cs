@@ -125,7 +125,7 @@ if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingExc
       }
     }
     if (methodInfo != null)
-      return typeof(IIdleAnglesChangedListenerProxy).IsAssignableFrom(methodInfo.DeclaringType);
+      return methodInfo.DeclaringType.IsSubclassOf(typeof(IIdleAnglesChangedListenerProxy));
     return false;
   }
 
@@ -133,9 +133,9 @@ if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingExc
 
   static private void SwigDirectorconIIdleAnglesChanged(IntPtr intPtr, IntPtr idleAnglesChangedEvent) {
     lock (swigDelegateHandles) {
-      // Throws KeyNotFoundException if native code calls back for a pointer never registered or
-      // already removed by Dispose.
-      GCHandle gch = swigDelegateHandles[intPtr];
+      // A pointer never registered or already removed by Dispose is skipped.
+      GCHandle gch;
+      if (!swigDelegateHandles.TryGetValue(intPtr, out gch)) return;
       ((IIdleAnglesChangedListenerProxy)gch.Target).onIdleAnglesChanged(new IdleAnglesChangedEventProxy(idleAnglesChangedEvent, false));
     }
   }
