@@ -42,13 +42,13 @@ namespace TotalStationBridge
         }
 
         /// <summary>
-        /// The constructor does not read angles from the proxy; Angles holds the base value until
-        /// UpdateFromProxy or the setter runs.
+        /// The constructor reads the angles from the proxy through UpdateFromProxy.
         /// </summary>
         public AngleParameter(ITurnToParameterProxy parameterProxy)
       : base(FlagSource.f(0), FlagSource.f(2), FlagSource.f(2), FlagSource.f(3))
         {
             this.ProxyObject = parameterProxy;
+            this.UpdateFromProxy();
         }
 
         public override SphericalAngles Angles
