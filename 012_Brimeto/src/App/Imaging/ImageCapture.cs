@@ -58,7 +58,7 @@ namespace App.Imaging
             if (ReferenceEquals(type, ImagePropertyType.IntrinsicImage))
                 return new ImageSizeProperty(IImagePropertyProxy.getImagePropertyIntrinsicImage(property));
             if (ReferenceEquals(type, ImagePropertyType.Distortion))
-                return new IntrinsicDistortionProperty2(IImagePropertyProxy.getImagePropertyIntrinsicDistortion(property));
+                return new IntrinsicDistortionProperty(IImagePropertyProxy.getImagePropertyIntrinsicDistortion(property));
             if (ReferenceEquals(type, ImagePropertyType.CameraRelativeToTelescope))
                 return new ExtrinsicCameraProperty(IImagePropertyProxy.getImagePropertyExtrinsicCameraRelativeToTelescope(property));
             if (ReferenceEquals(type, ImagePropertyType.TelescopeRelativeToInstrument))

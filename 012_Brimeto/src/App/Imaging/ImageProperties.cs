@@ -182,7 +182,7 @@ namespace App.Imaging
         }
     }
 
-    class IntrinsicDistortionProperty2 : ImagePropertyBase, IImagePropertyIntrinsicDistortion
+    class IntrinsicDistortionProperty : ImagePropertyBase, IImagePropertyIntrinsicDistortion
     {
 
         readonly private Brimeto.ContractsProxy.Bridge.IntrinsicDistortionProperty intrinsicProperty;
@@ -191,7 +191,7 @@ namespace App.Imaging
         /// Constructor
         /// </summary>
         /// <param name="proxyProperty">Current proxy object to hold</param>
-        public IntrinsicDistortionProperty2(IImagePropertyIntrinsicDistortionProxy proxyProperty)
+        public IntrinsicDistortionProperty(IImagePropertyIntrinsicDistortionProxy proxyProperty)
             : base(proxyProperty)
         {
             intrinsicProperty = new Brimeto.ContractsProxy.Bridge.IntrinsicDistortionProperty(IImagePropertyIntrinsicDistortionProxy.getContractProperty(proxyProperty));
