@@ -168,10 +168,6 @@ namespace TotalStationBridge {
 				}
 			}
 
-			public static bool IsEnabled {
-				get { return IsExceptionPending; }
-			}
-
 			public static void SetException(global::System.Exception e) {
 				// A second error while one is still pending on this thread is not allowed to
 				// overwrite it, so this throws immediately, carrying the old one in the message

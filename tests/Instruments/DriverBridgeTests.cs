@@ -106,7 +106,7 @@ namespace Tests.Instruments
             Assert.Null(NativeCallbacks.PendingException.TakePendingException());
             var error = new InvalidOperationException("native");
             NativeCallbacks.PendingException.SetException(error);
-            Assert.True(NativeCallbacks.PendingException.IsEnabled);
+            Assert.True(NativeCallbacks.PendingException.IsExceptionPending);
             bool pendingElsewhere = true;
             var other = new Thread(() => pendingElsewhere = NativeCallbacks.PendingException.IsExceptionPending);
             other.Start();

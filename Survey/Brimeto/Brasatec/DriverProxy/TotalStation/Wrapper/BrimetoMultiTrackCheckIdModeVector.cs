@@ -131,18 +131,18 @@ public class BrimetoMultiTrackCheckIdModeVector : IEnumerable<BrimetoMultiTrackC
   public BrimetoMultiTrackCheckIdModeVector() : this(NativeCallbacks.NewBrimetoMultiTrackCheckIdModeVector(), true) {
     // Native failures are stored, not thrown, so each call must check and rethrow the pending
     // exception after returning.
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
   public uint size() {
     uint ret = NativeCallbacks.BrimetoMultiTrackCheckIdModeVectorSize(swigCPtr);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public BrimetoMultiTrackCheckIdModeProxy getitem(int index) {
     int ret = NativeCallbacks.BrimetoMultiTrackCheckIdModeVectorGetItem(swigCPtr, index);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     // The native side returns the mode as a plain int, which is cast straight to the enum without
     // range checking.
     return (BrimetoMultiTrackCheckIdModeProxy)ret;

@@ -68,42 +68,42 @@ public class IBrasatecMeasurementProxy : IBrasatecInterfaceProxy {
     NativeCallbacks.IBrasatecMeasurementProxy_addMeasurementStateChangedListener(swigCPtr, IMeasurementStateChangedListenerProxy.GetHandleRef(listener));
     // Native errors are parked and rethrown here after each call. The check must follow the native
     // call and come before the return value is used.
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
   public virtual void removeMeasurementStateChangedListener(IMeasurementStateChangedListenerProxy listener) {
     NativeCallbacks.IBrasatecMeasurementProxy_removeMeasurementStateChangedListener(swigCPtr, IMeasurementStateChangedListenerProxy.GetHandleRef(listener));
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
   public virtual MeasurementStateProxy getMeasurementState() {
     MeasurementStateProxy ret = (MeasurementStateProxy)NativeCallbacks.IBrasatecMeasurementProxy_getMeasurementState(swigCPtr);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public virtual MeasurementTypeVector listSupportedMeasurementTypes() {
     // The returned vector owns its native memory and frees it when disposed.
     MeasurementTypeVector ret = new MeasurementTypeVector(NativeCallbacks.IBrasatecMeasurementProxy_listSupportedMeasurementTypes(swigCPtr), true);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public virtual bool isMeasurementTypeSupported(MeasurementTypeProxy measurementType) {
     bool ret = NativeCallbacks.IBrasatecMeasurementProxy_isMeasurementTypeSupported(swigCPtr, (int)measurementType);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public virtual IMeasurementParameterVector listSupportedMeasurementParameters(MeasurementTypeProxy measurementType) {
     IMeasurementParameterVector ret = new IMeasurementParameterVector(NativeCallbacks.IBrasatecMeasurementProxy_listSupportedMeasurementParameters(swigCPtr, (int)measurementType), true);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public virtual bool isMeasurementParameterSupported(MeasurementTypeProxy measurementType, MeasurementParameterTypeProxy measurementParameterType) {
     bool ret = NativeCallbacks.IBrasatecMeasurementProxy_isMeasurementParameterSupported(swigCPtr, (int)measurementType, (int)measurementParameterType);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
@@ -111,20 +111,20 @@ public class IBrasatecMeasurementProxy : IBrasatecInterfaceProxy {
     // The parameter is borrowed (not owned), so disposing it never deletes native memory. The
     // driver keeps the object alive.
     IMeasurementParameterProxy ret = new IMeasurementParameterProxy(NativeCallbacks.IBrasatecMeasurementProxy_getMeasurementParameter(swigCPtr, (int)parameterType), false);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public virtual TSObservationContainerProxy measure(MeasurementSettingsProxy settings) {
     // The observation container returned by a measurement is owned by the caller.
     TSObservationContainerProxy ret = new TSObservationContainerProxy(NativeCallbacks.IBrasatecMeasurementProxy_measure(swigCPtr, MeasurementSettingsProxy.GetCPtr(settings)), true);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public virtual void cancelMeasure() {
     NativeCallbacks.IBrasatecMeasurementProxy_cancelMeasure(swigCPtr);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
   public static IBrasatecMeasurementProxy getBrasatecMeasurement(IBrasatecInterfaceProxy iObj) {
@@ -132,7 +132,7 @@ public class IBrasatecMeasurementProxy : IBrasatecInterfaceProxy {
     // A zero pointer means the interface does not offer measurement, and the method then returns
     // null. The wrapper does not own the object.
     IBrasatecMeasurementProxy ret = (cPtr == IntPtr.Zero) ? null : new IBrasatecMeasurementProxy(cPtr, false);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 

@@ -60,69 +60,69 @@ public class IBrasatecMultiTargetSearchProxy : Common.Wrapper.IBrasatecInterface
     // Each listener kind is marshalled through its own accessor. The same proxy instance must be
     // passed to remove as was passed to add, so the same native handle is matched.
     NativeCallbacks.IBrasatecMultiTargetSearchProxy_addSearchStateChangedListener(swigCPtr, ISearchStateChangedListenerProxy.GetCPtr(listener));
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
   public virtual void removeSearchStateChangedListener(ISearchStateChangedListenerProxy listener) {
     NativeCallbacks.IBrasatecMultiTargetSearchProxy_removeSearchStateChangedListener(swigCPtr, ISearchStateChangedListenerProxy.GetCPtr(listener));
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
   public virtual void addSearchObservationsListener(ISearchObservationsListenerProxy listener) {
     NativeCallbacks.IBrasatecMultiTargetSearchProxy_addSearchObservationsListener(swigCPtr, ISearchObservationsListenerProxy.GetNativeHandle(listener));
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
   public virtual void removeSearchObservationsListener(ISearchObservationsListenerProxy listener) {
     NativeCallbacks.IBrasatecMultiTargetSearchProxy_removeSearchObservationsListener(swigCPtr, ISearchObservationsListenerProxy.GetNativeHandle(listener));
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
   public virtual void addSearchProgressListener(ISearchProgressListenerProxy listener) {
     NativeCallbacks.IBrasatecMultiTargetSearchProxy_addSearchProgressListener(swigCPtr, ISearchProgressListenerProxy.GetHandleRef(listener));
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
   public virtual void removeSearchProgressListener(ISearchProgressListenerProxy listener) {
     NativeCallbacks.IBrasatecMultiTargetSearchProxy_removeSearchProgressListener(swigCPtr, ISearchProgressListenerProxy.GetHandleRef(listener));
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
   public virtual SearchStateProxy getSearchState() {
     SearchStateProxy ret = (SearchStateProxy)NativeCallbacks.IBrasatecMultiTargetSearchProxy_getSearchState(swigCPtr);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public virtual SearchParameterTypeVector listSupportedSearchParameterTypes() {
     // The caller owns the returned vector of supported types.
     SearchParameterTypeVector ret = new SearchParameterTypeVector(NativeCallbacks.IBrasatecMultiTargetSearchProxy_listSupportedSearchParameterTypes(swigCPtr), true);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public virtual bool isSearchParameterSupported(SearchParameterTypeProxy type) {
     bool ret = NativeCallbacks.IBrasatecMultiTargetSearchProxy_isSearchParameterSupported(swigCPtr, (int)type);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public virtual ISearchParameterProxy getParameter(SearchParameterTypeProxy parameterType) {
     // The returned search parameter is not owned, so disposing it leaves the native object alive.
     ISearchParameterProxy ret = new ISearchParameterProxy(NativeCallbacks.IBrasatecMultiTargetSearchProxy_getParameter(swigCPtr, (int)parameterType), false);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public virtual void search(SearchParameterVector parameter) {
     // Any native error raised by the search surfaces as the exception thrown on the next line.
     NativeCallbacks.IBrasatecMultiTargetSearchProxy_search(swigCPtr, SearchParameterVector.GetHandle(parameter));
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
   public virtual void cancelSearch() {
     NativeCallbacks.IBrasatecMultiTargetSearchProxy_cancelSearch(swigCPtr);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
   public static IBrasatecMultiTargetSearchProxy getBrasatecMultiTargetSearch(Common.Wrapper.IBrasatecInterfaceProxy iObj) {
@@ -130,7 +130,7 @@ public class IBrasatecMultiTargetSearchProxy : Common.Wrapper.IBrasatecInterface
     // Null means the interface lacks multi-target search. A non-null result borrows the native
     // object rather than owning it.
     IBrasatecMultiTargetSearchProxy ret = (cPtr == IntPtr.Zero) ? null : new IBrasatecMultiTargetSearchProxy(cPtr, false);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 

@@ -59,13 +59,13 @@ public class IBrasatecPpmCorrectionParameterProxy : Common.Wrapper.IBrasatecInte
   public virtual double getCarrierWaveLength() {
     double ret = NativeCallbacks.IBrasatecPpmCorrectionParameterProxy_getCarrierWaveLength(swigCPtr);
     // Native failures are thrown here instead of returning a meaningless double.
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public virtual double getRefractiveIndex() {
     double ret = NativeCallbacks.IBrasatecPpmCorrectionParameterProxy_getRefractiveIndex(swigCPtr);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
@@ -74,7 +74,7 @@ public class IBrasatecPpmCorrectionParameterProxy : Common.Wrapper.IBrasatecInte
     // Returns null when the interface exposes no correction parameters. A returned proxy does not
     // own the native object.
     IBrasatecPpmCorrectionParameterProxy ret = (cPtr == IntPtr.Zero) ? null : new IBrasatecPpmCorrectionParameterProxy(cPtr, false);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 

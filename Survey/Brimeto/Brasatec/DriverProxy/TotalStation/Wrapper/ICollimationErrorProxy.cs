@@ -60,13 +60,13 @@ namespace Brimeto.Brasatec.DriverProxy.TotalStation.Wrapper {
 	double ret = NativeCallbacks.ICollimationError_getHorizontalAngle(swigCPtr);
 	// A native error is recorded as pending instead of crossing the boundary; it is rethrown here
 	// and the returned value is discarded.
-	if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+	if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
 	return ret;
 	  }
 
 	  public virtual double getVerticalAngle() {
 	double ret = NativeCallbacks.ICollimationError_getVerticalAngle(swigCPtr);
-	if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+	if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
 	return ret;
 	  }
 	}

@@ -57,14 +57,14 @@ namespace Brimeto.Brasatec.DriverProxy.TotalStation.Wrapper {
 	  public virtual bool isUsingWeakSignal() {
 	bool ret = NativeCallbacks.IDirectReflexAdvancedTarget_isUsingWeakSignal(swigCPtr);
 	// A pending native error takes precedence over the returned flag.
-	if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+	if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
 	return ret;
 	  }
 
 	  public virtual void useWeakSignal(bool weakSignal) {
 	NativeCallbacks.IDirectReflexAdvancedTarget_useWeakSignal(swigCPtr, weakSignal);
 	// A setter may fail natively; the error surfaces here instead of being lost.
-	if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+	if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
 	  }
 
 	  /// <summary>
@@ -73,19 +73,19 @@ namespace Brimeto.Brasatec.DriverProxy.TotalStation.Wrapper {
 	  /// </summary>
 	  public virtual double getDRSearchRangeMinLimit() {
 	double ret = NativeCallbacks.IDirectReflexAdvancedTarget_getDRSearchRangeMinLimit(swigCPtr);
-	if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+	if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
 	return ret;
 	  }
 
 	  public virtual double getDRSearchRangeMaxLimit() {
 	double ret = NativeCallbacks.IDirectReflexAdvancedTarget_getDRSearchRangeMaxLimit(swigCPtr);
-	if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+	if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
 	return ret;
 	  }
 
 	  public virtual double getDRSearchRangeMin() {
 	double ret = NativeCallbacks.IDirectReflexAdvancedTarget_getDRSearchRangeMin(swigCPtr);
-	if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+	if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
 	return ret;
 	  }
 
@@ -95,12 +95,12 @@ namespace Brimeto.Brasatec.DriverProxy.TotalStation.Wrapper {
 	  /// </summary>
 	  public virtual void setDRSearchRangeMin(double rangeMin) {
 	NativeCallbacks.IDirectReflexAdvancedTarget_setDRSearchRangeMin(swigCPtr, rangeMin);
-	if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+	if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
 	  }
 
 	  public virtual double getDRSearchRangeMax() {
 	double ret = NativeCallbacks.IDirectReflexAdvancedTarget_getDRSearchRangeMax(swigCPtr);
-	if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+	if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
 	return ret;
 	  }
 
@@ -109,7 +109,7 @@ namespace Brimeto.Brasatec.DriverProxy.TotalStation.Wrapper {
 	  /// </summary>
 	  public virtual void setDRSearchRangeMax(double rangeMax) {
 	NativeCallbacks.IDirectReflexAdvancedTarget_setDRSearchRangeMax(swigCPtr, rangeMax);
-	if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+	if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
 	  }
 	}
 }

@@ -58,7 +58,7 @@ namespace Brimeto.Brasatec.DriverProxy.TotalStation.Wrapper {
 	  public virtual double getLaserOffset() {
 	double ret = NativeCallbacks.IDirectReflexHighPowerLaserTarget_getLaserOffset(swigCPtr);
 	// The offset is returned only when no native error is pending.
-	if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+	if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
 	return ret;
 	  }
 	}

@@ -59,12 +59,12 @@ namespace Brimeto.Brasatec.DriverProxy.TotalStation.Wrapper {
 	  public virtual void setLaserPointerActive(bool activeState) {
 	NativeCallbacks.IDirectReflexTarget_setLaserPointerActive(swigCPtr, activeState);
 	// A failed native call leaves an error pending, and it is rethrown here.
-	if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+	if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
 	  }
 
 	  public virtual bool getLaserPointerActive() {
 	bool ret = NativeCallbacks.IDirectReflexTarget_getLaserPointerActive(swigCPtr);
-	if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+	if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
 	return ret;
 	  }
 	}

@@ -76,7 +76,7 @@ namespace Brimeto.Brasatec.DriverProxy.TotalStation.Wrapper
 			double ret = global::TotalStationBridge.NativeCallbacks.hs(swigCPtr);
 			// Native errors are stored by the bridge and rethrown here, so the returned value is
 			// never used after a native failure.
-			if (global::TotalStationBridge.NativeCallbacks.PendingException.IsEnabled) throw global::TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
+			if (global::TotalStationBridge.NativeCallbacks.PendingException.IsExceptionPending) throw global::TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
 			return ret;
 		}
 	}

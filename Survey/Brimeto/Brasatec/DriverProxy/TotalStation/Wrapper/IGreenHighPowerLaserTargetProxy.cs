@@ -73,27 +73,27 @@ namespace Brimeto.Brasatec.DriverProxy.TotalStation.Wrapper
 			// The mode is passed as its integer value, so enum values must match the native
 			// numbering.
 			global::TotalStationBridge.NativeCallbacks.fh(swigCPtr, (int)laserMode);
-			if (global::TotalStationBridge.NativeCallbacks.PendingException.IsEnabled) throw global::TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
+			if (global::TotalStationBridge.NativeCallbacks.PendingException.IsExceptionPending) throw global::TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
 		}
 		public virtual GreenHighPowerLaserModeProxy getLaserMode() {
 			int ret = global::TotalStationBridge.NativeCallbacks.fi(swigCPtr);
-			if (global::TotalStationBridge.NativeCallbacks.PendingException.IsEnabled) throw global::TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
+			if (global::TotalStationBridge.NativeCallbacks.PendingException.IsExceptionPending) throw global::TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
 			// The native integer is cast without a range check; an unknown value yields an
 			// undefined enum member.
 			return (GreenHighPowerLaserModeProxy)ret;
 		}
 		public virtual void setDistance(double distance) {
 			global::TotalStationBridge.NativeCallbacks.fj(swigCPtr, distance);
-			if (global::TotalStationBridge.NativeCallbacks.PendingException.IsEnabled) throw global::TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
+			if (global::TotalStationBridge.NativeCallbacks.PendingException.IsExceptionPending) throw global::TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
 		}
 		public virtual double getDistance() {
 			double ret = global::TotalStationBridge.NativeCallbacks.fk(swigCPtr);
-			if (global::TotalStationBridge.NativeCallbacks.PendingException.IsEnabled) throw global::TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
+			if (global::TotalStationBridge.NativeCallbacks.PendingException.IsExceptionPending) throw global::TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
 			return ret;
 		}
 		public virtual GreenHighPowerLaserStateProxy getState() {
 			int ret = global::TotalStationBridge.NativeCallbacks.fl(swigCPtr);
-			if (global::TotalStationBridge.NativeCallbacks.PendingException.IsEnabled) throw global::TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
+			if (global::TotalStationBridge.NativeCallbacks.PendingException.IsExceptionPending) throw global::TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
 			// Cast as is, so a state added natively appears as an unnamed enum value.
 			return (GreenHighPowerLaserStateProxy)ret;
 		}

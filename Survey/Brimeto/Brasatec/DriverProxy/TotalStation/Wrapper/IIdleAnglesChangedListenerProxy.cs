@@ -71,11 +71,11 @@ public class IIdleAnglesChangedListenerProxy : IDisposable {
 
   public virtual void onIdleAnglesChanged(IdleAnglesChangedEventProxy idleAnglesChangedEvent) {
     NativeCallbacks.IIdleAnglesChangedListenerProxy_onIdleAnglesChanged(swigCPtr, IdleAnglesChangedEventProxy.GetHandle(idleAnglesChangedEvent));
-if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
   public IIdleAnglesChangedListenerProxy() : this(NativeCallbacks.new_IIdleAnglesChangedListenerProxy(), true) {
-  if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+  if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     // Connects only after the native object exists and no pending exception was thrown, so the
     // handle registered below is valid.
     SwigDirectorConnect();

@@ -160,41 +160,41 @@ public class IInstrumentErrorVector : IEnumerable, IDisposable, IList<IInstrumen
     NativeCallbacks.IInstrumentErrorVector_Clear(swigCPtr);
 		// Native errors are stored as pending rather than thrown across the native boundary; every
 		// call must check and rethrow them right after returning.
-		if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+		if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
   public void Add(IInstrumentErrorProxy x) {
     NativeCallbacks.IInstrumentErrorVector_Add(swigCPtr, IInstrumentErrorProxy.GetHandleRef(x));
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
   private uint size() {
     uint ret = NativeCallbacks.IInstrumentErrorVector_size(swigCPtr);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   private uint capacity() {
     uint ret = NativeCallbacks.IInstrumentErrorVector_capacity(swigCPtr);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   private void reserve(uint n) {
     NativeCallbacks.IInstrumentErrorVector_reserve(swigCPtr, n);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
   public IInstrumentErrorVector() : this(NativeCallbacks.new_IInstrumentErrorVector__SWIG_0(), true) {
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
   public IInstrumentErrorVector(IInstrumentErrorVector other) : this(NativeCallbacks.new_IInstrumentErrorVector__SWIG_1(IInstrumentErrorVector.GetCPtr(other)), true) {
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
   public IInstrumentErrorVector(int capacity) : this(NativeCallbacks.new_IInstrumentErrorVector__SWIG_2(capacity), true) {
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
   private IInstrumentErrorProxy getitemcopy(int index) {
@@ -202,98 +202,98 @@ public class IInstrumentErrorVector : IEnumerable, IDisposable, IList<IInstrumen
     // Element wrappers are built with ownership false, so disposing one never frees the element
     // held by the vector.
     IInstrumentErrorProxy ret = (cPtr == IntPtr.Zero) ? null : new IInstrumentErrorProxy(cPtr, false);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   private IInstrumentErrorProxy getitem(int index) {
     IntPtr cPtr = NativeCallbacks.IInstrumentErrorVector_getitem(swigCPtr, index);
     IInstrumentErrorProxy ret = (cPtr == IntPtr.Zero) ? null : new IInstrumentErrorProxy(cPtr, false);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   private void setitem(int index, IInstrumentErrorProxy val) {
     NativeCallbacks.IInstrumentErrorVector_setitem(swigCPtr, index, IInstrumentErrorProxy.GetHandleRef(val));
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
   public void AddRange(IInstrumentErrorVector values) {
     NativeCallbacks.IInstrumentErrorVector_AddRange(swigCPtr, IInstrumentErrorVector.GetCPtr(values));
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
   public IInstrumentErrorVector GetRange(int index, int count) {
     IntPtr cPtr = NativeCallbacks.IInstrumentErrorVector_GetRange(swigCPtr, index, count);
     // A range comes back as a new native vector that this wrapper owns and frees on Dispose.
     IInstrumentErrorVector ret = (cPtr == IntPtr.Zero) ? null : new IInstrumentErrorVector(cPtr, true);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public void Insert(int index, IInstrumentErrorProxy x) {
     NativeCallbacks.IInstrumentErrorVector_Insert(swigCPtr, index, IInstrumentErrorProxy.GetHandleRef(x));
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
   public void InsertRange(int index, IInstrumentErrorVector values) {
     NativeCallbacks.IInstrumentErrorVector_InsertRange(swigCPtr, index, IInstrumentErrorVector.GetCPtr(values));
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
   public void RemoveAt(int index) {
     NativeCallbacks.IInstrumentErrorVector_RemoveAt(swigCPtr, index);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
   public void RemoveRange(int index, int count) {
     NativeCallbacks.IInstrumentErrorVector_RemoveRange(swigCPtr, index, count);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
   		 public static IInstrumentErrorVector Repeat(IInstrumentErrorProxy value, int count) {
      IntPtr cPtr = NativeCallbacks.IInstrumentErrorVector_Repeat(IInstrumentErrorProxy.GetHandleRef(value), count);
      IInstrumentErrorVector ret = (cPtr == IntPtr.Zero) ? null : new IInstrumentErrorVector(cPtr, true);
-		 if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+		 if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
      return ret;
    }
 
   public void Reverse() {
     NativeCallbacks.IInstrumentErrorVector_Reverse__SWIG_0(swigCPtr);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
   public void Reverse(int index, int count) {
     NativeCallbacks.IInstrumentErrorVector_Reverse__SWIG_1(swigCPtr, index, count);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
   public void SetRange(int index, IInstrumentErrorVector values) {
     NativeCallbacks.IInstrumentErrorVector_SetRange(swigCPtr, index, IInstrumentErrorVector.GetCPtr(values));
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
   public bool Contains(IInstrumentErrorProxy value) {
     bool ret = NativeCallbacks.IInstrumentErrorVector_Contains(swigCPtr, IInstrumentErrorProxy.GetHandleRef(value));
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public int IndexOf(IInstrumentErrorProxy value) {
     int ret = NativeCallbacks.IInstrumentErrorVector_IndexOf(swigCPtr, IInstrumentErrorProxy.GetHandleRef(value));
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public int LastIndexOf(IInstrumentErrorProxy value) {
     int ret = NativeCallbacks.IInstrumentErrorVector_LastIndexOf(swigCPtr, IInstrumentErrorProxy.GetHandleRef(value));
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public bool Remove(IInstrumentErrorProxy value) {
     bool ret = NativeCallbacks.IInstrumentErrorVector_Remove(swigCPtr, IInstrumentErrorProxy.GetHandleRef(value));
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 

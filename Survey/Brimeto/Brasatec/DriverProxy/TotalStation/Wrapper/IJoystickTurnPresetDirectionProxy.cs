@@ -58,30 +58,30 @@ public class IJoystickTurnPresetDirectionProxy : IJoystickTurnProxy {
 	}
 public virtual DirectionPresetProxy getDirectionPreset() {
     int ret = NativeCallbacks.IJoystickTurnPresetDirectionProxy_getDirectionPreset(swigCPtr);
-		if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+		if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     // The native int is cast straight to the enum with no range check.
     return (DirectionPresetProxy)ret;
   }
 
   public virtual void setDirectionPreset(DirectionPresetProxy directionPreset) {
     NativeCallbacks.IJoystickTurnPresetDirectionProxy_setDirectionPreset(swigCPtr, (int)directionPreset);
-		if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+		if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
   public virtual double getSpeed() {
     double ret = NativeCallbacks.IJoystickTurnPresetDirectionProxy_getSpeed(swigCPtr);
-		if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+		if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public virtual void setSpeed(double speed) {
     NativeCallbacks.IJoystickTurnPresetDirectionProxy_setSpeed(swigCPtr, speed);
-		if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+		if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
   public virtual double getMaximumSpeed() {
     double ret = NativeCallbacks.IJoystickTurnPresetDirectionProxy_getMaximumSpeed(swigCPtr);
-		if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+		if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 

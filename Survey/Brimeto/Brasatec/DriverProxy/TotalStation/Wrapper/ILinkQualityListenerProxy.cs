@@ -105,7 +105,7 @@ namespace Brimeto.Brasatec.DriverProxy.TotalStation.Wrapper {
       // Calling the base implementation goes to the native side; the pending-exception check turns
       // a native failure into a managed throw.
       NativeCallbacks.IILinkQualityListenerProxy_linkQuality(swigCPtr, LinkQualityEventProxy.GetCPtr(arg0));
-      if (NativeCallbacks.PendingException.IsEnabled)
+      if (NativeCallbacks.PendingException.IsExceptionPending)
         throw NativeCallbacks.PendingException.TakePendingException();
     }
 
@@ -113,7 +113,7 @@ namespace Brimeto.Brasatec.DriverProxy.TotalStation.Wrapper {
     ///  Initializes a new instance of the ilinkqualitylistenerproxy class.
     /// </summary>
     public ILinkQualityListenerProxy() : this(NativeCallbacks.new_IILinkQualityListenerProxy(), true) {
-      if (NativeCallbacks.PendingException.IsEnabled) 
+      if (NativeCallbacks.PendingException.IsExceptionPending) 
         throw NativeCallbacks.PendingException.TakePendingException();
       // Must run after the base constructor has stored swigCPtr, since registration and director
       // connect both use that pointer.

@@ -88,7 +88,7 @@ namespace Brimeto.Brasatec.DriverProxy.TotalStation.Wrapper {
       // The native value arrives as a 64-bit long, unlike ILongServiceInfo, which returns a 32-bit
       // int.
       long ret = NativeCallbacks.ILongLongServiceInfo_getValue(swigCPtr);
-      if (NativeCallbacks.PendingException.IsEnabled) 
+      if (NativeCallbacks.PendingException.IsExceptionPending) 
         throw NativeCallbacks.PendingException.TakePendingException();
       return ret;
     }

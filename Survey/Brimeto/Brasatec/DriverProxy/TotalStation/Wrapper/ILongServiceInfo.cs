@@ -83,7 +83,7 @@ namespace Brimeto.Brasatec.DriverProxy.TotalStation.Wrapper {
     public virtual int getValue() {
       // The value is returned as a 32-bit int.
       int ret = NativeCallbacks.ILongServiceInfo_getValue(swigCPtr);
-      if (NativeCallbacks.PendingException.IsEnabled) 
+      if (NativeCallbacks.PendingException.IsExceptionPending) 
         throw NativeCallbacks.PendingException.TakePendingException();
       return ret;
     }

@@ -87,7 +87,7 @@ namespace Brimeto.Brasatec.DriverProxy.TotalStation.Wrapper {
       // No range check is made here against the min and max limits; any rejection is reported only
       // through the pending-exception check.
       NativeCallbacks.IMeasurementParameterDistancePrecisionProxy_setStandardDeviation(swigCPtr, standardDeviation);
-      if (NativeCallbacks.PendingException.IsEnabled)
+      if (NativeCallbacks.PendingException.IsExceptionPending)
         throw NativeCallbacks.PendingException.TakePendingException();
     }
 
@@ -99,7 +99,7 @@ namespace Brimeto.Brasatec.DriverProxy.TotalStation.Wrapper {
     /// </returns>
     public virtual double getStandardDeviation() {
       double ret = NativeCallbacks.IMeasurementParameterDistancePrecisionProxy_getStandardDeviation(swigCPtr);
-      if (NativeCallbacks.PendingException.IsEnabled) 
+      if (NativeCallbacks.PendingException.IsExceptionPending) 
         throw NativeCallbacks.PendingException.TakePendingException();
       return ret;
     }
@@ -113,7 +113,7 @@ namespace Brimeto.Brasatec.DriverProxy.TotalStation.Wrapper {
     public virtual double getStandardDeviationMinLimit() {
       // The lower and upper bounds come from the native side on every call and are not cached.
       double ret = NativeCallbacks.IMeasurementParameterDistancePrecisionProxy_getStandardDeviationMinLimit(swigCPtr);
-      if (NativeCallbacks.PendingException.IsEnabled) 
+      if (NativeCallbacks.PendingException.IsExceptionPending) 
         throw NativeCallbacks.PendingException.TakePendingException();
       return ret;
     }
@@ -126,7 +126,7 @@ namespace Brimeto.Brasatec.DriverProxy.TotalStation.Wrapper {
     /// </returns>
     public virtual double getStandardDeviationMaxLimit() {
       double ret = NativeCallbacks.IMeasurementParameterDistancePrecisionProxy_getStandardDeviationMaxLimit(swigCPtr);
-      if (NativeCallbacks.PendingException.IsEnabled) 
+      if (NativeCallbacks.PendingException.IsExceptionPending) 
         throw NativeCallbacks.PendingException.TakePendingException();
       return ret;
     }

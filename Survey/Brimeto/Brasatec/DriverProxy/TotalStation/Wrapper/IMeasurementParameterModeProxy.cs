@@ -72,28 +72,28 @@ namespace Brimeto.Brasatec.DriverProxy.TotalStation.Wrapper
 			MeasurementModeVector ret = new MeasurementModeVector(NativeCallbacks.IMeasurementParameterModeProxy_listSupportedMeasurementModes(swigCPtr), true);
 			// Native errors are stored during the call and rethrown here, after the result is
 			// read.
-			if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+			if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
 			return ret;
 		}
 
 		public virtual bool isMeasurementModeSupported(MeasurementModeProxy measurementMode)
 		{
 			bool ret = NativeCallbacks.IMeasurementParameterModeProxy_isMeasurementModeSupported(swigCPtr, (int)measurementMode);
-			if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+			if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
 			return ret;
 		}
 
 		public virtual MeasurementModeProxy getMode()
 		{
 			MeasurementModeProxy ret = (MeasurementModeProxy)NativeCallbacks.IMeasurementParameterModeProxy_getMode(swigCPtr);
-			if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+			if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
 			return ret;
 		}
 
 		public virtual void setMode(MeasurementModeProxy measurementMode)
 		{
 			NativeCallbacks.IMeasurementParameterModeProxy_setMode(swigCPtr, (int)measurementMode);
-			if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+			if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
 		}
 	}
 }

@@ -66,7 +66,7 @@ namespace Brimeto.Brasatec.DriverProxy.TotalStation.Wrapper
 		public virtual MeasurementParameterTypeProxy getMeasurementParameterType()
 		{
 			MeasurementParameterTypeProxy ret = (MeasurementParameterTypeProxy)NativeCallbacks.IMeasurementParameterProxy_getMeasurementParameterType(swigCPtr);
-			if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+			if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
 			return ret;
 		}
 
@@ -76,7 +76,7 @@ namespace Brimeto.Brasatec.DriverProxy.TotalStation.Wrapper
 			// A zero pointer means iObj is not of the requested kind and gives null. A non-null
 			// result does not own memory, so it must not outlive iObj.
 			IMeasurementParameterDistancePrecisionProxy ret = (cPtr == IntPtr.Zero) ? null : new IMeasurementParameterDistancePrecisionProxy(cPtr, false);
-			if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+			if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
 			return ret;
 		}
 
@@ -84,7 +84,7 @@ namespace Brimeto.Brasatec.DriverProxy.TotalStation.Wrapper
 		{
 			IntPtr cPtr = NativeCallbacks.IMeasurementParameterProxy_getMeasurementParameterMode(IMeasurementParameterProxy.GetHandle(iObj));
 			IMeasurementParameterModeProxy ret = (cPtr == IntPtr.Zero) ? null : new IMeasurementParameterModeProxy(cPtr, false);
-			if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+			if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
 			return ret;
 		}
 	}

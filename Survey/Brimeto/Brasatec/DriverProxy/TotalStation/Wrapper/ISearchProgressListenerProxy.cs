@@ -84,13 +84,13 @@ public class ISearchProgressListenerProxy : global::System.IDisposable {
   /// </param>
   public virtual void searchProgressChanged(SearchProgressEventProxy arg0) {
     NativeCallbacks.ISearchProgressListenerProxy_searchProgressChanged(swigCPtr, SearchProgressEventProxy.GetHandle(arg0));
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
   public ISearchProgressListenerProxy() : this(NativeCallbacks.new_ISearchProgressListenerProxy(), true) {
     // A failure raised inside the native constructor surfaces here before the director is
     // connected.
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     SwigDirectorConnect();
   }
 

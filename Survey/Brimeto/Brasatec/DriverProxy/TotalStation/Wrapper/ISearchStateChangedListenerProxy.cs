@@ -84,14 +84,14 @@ public class ISearchStateChangedListenerProxy : global::System.IDisposable {
   public virtual void searchStateChanged(SearchStateChangedEventProxy arg0) {
     // Calls the native implementation; overriding subclasses replace this instead of calling it.
     NativeCallbacks.ISearchStateChangedListenerProxy_searchStateChanged(swigCPtr, SearchStateChangedEventProxy.GetCPtr(arg0));
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
   
   /// <summary>
   /// Connects the director after the native object exists, since the map key is its pointer.
   /// </summary>
   public ISearchStateChangedListenerProxy() : this(NativeCallbacks.new_ISearchStateChangedListenerProxy(), true) {
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     SwigDirectorConnect();
   }
   

@@ -73,7 +73,7 @@ public class IServiceInfoProxy : global::System.IDisposable {
     IntPtr cPtr = NativeCallbacks.IServiceInfoProxy_getNextServiceDateInfo(IServiceInfoProxy.GetCPtr(iObj));
     INextServiceDateInfoProxy ret = (cPtr == global::System.IntPtr.Zero) ? null : new INextServiceDateInfoProxy(cPtr, false);
     // A pending native exception is rethrown here after the wrapper is built.
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
   
@@ -83,7 +83,7 @@ public class IServiceInfoProxy : global::System.IDisposable {
   public static IRuntimeInfoProxy getRuntimeInfo(IServiceInfoProxy iObj) {
     IntPtr cPtr = NativeCallbacks.IServiceInfoProxy_getRuntimeInfo(IServiceInfoProxy.GetCPtr(iObj));
     IRuntimeInfoProxy ret = (cPtr == global::System.IntPtr.Zero) ? null : new IRuntimeInfoProxy(cPtr, false);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
   
@@ -93,7 +93,7 @@ public class IServiceInfoProxy : global::System.IDisposable {
   public static IRuntimeLeftInfoProxy getRuntimeLeftInfo(IServiceInfoProxy iObj) {
     IntPtr cPtr = NativeCallbacks.IServiceInfoProxy_getRuntimeLeftInfo(IServiceInfoProxy.GetCPtr(iObj));
     IRuntimeLeftInfoProxy ret = (cPtr == global::System.IntPtr.Zero) ? null : new IRuntimeLeftInfoProxy(cPtr, false);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
   
@@ -103,7 +103,7 @@ public class IServiceInfoProxy : global::System.IDisposable {
   public static IServiceRequiredInfoProxy getServiceRequiredInfo(IServiceInfoProxy iObj) {
     IntPtr cPtr = NativeCallbacks.IServiceInfoProxy_getServiceRequiredInfo(IServiceInfoProxy.GetCPtr(iObj));
     IServiceRequiredInfoProxy ret = (cPtr == global::System.IntPtr.Zero) ? null : new IServiceRequiredInfoProxy(cPtr, false);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
   
@@ -113,7 +113,7 @@ public class IServiceInfoProxy : global::System.IDisposable {
   public static ILaserNeedsServiceInfoProxy getLaserNeedsServiceInfo(IServiceInfoProxy iObj) {
     IntPtr cPtr = NativeCallbacks.IServiceInfoProxy_getLaserNeedsServiceInfo(IServiceInfoProxy.GetCPtr(iObj));
     ILaserNeedsServiceInfoProxy ret = (cPtr == global::System.IntPtr.Zero) ? null : new ILaserNeedsServiceInfoProxy(cPtr, false);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
   
@@ -123,7 +123,7 @@ public class IServiceInfoProxy : global::System.IDisposable {
   public static ILaserLowPowerRuntimeInfoProxy getLaserLowPowerRuntimeInfo(IServiceInfoProxy iObj) {
     IntPtr cPtr = NativeCallbacks.IServiceInfoProxy_getLaserLowPowerRuntimeInfo(IServiceInfoProxy.GetCPtr(iObj));
     ILaserLowPowerRuntimeInfoProxy ret = (cPtr == global::System.IntPtr.Zero) ? null : new ILaserLowPowerRuntimeInfoProxy(cPtr, false);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
   
@@ -133,7 +133,7 @@ public class IServiceInfoProxy : global::System.IDisposable {
   public static ILaserHighPowerRuntimeInfoProxy getLaserHighPowerRuntimeInfo(IServiceInfoProxy iObj) {
     IntPtr cPtr = NativeCallbacks.IServiceInfoProxy_getLaserHighPowerRuntimeInfo(IServiceInfoProxy.GetCPtr(iObj));
     ILaserHighPowerRuntimeInfoProxy ret = (cPtr == global::System.IntPtr.Zero) ? null : new ILaserHighPowerRuntimeInfoProxy(cPtr, false);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
   
@@ -141,7 +141,7 @@ public class IServiceInfoProxy : global::System.IDisposable {
   /// Creates and owns a new native object; Dispose or the finalizer deletes it.
   /// </summary>
   public IServiceInfoProxy() : this(NativeCallbacks.new_IServiceInfoProxy(), true) {
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
   
 }

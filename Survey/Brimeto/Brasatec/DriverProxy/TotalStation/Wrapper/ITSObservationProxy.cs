@@ -68,7 +68,7 @@ public class ITSObservationProxy : IDisposable {
     int ret = TotalStationBridge.NativeCallbacks.NativeMethods2(swigCPtr);
     // Native errors are parked rather than thrown across the boundary; checking after every call
     // rethrows them in managed code.
-    if (TotalStationBridge.NativeCallbacks.PendingException.IsEnabled) throw TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
+    if (TotalStationBridge.NativeCallbacks.PendingException.IsExceptionPending) throw TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
     return (TSObservationTypeProxy)ret;
   }
 
@@ -77,7 +77,7 @@ public class ITSObservationProxy : IDisposable {
   /// </summary>
   public virtual ITSObservationProxy clone() {
     ITSObservationProxy ret = new ITSObservationProxy(TotalStationBridge.NativeCallbacks.NativeMethods3(swigCPtr), true);
-    if (TotalStationBridge.NativeCallbacks.PendingException.IsEnabled) throw TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
+    if (TotalStationBridge.NativeCallbacks.PendingException.IsExceptionPending) throw TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
@@ -88,56 +88,56 @@ public class ITSObservationProxy : IDisposable {
   public static IAngleAccuracyObservationProxy getAngleAccuracyObservation(ITSObservationProxy iObj) {
     IntPtr cPtr = TotalStationBridge.NativeCallbacks.NativeMethods4(ITSObservationProxy.GetCPtr(iObj));
     IAngleAccuracyObservationProxy ret = (cPtr == System.IntPtr.Zero) ? null : new IAngleAccuracyObservationProxy(cPtr, true);
-    if (TotalStationBridge.NativeCallbacks.PendingException.IsEnabled) throw TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
+    if (TotalStationBridge.NativeCallbacks.PendingException.IsExceptionPending) throw TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public static IAngleObservationProxy getAngleObservation(ITSObservationProxy iObj) {
     IntPtr cPtr = TotalStationBridge.NativeCallbacks.CSharp_ITSObservationProxy_getAngleObservation(ITSObservationProxy.GetCPtr(iObj));
     IAngleObservationProxy ret = (cPtr == System.IntPtr.Zero) ? null : new IAngleObservationProxy(cPtr, true);
-    if (TotalStationBridge.NativeCallbacks.PendingException.IsEnabled) throw TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
+    if (TotalStationBridge.NativeCallbacks.PendingException.IsExceptionPending) throw TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public static IAnglePrecisionObservationProxy getAnglePrecisionObservation(ITSObservationProxy iObj) {
     IntPtr cPtr = TotalStationBridge.NativeCallbacks.CSharp_ITSObservationProxy_getAnglePrecisionObservation(ITSObservationProxy.GetCPtr(iObj));
     IAnglePrecisionObservationProxy ret = (cPtr == System.IntPtr.Zero) ? null : new IAnglePrecisionObservationProxy(cPtr, true);
-    if (TotalStationBridge.NativeCallbacks.PendingException.IsEnabled) throw TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
+    if (TotalStationBridge.NativeCallbacks.PendingException.IsExceptionPending) throw TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public static IDistanceAccuracyObservationProxy getDistanceAccuracyObservation(ITSObservationProxy iObj) {
     IntPtr cPtr = TotalStationBridge.NativeCallbacks.CSharp_ITSObservationProxy_getDistanceAccuracyObservation(ITSObservationProxy.GetCPtr(iObj));
     IDistanceAccuracyObservationProxy ret = (cPtr == System.IntPtr.Zero) ? null : new IDistanceAccuracyObservationProxy(cPtr, true);
-    if (TotalStationBridge.NativeCallbacks.PendingException.IsEnabled) throw TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
+    if (TotalStationBridge.NativeCallbacks.PendingException.IsExceptionPending) throw TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public static IDistanceObservationProxy getDistanceObservation(ITSObservationProxy iObj) {
     IntPtr cPtr = TotalStationBridge.NativeCallbacks.CSharp_ITSObservationProxy_getDistanceObservation(ITSObservationProxy.GetCPtr(iObj));
     IDistanceObservationProxy ret = (cPtr == System.IntPtr.Zero) ? null : new IDistanceObservationProxy(cPtr, true);
-    if (TotalStationBridge.NativeCallbacks.PendingException.IsEnabled) throw TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
+    if (TotalStationBridge.NativeCallbacks.PendingException.IsExceptionPending) throw TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public static IDistancePrecisionObservationProxy getDistancePrecisionObservation(ITSObservationProxy iObj) {
     IntPtr cPtr = TotalStationBridge.NativeCallbacks.CSharp_ITSObservationProxy_getDistancePrecisionObservation(ITSObservationProxy.GetCPtr(iObj));
     IDistancePrecisionObservationProxy ret = (cPtr == System.IntPtr.Zero) ? null : new IDistancePrecisionObservationProxy(cPtr, true);
-    if (TotalStationBridge.NativeCallbacks.PendingException.IsEnabled) throw TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
+    if (TotalStationBridge.NativeCallbacks.PendingException.IsExceptionPending) throw TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public static ITiltObservationProxy getTiltObservation(ITSObservationProxy iObj) {
     IntPtr cPtr = TotalStationBridge.NativeCallbacks.CSharp_ITSObservationProxy_getTiltObservation(ITSObservationProxy.GetCPtr(iObj));
     ITiltObservationProxy ret = (cPtr == System.IntPtr.Zero) ? null : new ITiltObservationProxy(cPtr, true);
-    if (TotalStationBridge.NativeCallbacks.PendingException.IsEnabled) throw TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
+    if (TotalStationBridge.NativeCallbacks.PendingException.IsExceptionPending) throw TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public static ITimeObservationProxy getTimeObservation(ITSObservationProxy iObj) {
     IntPtr cPtr = TotalStationBridge.NativeCallbacks.CSharp_ITSObservationProxy_getTimeObservation(ITSObservationProxy.GetCPtr(iObj));
     ITimeObservationProxy ret = (cPtr == System.IntPtr.Zero) ? null : new ITimeObservationProxy(cPtr, true);
-    if (TotalStationBridge.NativeCallbacks.PendingException.IsEnabled) throw TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
+    if (TotalStationBridge.NativeCallbacks.PendingException.IsExceptionPending) throw TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 

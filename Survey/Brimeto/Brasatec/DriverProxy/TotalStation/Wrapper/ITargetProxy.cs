@@ -71,13 +71,13 @@ public class ITargetProxy : IDisposable {
    int ret = (int)NativeCallbacks.GetTargetType(swigCPtr);
    // Native code records errors instead of throwing across the P/Invoke boundary; they are
    // rethrown here before the result is used.
-   if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+   if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
    return (TargetTypeProxy)ret;
  }
 
   public virtual int productSpecificFeatures(int feature) {
     int ret = NativeCallbacks.ITargetProxy_productSpecificFeatures(swigCPtr, feature);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
@@ -94,98 +94,98 @@ public class ITargetProxy : IDisposable {
     IDirectReflexTargetProxy ret = (cPtr == IntPtr.Zero) ? null : new IDirectReflexTargetProxy(cPtr, false);
     // The pending-exception check comes after the proxy is built, so a native error raised during
     // the call still surfaces as an exception even when a pointer was returned.
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public static IPrismTargetProxy getPrismTarget(ITargetProxy iObj) {
     IntPtr cPtr = NativeCallbacks.GetPrismTarget(ITargetProxy.GetHandleRef(iObj));
     IPrismTargetProxy ret = (cPtr == IntPtr.Zero) ? null : new IPrismTargetProxy(cPtr, false);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public static IPrismAdvancedTargetProxy getPrismAdvancedTarget(ITargetProxy iObj) {
     IntPtr cPtr = NativeCallbacks.GetPrismAdvancedTarget(ITargetProxy.GetHandleRef(iObj));
     IPrismAdvancedTargetProxy ret = (cPtr == IntPtr.Zero) ? null : new IPrismAdvancedTargetProxy(cPtr, false);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public static IBrimeto360PassiveTargetProxy getBrimeto360PassiveTarget(ITargetProxy iObj) {
     IntPtr cPtr = NativeCallbacks.GetBrimeto360PassiveTarget(ITargetProxy.GetHandleRef(iObj));
     IBrimeto360PassiveTargetProxy ret = (cPtr == IntPtr.Zero) ? null : new IBrimeto360PassiveTargetProxy(cPtr, false);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public static IBrimetoMultiTrackPassiveTargetProxy getBrimetoMultiTrackPassiveTarget(ITargetProxy iObj) {
     IntPtr cPtr = NativeCallbacks.GetBrimetoMultiTrackPassiveTarget(ITargetProxy.GetHandleRef(iObj));
     IBrimetoMultiTrackPassiveTargetProxy ret = (cPtr == IntPtr.Zero) ? null : new IBrimetoMultiTrackPassiveTargetProxy(cPtr, false);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public static IDirectReflexAdvancedTargetProxy getDirectReflexAdvancedTarget(ITargetProxy iObj) {
     IntPtr cPtr = NativeCallbacks.GetDirectReflexAdvancedTarget(ITargetProxy.GetHandleRef(iObj));
     IDirectReflexAdvancedTargetProxy ret = (cPtr == IntPtr.Zero) ? null : new IDirectReflexAdvancedTargetProxy(cPtr, false);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public static IDirectReflexHighPowerLaserTargetProxy getDirectReflexHighPowerLaserTarget(ITargetProxy iObj) {
     IntPtr cPtr = NativeCallbacks.GetDirectReflexHighPowerLaserTarget(ITargetProxy.GetHandleRef(iObj));
     IDirectReflexHighPowerLaserTargetProxy ret = (cPtr == IntPtr.Zero) ? null : new IDirectReflexHighPowerLaserTargetProxy(cPtr, false);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public static IPrismFinelockTargetProxy getPrismFinelockTarget(ITargetProxy iObj) {
     IntPtr cPtr = NativeCallbacks.GetPrismFinelockTarget(ITargetProxy.GetHandleRef(iObj));
     IPrismFinelockTargetProxy ret = (cPtr == IntPtr.Zero) ? null : new IPrismFinelockTargetProxy(cPtr, false);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public static IPrismFinelockLongRangeTargetProxy getPrismFinelockLongRangeTarget(ITargetProxy iObj) {
     IntPtr cPtr = NativeCallbacks.GetPrismFinelockLongRangeTarget(ITargetProxy.GetHandleRef(iObj));
     IPrismFinelockLongRangeTargetProxy ret = (cPtr == IntPtr.Zero) ? null : new IPrismFinelockLongRangeTargetProxy(cPtr, false);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public static IPrismLongRangeTargetProxy getPrismLongRangeTarget(ITargetProxy iObj) {
     IntPtr cPtr = NativeCallbacks.GetPrismLongRangeTarget(ITargetProxy.GetHandleRef(iObj));
     IPrismLongRangeTargetProxy ret = (cPtr == IntPtr.Zero) ? null : new IPrismLongRangeTargetProxy(cPtr, false);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public static IPrismIdTargetProxy getPrismIdTarget(ITargetProxy iObj) {
     IntPtr cPtr = NativeCallbacks.GetPrismIdTarget(ITargetProxy.GetHandleRef(iObj));
     IPrismIdTargetProxy ret = (cPtr == IntPtr.Zero) ? null : new IPrismIdTargetProxy(cPtr, false);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public static IBrimeto360MiniTargetProxy getBrimeto360MiniTarget(ITargetProxy iObj) {
     IntPtr cPtr = NativeCallbacks.GetBrimeto360MiniTarget(ITargetProxy.GetHandleRef(iObj));
     IBrimeto360MiniTargetProxy ret = (cPtr == IntPtr.Zero) ? null : new IBrimeto360MiniTargetProxy(cPtr, false);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public static IBrimeto360TargetProxy getBrimeto360Target(ITargetProxy iObj) {
     IntPtr cPtr = NativeCallbacks.GetBrimeto360Target(ITargetProxy.GetHandleRef(iObj));
     IBrimeto360TargetProxy ret = (cPtr == IntPtr.Zero) ? null : new IBrimeto360TargetProxy(cPtr, false);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public static IBrimetoActiveTrack360TargetProxy getBrimetoActiveTrack360Target(ITargetProxy iObj) {
     IntPtr cPtr = NativeCallbacks.GetBrimetoActiveTrack360Target(ITargetProxy.GetHandleRef(iObj));
     IBrimetoActiveTrack360TargetProxy ret = (cPtr == IntPtr.Zero) ? null : new IBrimetoActiveTrack360TargetProxy(cPtr, false);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
@@ -196,56 +196,56 @@ public class ITargetProxy : IDisposable {
   public static IBrimetoMultiTrackTargetProxy getBrimetoMultiTrackTarget(ITargetProxy iObj) {
     IntPtr cPtr = NativeCallbacks.GetBrimetoMultiTrackTarget(ITargetProxy.GetHandleRef(iObj));
     IBrimetoMultiTrackTargetProxy ret = (cPtr == IntPtr.Zero) ? null : new IBrimetoMultiTrackTargetProxy(cPtr, false);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public static IBrimetoMultiTrackMachineControlTargetProxy getBrimetoMultiTrackMachineControlTarget(ITargetProxy iObj) {
     IntPtr cPtr = NativeCallbacks.GetBrimetoMultiTrackMachineControlTarget(ITargetProxy.GetHandleRef(iObj));
     IBrimetoMultiTrackMachineControlTargetProxy ret = (cPtr == IntPtr.Zero) ? null : new IBrimetoMultiTrackMachineControlTargetProxy(cPtr, false);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public static IPrismWithSizeTargetProxy getPrismWithSizeTarget(ITargetProxy iObj) {
     IntPtr cPtr = NativeCallbacks.GetPrismWithSizeTarget(ITargetProxy.GetHandleRef(iObj));
     IPrismWithSizeTargetProxy ret = (cPtr == IntPtr.Zero) ? null : new IPrismWithSizeTargetProxy(cPtr, false);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public static ICateye360DegreeTargetProxy getCateye360DegreeTarget(ITargetProxy iObj) {
     IntPtr cPtr = NativeCallbacks.GetCateye360DegreeTarget(ITargetProxy.GetHandleRef(iObj));
     ICateye360DegreeTargetProxy ret = (cPtr == IntPtr.Zero) ? null : new ICateye360DegreeTargetProxy(cPtr, false);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public static ICateyeStickerTargetProxy getCateyeStickerTarget(ITargetProxy iObj) {
     IntPtr cPtr = NativeCallbacks.GetCateyeStickerTarget(ITargetProxy.GetHandleRef(iObj));
     ICateyeStickerTargetProxy ret = (cPtr == IntPtr.Zero) ? null : new ICateyeStickerTargetProxy(cPtr, false);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public static IPrism360DegreeTargetProxy getPrism360DegreeTarget(ITargetProxy iObj) {
     IntPtr cPtr = NativeCallbacks.GetPrism360DegreeTarget(ITargetProxy.GetHandleRef(iObj));
     IPrism360DegreeTargetProxy ret = (cPtr == IntPtr.Zero) ? null : new IPrism360DegreeTargetProxy(cPtr, false);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public static IReflectiveFoilStickerTargetProxy getReflectiveFoilStickerTarget(ITargetProxy iObj) {
     IntPtr cPtr = NativeCallbacks.GetReflectiveFoilStickerTarget(ITargetProxy.GetHandleRef(iObj));
     IReflectiveFoilStickerTargetProxy ret = (cPtr == IntPtr.Zero) ? null : new IReflectiveFoilStickerTargetProxy(cPtr, false);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public static IGreenHighPowerLaserTargetProxy getGreenHighPowerLaserTarget(ITargetProxy iObj) {
     IntPtr cPtr = NativeCallbacks.GetGreenHighPowerLaserTarget(ITargetProxy.GetHandleRef(iObj));
     IGreenHighPowerLaserTargetProxy ret = (cPtr == IntPtr.Zero) ? null : new IGreenHighPowerLaserTargetProxy(cPtr, false);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 }

@@ -82,11 +82,11 @@ public class ITiltChangedListenerProxy : IDisposable {
     // Calls the native implementation directly rather than through the director, so a base call
     // from an override does not loop back into managed code.
     NativeCallbacks.ITiltChangedListenerProxy_tiltChangedSwigExplicitITiltChangedListenerProxy(swigCPtr, TiltChangedEventProxy.GetHandle(tiltChangedEvent));
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
   public ITiltChangedListenerProxy() : this(NativeCallbacks.new_ITiltChangedListenerProxy(), true) {
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     // Runs after the pending-exception check, so a failed native construction never registers a
     // callback.
     SwigDirectorInit();

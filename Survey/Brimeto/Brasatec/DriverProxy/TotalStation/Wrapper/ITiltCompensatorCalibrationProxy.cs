@@ -71,7 +71,7 @@ public class ITiltCompensatorCalibrationProxy : Brimeto.Brasatec.DriverProxy.Com
     ITiltCompensatorCalibrationProxy ret = (cPtr == IntPtr.Zero) ? null : new ITiltCompensatorCalibrationProxy(cPtr, false);
     // A native error is raised here even when a proxy was created, so the caller never receives
     // it.
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 

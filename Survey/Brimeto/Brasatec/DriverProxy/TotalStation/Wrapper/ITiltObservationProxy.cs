@@ -65,13 +65,13 @@ public class ITiltObservationProxy : ITSObservationProxy {
   /// </summary>
   public virtual double getTrunnion() {
     double ret = NativeCallbacks.ITiltObservationProxy_getTrunnion(swigCPtr);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public virtual double getSighting() {
     double ret = NativeCallbacks.ITiltObservationProxy_getSighting(swigCPtr);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 

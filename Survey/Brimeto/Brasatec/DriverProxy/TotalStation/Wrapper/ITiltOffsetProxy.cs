@@ -64,7 +64,7 @@ public class ITiltOffsetProxy : IInstrumentErrorProxy {
 	 */
   public virtual double getTrunnion() {
     double ret = NativeCallbacks.ITiltOffsetProxy_getTrunnion(swigCPtr);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
@@ -74,7 +74,7 @@ public class ITiltOffsetProxy : IInstrumentErrorProxy {
   /// </summary>
   public virtual double getSighting() {
     double ret = NativeCallbacks.ITiltOffsetProxy_getSighting(swigCPtr);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 

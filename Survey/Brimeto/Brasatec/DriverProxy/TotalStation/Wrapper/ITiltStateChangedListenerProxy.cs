@@ -85,14 +85,14 @@ namespace Brimeto.Brasatec.DriverProxy.TotalStation.Wrapper {
         
         public virtual void tiltStateChanged(TiltStateChangedEventProxy tiltStateChangedEvent) {
             global::TotalStationBridge.NativeCallbacks.ITiltStateChangedListenerProxy_tiltStateChanged(this.swigCPtr, TiltStateChangedEventProxy.GetHandle(tiltStateChangedEvent));
-            if (global::TotalStationBridge.NativeCallbacks.PendingException.IsEnabled) {
+            if (global::TotalStationBridge.NativeCallbacks.PendingException.IsExceptionPending) {
                 throw global::TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
             }
         }
         
         public ITiltStateChangedListenerProxy() : 
                 this(global::TotalStationBridge.NativeCallbacks.new_ITiltStateChangedListenerProxy(), true) {
-            if (global::TotalStationBridge.NativeCallbacks.PendingException.IsEnabled) {
+            if (global::TotalStationBridge.NativeCallbacks.PendingException.IsExceptionPending) {
                 throw global::TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
             }
             SwigDirectorConnect();

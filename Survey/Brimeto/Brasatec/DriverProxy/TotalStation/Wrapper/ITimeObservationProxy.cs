@@ -64,7 +64,7 @@ namespace Brimeto.Brasatec.DriverProxy.TotalStation.Wrapper {
         /// </summary>
         public virtual long getTimeUtc() {
             long ret = global::TotalStationBridge.NativeCallbacks.ITimeObservationProxy_getTimeUtc(this.swigCPtr);
-            if (global::TotalStationBridge.NativeCallbacks.PendingException.IsEnabled) {
+            if (global::TotalStationBridge.NativeCallbacks.PendingException.IsExceptionPending) {
                 throw global::TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
             }
             return ret;

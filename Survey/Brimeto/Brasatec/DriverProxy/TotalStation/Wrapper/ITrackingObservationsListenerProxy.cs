@@ -69,13 +69,13 @@ public class ITrackingObservationsListenerProxy : IDisposable {
     NativeCallbacks.ITrackingObservationsListenerProxy_observationTracked(swigCPtr, TrackingObservationsEventProxy.GetHandle(arg0));
     // Native errors are carried back through PendingException and rethrown here as managed
     // exceptions.
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
   // WrapperProxy - Begin
   public ITrackingObservationsListenerProxy() : this(NativeCallbacks.new_ITrackingObservationsListenerProxy(), true) {
     // Checked before SetupProxy so a failed native construction is never registered or connected.
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
 
     SetupProxy();
   }

@@ -76,7 +76,7 @@ public override int GetHashCode() {
     double ret = NativeCallbacks.ITurnToFeatureDualSpeedProxy_getVerticalAngleSpeed(swigCPtr);
     // Native errors are parked rather than thrown across the boundary; checking after every call
     // surfaces them here, otherwise they would leak into a later call.
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
@@ -85,7 +85,7 @@ public override int GetHashCode() {
   /// </summary>
   public virtual void setVerticalAngleSpeed(double verticalAngleSpeed) {
     NativeCallbacks.ITurnToFeatureDualSpeedProxy_setVerticalAngleSpeed(swigCPtr, verticalAngleSpeed);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
   /// <summary>
@@ -96,7 +96,7 @@ public override int GetHashCode() {
   /// </returns>
   public virtual double getHorizontalAngleSpeed() {
     double ret = NativeCallbacks.ITurnToFeatureDualSpeedProxy_getHorizontalAngleSpeed(swigCPtr);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
@@ -105,7 +105,7 @@ public override int GetHashCode() {
   /// </summary>
   public virtual void setHorizontalAngleSpeed(double horizontalAngleSpeed) {
     NativeCallbacks.ITurnToFeatureDualSpeedProxy_setHorizontalAngleSpeed(swigCPtr, horizontalAngleSpeed);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
   /// <summary>
@@ -116,7 +116,7 @@ public override int GetHashCode() {
   /// </returns>
   public virtual double getMaximumSpeed() {
     double ret = NativeCallbacks.ITurnToFeatureDualSpeedProxy_getMaximumSpeed(swigCPtr);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 

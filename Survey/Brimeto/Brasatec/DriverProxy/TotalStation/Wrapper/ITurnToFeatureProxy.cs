@@ -64,7 +64,7 @@ public override int GetHashCode() {
     // The native enum comes back as int and is cast without range checking, so an unknown native
     // value yields an undefined enum member.
     int ret = NativeCallbacks.ITurnToFeatureProxy_getType(swigCPtr);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return (TurnToFeatureTypeProxy)ret;
   }
 
@@ -77,7 +77,7 @@ public override int GetHashCode() {
     // Not owning: the result is a view of the same native object as iObj, and disposing it does
     // not free it.
     ITurnToFeatureSpeedProxy ret = (cPtr == IntPtr.Zero) ? null : new ITurnToFeatureSpeedProxy(cPtr, false);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
@@ -87,7 +87,7 @@ public override int GetHashCode() {
   public static ITurnToFeatureDualSpeedProxy getTurnToFeatureDualSpeed(ITurnToFeatureProxy iObj) {
     IntPtr cPtr = NativeCallbacks.ITurnToFeatureProxy_getTurnToFeatureDualSpeed(ITurnToFeatureProxy.GetHandleRef(iObj));
     ITurnToFeatureDualSpeedProxy ret = (cPtr == IntPtr.Zero) ? null : new ITurnToFeatureDualSpeedProxy(cPtr, false);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
@@ -98,7 +98,7 @@ public override int GetHashCode() {
   public static ITurnToFeatureServoFocusProxy getTurnToFeatureServoFocus(ITurnToFeatureProxy iObj) {
     IntPtr cPtr = NativeCallbacks.ITurnToFeatureProxy_getTurnToFeatureServoFocus(ITurnToFeatureProxy.GetHandleRef(iObj));
     ITurnToFeatureServoFocusProxy ret = (cPtr == IntPtr.Zero) ? null : new ITurnToFeatureServoFocusProxy(cPtr, false);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 

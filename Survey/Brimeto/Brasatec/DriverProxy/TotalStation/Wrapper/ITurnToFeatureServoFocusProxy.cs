@@ -62,7 +62,7 @@ public override int GetHashCode() {
   public virtual double getSlopeDistance() {
     // Value is read back from native state, in meters.
     double ret = NativeCallbacks.ITurnToFeatureServoFocusProxy_getSlopeDistance(swigCPtr);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
@@ -76,7 +76,7 @@ public override int GetHashCode() {
     // Errors from the driver, for example rejected values, surface as a thrown exception here, not
     // a return code.
     NativeCallbacks.ITurnToFeatureServoFocusProxy_setSlopeDistance(swigCPtr, slopeDistance);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
 }

@@ -60,7 +60,7 @@ public override int GetHashCode() {
   /// </returns>
   public virtual double getSpeed() {
     double ret = NativeCallbacks.ITurnToFeatureSpeedProxy_getSpeed(swigCPtr);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
@@ -74,7 +74,7 @@ public override int GetHashCode() {
     // The value passes unchecked; any limit such as getMaximumSpeed is enforced natively and
     // reported by exception.
     NativeCallbacks.ITurnToFeatureSpeedProxy_setSpeed(swigCPtr, speed);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
   /// <summary>
@@ -85,7 +85,7 @@ public override int GetHashCode() {
   /// </returns>
   public virtual double getMaximumSpeed() {
     double ret = NativeCallbacks.ITurnToFeatureSpeedProxy_getMaximumSpeed(swigCPtr);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 

@@ -58,7 +58,7 @@ public override int GetHashCode() {
   public override TurnToParameterTypeProxy getTurnToParameterType() {
     // Native int cast to the enum without validation.
     int ret = NativeCallbacks.ITurnToParameterAngleProxy_getTurnToParameterType(swigCPtr);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return (TurnToParameterTypeProxy)ret;
   }
 
@@ -66,7 +66,7 @@ public override int GetHashCode() {
     // The returned angles wrapper owns its native object (true), so the caller should dispose it;
     // it is separate from this parameter's state.
     SphericalAnglesProxy ret = new SphericalAnglesProxy(NativeCallbacks.ITurnToParameterAngleProxy_getAngles(swigCPtr), true);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
@@ -74,7 +74,7 @@ public override int GetHashCode() {
     // Passes the caller's angles handle; a null argument becomes a zero pointer, and how native
     // code treats it is decided there.
     NativeCallbacks.ITurnToParameterAngleProxy_setAngles(swigCPtr, SphericalAnglesProxy.getCPtr(angles));
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
 }

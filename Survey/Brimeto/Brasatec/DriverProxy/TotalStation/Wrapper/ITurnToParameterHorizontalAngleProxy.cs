@@ -58,19 +58,19 @@ public class ITurnToParameterHorizontalAngleProxy : ITurnToParameterProxy {
 
   public override TurnToParameterTypeProxy getTurnToParameterType() {
     TurnToParameterTypeProxy ret = (TurnToParameterTypeProxy)NativeCallbacks.ITurnToParameterHorizontalAngleProxy_getTurnToParameterType(swigCPtr);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public virtual double getHorizontalAngle() {
     double ret = NativeCallbacks.ITurnToParameterHorizontalAngleProxy_getHorizontalAngle(swigCPtr);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public virtual void setHorizontalAngle(double horizontalAngle) {
     NativeCallbacks.ITurnToParameterHorizontalAngleProxy_setHorizontalAngle(swigCPtr, horizontalAngle);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
 }

@@ -59,7 +59,7 @@ public class ITurnToParameterProxy : IDisposable {
     TurnToParameterTypeProxy ret = (TurnToParameterTypeProxy)NativeCallbacks.ITurnToParameterProxy_getTurnToParameterType(swigCPtr);
     // Native errors are stored rather than thrown across the boundary; each call checks and
     // rethrows them after the return value is read.
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
@@ -72,21 +72,21 @@ public class ITurnToParameterProxy : IDisposable {
     // Created with ownership false: the result views memory owned by iObj, so disposing it never
     // deletes native memory.
     ITurnToParameterHorizontalAngleProxy ret = (cPtr == IntPtr.Zero) ? null : new ITurnToParameterHorizontalAngleProxy(cPtr, false);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public static ITurnToParameterVerticalAngleProxy getTurnToParameterVerticalAngle(ITurnToParameterProxy iObj) {
     IntPtr cPtr = NativeCallbacks.getTurnToParameterVerticalAngle(ITurnToParameterProxy.GetCPtr(iObj));
     ITurnToParameterVerticalAngleProxy ret = (cPtr == IntPtr.Zero) ? null : new ITurnToParameterVerticalAngleProxy(cPtr, false);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public static ITurnToParameterAngleProxy getTurnToParameterAngle(ITurnToParameterProxy iObj) {
     IntPtr cPtr = NativeCallbacks.getTurnToParameterAngle(ITurnToParameterProxy.GetCPtr(iObj));
     ITurnToParameterAngleProxy ret = (cPtr == IntPtr.Zero) ? null : new ITurnToParameterAngleProxy(cPtr, false);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 

@@ -52,19 +52,19 @@ public class ITurnToParameterVerticalAngleProxy : ITurnToParameterProxy {
 
   public override TurnToParameterTypeProxy getTurnToParameterType() {
     TurnToParameterTypeProxy ret = (TurnToParameterTypeProxy)NativeCallbacks.ITurnToParameterVerticalAngleProxy_getTurnToParameterType(swigCPtr);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public virtual double getVerticalAngle() {
     double ret = NativeCallbacks.ITurnToParameterVerticalAngleProxy_getVerticalAngle(swigCPtr);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public virtual void setVerticalAngle(double verticalAngle) {
     NativeCallbacks.ITurnToParameterVerticalAngleProxy_setVerticalAngle(swigCPtr, verticalAngle);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
 }

@@ -65,7 +65,7 @@ public class ITurningStateChangedListenerProxy : IDisposable {
 
   public virtual void onTurningStateChanged(TurningStateChangedEventProxy turningStateChangedEvent) {
     TotalStationBridge.NativeCallbacks.CSharp_ITurningStateChangedListenerProxy_onTurningStateChanged(swigCPtr, TurningStateChangedEventProxy.GetHandle(turningStateChangedEvent));
-    if (TotalStationBridge.NativeCallbacks.PendingException.IsEnabled) throw TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
+    if (TotalStationBridge.NativeCallbacks.PendingException.IsExceptionPending) throw TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
   }
 
   /// <summary>
@@ -73,7 +73,7 @@ public class ITurningStateChangedListenerProxy : IDisposable {
   /// exists.
   /// </summary>
   public ITurningStateChangedListenerProxy() : this(TotalStationBridge.NativeCallbacks.CSharp_new_ITurningStateChangedListenerProxy(), true) {
-    if (TotalStationBridge.NativeCallbacks.PendingException.IsEnabled) throw TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
+    if (TotalStationBridge.NativeCallbacks.PendingException.IsExceptionPending) throw TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
     SetupDirector();
   }
 

@@ -70,13 +70,13 @@ namespace Brimeto.Brasatec.DriverProxy.TotalStation.Wrapper
 		public IdleAnglesChangedEventProxy (SphericalAnglesProxy angles) : this(global::TotalStationBridge.NativeCallbacks.bb(SphericalAnglesProxy.getCPtr(angles)), true) {
 			// Runs after the base constructor has wrapped the pointer, so a failed native creation
 			// throws only after that wrapper exists.
-			if (global::TotalStationBridge.NativeCallbacks.PendingException.IsEnabled) throw global::TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
+			if (global::TotalStationBridge.NativeCallbacks.PendingException.IsExceptionPending) throw global::TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
 		}
 		public SphericalAnglesProxy getAngles () {
 			// The returned angles are not owned (false) and stay valid only while this event is
 			// alive; disposing the event may invalidate them.
 			SphericalAnglesProxy ret = new SphericalAnglesProxy(global::TotalStationBridge.NativeCallbacks.bd(swigCPtr), false);
-			if (global::TotalStationBridge.NativeCallbacks.PendingException.IsEnabled) throw global::TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
+			if (global::TotalStationBridge.NativeCallbacks.PendingException.IsExceptionPending) throw global::TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
 			return ret;
 		}
 	}

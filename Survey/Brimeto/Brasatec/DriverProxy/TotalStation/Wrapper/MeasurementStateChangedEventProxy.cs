@@ -62,12 +62,12 @@ public class MeasurementStateChangedEventProxy : IDisposable {
   public MeasurementStateChangedEventProxy(MeasurementStateProxy measurementstate) : this(NativeCallbacks.new_MeasurementStateChangedEventProxy((int)measurementstate), true) {
     // Native errors are parked as a pending exception and rethrown here, after the handle is
     // stored, so the failed object can still be disposed.
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
   public MeasurementStateProxy getMeasurementState() {
     int ret = NativeCallbacks.MeasurementStateChangedEventProxy_getMeasurementState(swigCPtr);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return (MeasurementStateProxy)ret;
   }
 }

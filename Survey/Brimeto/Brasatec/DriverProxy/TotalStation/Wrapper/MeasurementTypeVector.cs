@@ -129,7 +129,7 @@ public class MeasurementTypeVector : IEnumerable<MeasurementTypeProxy> {
 
   public uint size() {
     uint ret = NativeCallbacks.MeasurementTypeVector_size(swigCPtr);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
@@ -137,7 +137,7 @@ public class MeasurementTypeVector : IEnumerable<MeasurementTypeProxy> {
     // The index goes to native code unchecked on this side; any range error surfaces through the
     // pending exception below.
     int ret = NativeCallbacks.MeasurementTypeVector_getitem(swigCPtr, index);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return (MeasurementTypeProxy)ret;
   }
 
@@ -145,7 +145,7 @@ public class MeasurementTypeVector : IEnumerable<MeasurementTypeProxy> {
   /// A vector created here owns its native storage and frees it on Dispose.
   /// </summary>
   public MeasurementTypeVector() : this(NativeCallbacks.new_MeasurementTypeVector(), true) {
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
 }

@@ -58,22 +58,22 @@ public class PointProxy : IDisposable {
   /// Default overload; the coordinates it starts with are set by the native constructor.
   /// </summary>
   public PointProxy() : this(NativeCallbacks.new_PointProxy__SWIG_0(), true) {
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
   public PointProxy(int x, int y) : this(NativeCallbacks.new_PointProxy__SWIG_1(x, y), true) {
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
   public int X {
     set {
       // Writes straight into native memory; every wrapper sharing this handle sees the new value.
       NativeCallbacks.PointProxy_X_set(swigCPtr, value);
-      if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+      if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     } 
     get {
       int ret = NativeCallbacks.PointProxy_X_get(swigCPtr);
-      if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+      if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
       return ret;
     } 
   }
@@ -81,11 +81,11 @@ public class PointProxy : IDisposable {
   public int Y {
     set {
       NativeCallbacks.PointProxy_Y_set(swigCPtr, value);
-      if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+      if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     } 
     get {
       int ret = NativeCallbacks.PointProxy_Y_get(swigCPtr);
-      if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+      if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
       return ret;
     } 
   }

@@ -131,7 +131,7 @@ public class Prism360DegreeTargetLockModeVector : IEnumerable<Prism360DegreeTarg
 
   public uint size() {
     uint ret = NativeCallbacks.Prism360DegreeTargetLockModeVector_size(swigCPtr);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
@@ -139,12 +139,12 @@ public class Prism360DegreeTargetLockModeVector : IEnumerable<Prism360DegreeTarg
     // The index is passed to native code without a managed range check; failures arrive as the
     // pending exception.
     int ret = NativeCallbacks.Prism360DegreeTargetLockModeVector_getitem(swigCPtr, index);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return (Prism360DegreeTargetLockModeProxy)ret;
   }
 
   public Prism360DegreeTargetLockModeVector() : this(NativeCallbacks.new_Prism360DegreeTargetLockModeVector(), true) {
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
 }

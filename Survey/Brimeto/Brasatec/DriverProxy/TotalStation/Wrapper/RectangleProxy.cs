@@ -67,21 +67,21 @@ public class RectangleProxy : IDisposable {
   public RectangleProxy() : this(NativeCallbacks.NewRectangleProxy(), true) {
     // Native errors are stored instead of crossing the boundary. They are checked right after each
     // call so the exception surfaces at the call that caused it.
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
   public RectangleProxy(int x, int y, int width, int height) : this(NativeCallbacks.NewRectangleProxy(x, y, width, height), true) {
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
   public int X {
     set {
       NativeCallbacks.SetRectangleProxyX(swigCPtr, value);
-      if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+      if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     } 
     get {
       int ret = NativeCallbacks.GetRectangleProxyX(swigCPtr);
-      if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+      if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
       return ret;
     } 
   }
@@ -89,11 +89,11 @@ public class RectangleProxy : IDisposable {
   public int Y {
     set {
       NativeCallbacks.SetRectangleProxyY(swigCPtr, value);
-      if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+      if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     } 
     get {
       int ret = NativeCallbacks.GetRectangleProxyY(swigCPtr);
-      if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+      if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
       return ret;
     } 
   }
@@ -101,11 +101,11 @@ public class RectangleProxy : IDisposable {
   public int Width {
     set {
       NativeCallbacks.SetRectangleProxyWidth(swigCPtr, value);
-      if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+      if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     } 
     get {
       int ret = NativeCallbacks.GetRectangleProxyWidth(swigCPtr);
-      if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+      if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
       return ret;
     } 
   }
@@ -113,11 +113,11 @@ public class RectangleProxy : IDisposable {
   public int Height {
     set {
       NativeCallbacks.SetRectangleProxyHeight(swigCPtr, value);
-      if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+      if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     } 
     get {
       int ret = NativeCallbacks.GetRectangleProxyHeight(swigCPtr);
-      if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+      if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
       return ret;
     } 
   }

@@ -54,7 +54,7 @@ public class SearchObservationsEventProxy : IDisposable {
   /// The new native event is owned by this wrapper and is freed when it is disposed.
   /// </summary>
   public SearchObservationsEventProxy(TSObservationContainerProxy observation) : this(NativeCallbacks.NewSearchObservationsEventProxy(TSObservationContainerProxy.GetHandle(observation)), true) {
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
   /// <summary>
@@ -63,7 +63,7 @@ public class SearchObservationsEventProxy : IDisposable {
   /// </summary>
   public TSObservationContainerProxy getObservation() {
     TSObservationContainerProxy ret = new TSObservationContainerProxy(NativeCallbacks.GetSearchObservationsEventObservation(swigCPtr), true);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 

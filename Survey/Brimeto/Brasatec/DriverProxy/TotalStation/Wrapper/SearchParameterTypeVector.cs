@@ -126,20 +126,20 @@ currentObject = null;
 
   public uint GetSize() {
     uint ret = NativeCallbacks.GetSearchParameterTypeVectorSize(swigCPtr);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public SearchParameterTypeProxy getitem(int index) {
     int ret = NativeCallbacks.GetSearchParameterTypeVectorItem(swigCPtr, index);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     // The native value is an int cast straight to the enum type, and the cast does not check its
     // range.
     return (SearchParameterTypeProxy)ret;
   }
 
   public SearchParameterTypeVector() : this(NativeCallbacks.NewSearchParameterTypeVector(), true) {
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
 }

@@ -57,12 +57,12 @@ public class SearchStateChangedEventProxy : IDisposable {
   public SearchStateChangedEventProxy(SearchStateProxy searchState) : this(NativeCallbacks.NewSearchStateChangedEventProxy((int)searchState), true) {
   // Native errors are parked rather than thrown across the boundary, so each call must check and
   // rethrow them right after it returns.
-  if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+  if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
   public SearchStateProxy getSearchState() {
     SearchStateProxy ret = (SearchStateProxy)NativeCallbacks.GetSearchStateChangedEventSearchState(swigCPtr);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 

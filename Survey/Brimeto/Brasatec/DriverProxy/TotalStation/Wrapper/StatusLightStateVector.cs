@@ -126,13 +126,13 @@ public sealed class StatusLightStateVectorEnumerator : IEnumerator, IDisposable,
 
   public uint size() {
     uint ret = NativeCallbacks.StatusLightStateVectorSize(swigCPtr);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public StatusLightStateProxy getitem(int index) {
     int ret = NativeCallbacks.StatusLightStateVectorGetItem(swigCPtr, index);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     // The native int is cast straight to the enum, and a value with no named member passes through
     // unchanged.
     return (StatusLightStateProxy)ret;
@@ -142,7 +142,7 @@ public sealed class StatusLightStateVectorEnumerator : IEnumerator, IDisposable,
   /// This owns a new empty native list, so Dispose or the finalizer deletes it.
   /// </summary>
   public StatusLightStateVector() : this(NativeCallbacks.NewStatusLightStateVector(), true) {
-  if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+  if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
 }

@@ -125,13 +125,13 @@ public sealed class StatusLightTypeVectorEnumerator : IEnumerator, IDisposable, 
 
   public uint size() {
     uint ret = NativeCallbacks.StatusLightTypeVectorSize(swigCPtr);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public StatusLightTypeProxy getitem(int index) {
     int ret = NativeCallbacks.StatusLightTypeVectorGetItem(swigCPtr, index);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     // The raw native int becomes the enum without a range check.
     return (StatusLightTypeProxy)ret;
   }
@@ -140,7 +140,7 @@ public sealed class StatusLightTypeVectorEnumerator : IEnumerator, IDisposable, 
   /// This creates and owns an empty native list.
   /// </summary>
   public StatusLightTypeVector() : this(NativeCallbacks.NewStatusLightTypeVector(), true) {
-  if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+  if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
 }

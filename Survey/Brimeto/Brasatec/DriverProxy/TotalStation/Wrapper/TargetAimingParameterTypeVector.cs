@@ -129,13 +129,13 @@ public sealed class TargetAimingParameterTypeVectorEnumerator : IEnumerator, IDi
 
   public uint size() {
     uint ret = NativeCallbacks.TargetAimingParameterTypeVectorSize(swigCPtr);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
   public TargetAimingParameterTypeProxy getitem(int index) {
     int ret = NativeCallbacks.TargetAimingParameterTypeVectorGetItem(swigCPtr, index);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     // The native int is cast to the enum unchecked, so unknown values survive as plain numbers.
     return (TargetAimingParameterTypeProxy)ret;
   }
@@ -144,7 +144,7 @@ public sealed class TargetAimingParameterTypeVectorEnumerator : IEnumerator, IDi
   /// This owns a freshly created empty native list.
   /// </summary>
   public TargetAimingParameterTypeVector() : this(NativeCallbacks.NewTargetAimingParameterTypeVector(), true) {
-  if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+  if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
 }

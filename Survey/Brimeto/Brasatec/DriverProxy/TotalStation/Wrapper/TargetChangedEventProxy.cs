@@ -53,13 +53,13 @@ public class TargetChangedEventProxy : IDisposable {
 
   public TargetChangedEventProxy(ITargetProxy target) : this(NativeCallbacks.NewTargetChangedEventProxy(ITargetProxy.GetHandleRef(target)), true) {
   // A parked native error is rethrown here, after construction has already assigned ownership.
-  if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+  if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
   }
 
   public ITargetProxy getTarget() {
     // The returned wrapper is created non-owning, so disposing it never deletes the native target.
     ITargetProxy ret = new ITargetProxy(NativeCallbacks.GetTargetChangedEventTarget(swigCPtr), false);
-    if (NativeCallbacks.PendingException.IsEnabled) throw NativeCallbacks.PendingException.TakePendingException();
+    if (NativeCallbacks.PendingException.IsExceptionPending) throw NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 

@@ -138,12 +138,12 @@ public class TargetStateVector : System.Collections.Generic.IEnumerable<global::
   public TargetStateVector() : this(global::TotalStationBridge.NativeCallbacks.new_TargetStateVector__SWIG_0(), true) {
     // The native side reports failures through a pending exception, which must be taken right
     // after each call or it stays set.
-    if (global::TotalStationBridge.NativeCallbacks.PendingException.IsEnabled) throw global::TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
+    if (global::TotalStationBridge.NativeCallbacks.PendingException.IsExceptionPending) throw global::TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
   }
 
   public uint size() {
     uint ret = global::TotalStationBridge.NativeCallbacks.TargetStateVector_size(swigCPtr);
-    if (global::TotalStationBridge.NativeCallbacks.PendingException.IsEnabled) throw global::TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
+    if (global::TotalStationBridge.NativeCallbacks.PendingException.IsExceptionPending) throw global::TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
@@ -152,7 +152,7 @@ public class TargetStateVector : System.Collections.Generic.IEnumerable<global::
   /// </summary>
   public TargetStateProxy getitem(int index) {
     int ret = global::TotalStationBridge.NativeCallbacks.TargetStateVector_getitem(swigCPtr, index);
-    if (global::TotalStationBridge.NativeCallbacks.PendingException.IsEnabled) throw global::TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
+    if (global::TotalStationBridge.NativeCallbacks.PendingException.IsExceptionPending) throw global::TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
     return (TargetStateProxy)ret;
   }
 }

@@ -132,12 +132,12 @@ public class TargetTypeVector : global::System.Collections.Generic.IEnumerable<g
   public TargetTypeVector() : this(global::TotalStationBridge.NativeCallbacks.new_TargetTypeVector__SWIG_0(), true) {
     // Each native call must be followed by this check so a failure surfaces as a managed exception
     // at its source.
-    if (global::TotalStationBridge.NativeCallbacks.PendingException.IsEnabled) throw global::TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
+    if (global::TotalStationBridge.NativeCallbacks.PendingException.IsExceptionPending) throw global::TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
   }
 
   public uint size() {
     uint ret = global::TotalStationBridge.NativeCallbacks.TargetTypeVector_size(swigCPtr);
-    if (global::TotalStationBridge.NativeCallbacks.PendingException.IsEnabled) throw global::TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
+    if (global::TotalStationBridge.NativeCallbacks.PendingException.IsExceptionPending) throw global::TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
@@ -146,7 +146,7 @@ public class TargetTypeVector : global::System.Collections.Generic.IEnumerable<g
   /// </summary>
   public TargetTypeProxy getitem(int index) {
     int ret = global::TotalStationBridge.NativeCallbacks.TargetTypeVector_getitem(swigCPtr, index);
-    if (global::TotalStationBridge.NativeCallbacks.PendingException.IsEnabled) throw global::TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
+    if (global::TotalStationBridge.NativeCallbacks.PendingException.IsExceptionPending) throw global::TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
     return (TargetTypeProxy)ret;
   }
 }

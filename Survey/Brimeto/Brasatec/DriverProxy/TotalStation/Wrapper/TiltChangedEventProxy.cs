@@ -58,13 +58,13 @@ public class TiltChangedEventProxy : global::System.IDisposable {
   }
 
   public TiltChangedEventProxy(LevelTiltProxy tilt) : this(global::TotalStationBridge.NativeCallbacks.new_TiltChangedEventProxy__SWIG_0(LevelTiltProxy.GetCPtr(tilt)), true) {
-    if (global::TotalStationBridge.NativeCallbacks.PendingException.IsEnabled) throw global::TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
+    if (global::TotalStationBridge.NativeCallbacks.PendingException.IsExceptionPending) throw global::TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
   }
 
   public LevelTiltProxy getTilt() {
     // The returned tilt is owned by the new wrapper and freed when it is disposed.
     LevelTiltProxy ret = new LevelTiltProxy(global::TotalStationBridge.NativeCallbacks.TiltChangedEventProxy_getTilt(swigCPtr), true);
-    if (global::TotalStationBridge.NativeCallbacks.PendingException.IsEnabled) throw global::TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
+    if (global::TotalStationBridge.NativeCallbacks.PendingException.IsExceptionPending) throw global::TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
@@ -72,7 +72,7 @@ public class TiltChangedEventProxy : global::System.IDisposable {
   /// Makes a separate native copy owned by this wrapper, so it compares unequal to the source.
   /// </summary>
   public TiltChangedEventProxy(TiltChangedEventProxy copyMe) : this(global::TotalStationBridge.NativeCallbacks.new_TiltChangedEventProxy__SWIG_1(TiltChangedEventProxy.GetHandle(copyMe)), true) {
-    if (global::TotalStationBridge.NativeCallbacks.PendingException.IsEnabled) throw global::TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
+    if (global::TotalStationBridge.NativeCallbacks.PendingException.IsExceptionPending) throw global::TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
   }
 
 }

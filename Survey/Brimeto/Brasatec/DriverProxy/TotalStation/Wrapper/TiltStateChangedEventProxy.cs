@@ -59,12 +59,12 @@ public class TiltStateChangedEventProxy : global::System.IDisposable {
   /// The state crosses as its underlying int, so enum values must match the native numbering.
   /// </summary>
   public TiltStateChangedEventProxy(TiltStateProxy state) : this(global::TotalStationBridge.NativeCallbacks.new_TiltStateChangedEventProxy((int)state), true) {
-    if (global::TotalStationBridge.NativeCallbacks.PendingException.IsEnabled) throw global::TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
+    if (global::TotalStationBridge.NativeCallbacks.PendingException.IsExceptionPending) throw global::TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
   }
 
   public TiltStateProxy getTiltState() {
     int ret = global::TotalStationBridge.NativeCallbacks.TiltStateChangedEventProxy_getTiltState(swigCPtr);
-    if (global::TotalStationBridge.NativeCallbacks.PendingException.IsEnabled) throw global::TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
+    if (global::TotalStationBridge.NativeCallbacks.PendingException.IsExceptionPending) throw global::TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
     return (TiltStateProxy)ret;
   }
 

@@ -132,12 +132,12 @@ public class TiltStateVector : global::System.Collections.Generic.IEnumerable<gl
 
   public TiltStateVector() : this(global::TotalStationBridge.NativeCallbacks.new_TiltStateVector__SWIG_0(), true) {
     // The pending native exception must be taken right after the call or it stays set.
-    if (global::TotalStationBridge.NativeCallbacks.PendingException.IsEnabled) throw global::TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
+    if (global::TotalStationBridge.NativeCallbacks.PendingException.IsExceptionPending) throw global::TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
   }
 
   public uint size() {
     uint ret = global::TotalStationBridge.NativeCallbacks.TiltStateVector_size(swigCPtr);
-    if (global::TotalStationBridge.NativeCallbacks.PendingException.IsEnabled) throw global::TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
+    if (global::TotalStationBridge.NativeCallbacks.PendingException.IsExceptionPending) throw global::TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
     return ret;
   }
 
@@ -146,7 +146,7 @@ public class TiltStateVector : global::System.Collections.Generic.IEnumerable<gl
   /// </summary>
   public TiltStateProxy getitem(int index) {
     int ret = global::TotalStationBridge.NativeCallbacks.TiltStateVector_getitem(swigCPtr, index);
-    if (global::TotalStationBridge.NativeCallbacks.PendingException.IsEnabled) throw global::TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
+    if (global::TotalStationBridge.NativeCallbacks.PendingException.IsExceptionPending) throw global::TotalStationBridge.NativeCallbacks.PendingException.TakePendingException();
     return (TiltStateProxy)ret;
   }
 }
