@@ -145,7 +145,7 @@ public class ITiltChangedListenerProxy : IDisposable {
     lock(dict) {
       // Throws KeyNotFoundException if the address was never registered or already removed, and
       // the target is null if the proxy has been collected.
-      obj = (ITiltChangedListenerProxy)((GCHandle)swigDirectorRefs[intPtr]).Target;
+      obj = (ITiltChangedListenerProxy)swigDirectorRefs[intPtr].Target;
     }
     if (obj == null) return;
     // The event proxy does not own the native event, so disposing it leaves native memory
