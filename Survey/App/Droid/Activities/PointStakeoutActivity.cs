@@ -750,22 +750,17 @@ namespace App.Droid.Activities
             }
 
             /// Reload points if necessary; a defined point is not in the job, so it does not step the job index
-            bool isDefinedTarget = currIndex < pointList.Count && definedPoints.Contains(pointList[currIndex]);
+            if (currIndex >= pointList.Count || !definedPoints.Contains(pointList[currIndex]))
+            {
+                currIndexInJob++;
+            }
             currIndex++;
             if (currIndex < pointList.Count)
             {
-                if (!isDefinedTarget)
-                {
-                    currIndexInJob++;
-                }
                 LoadPoint(currIndex);
             }
             else
             {
-                if (!isDefinedTarget)
-                {
-                    currIndexInJob++;
-                }
                 ReloadPoints(currIndexInJob);
             }
         }

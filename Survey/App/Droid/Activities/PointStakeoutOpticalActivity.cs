@@ -803,20 +803,19 @@ namespace App.Droid.Activities
             // same point's position in the whole job, so the two are advanced together, except past
             // a defined point, which the job does not hold. When the page runs out, the next page
             // is fetched starting at the following job index.
-            bool isDefinedTarget = definedPoints.Contains(targetPoint);
+            if (!definedPoints.Contains(targetPoint))
+            {
+                ++currIndexInJob;
+            }
             if (++currIndex < pointList.Count)
             {
-                if (!isDefinedTarget)
-                {
-                    ++currIndexInJob;
-                }
                 LoadPoint(currIndex);
             }
             else
             {
-                // The pre-increment makes the next page start one past the point just staked.
+                // The increment above makes the next page start one past the point just staked.
                 // ReloadPoints then resets currIndex to 0 through LoadPoint(0).
-                ReloadPoints(isDefinedTarget ? currIndexInJob : ++currIndexInJob);
+                ReloadPoints(currIndexInJob);
             }
         }
 

@@ -288,16 +288,8 @@ namespace Brimeto.Vce.Geometry
 			// Only the compared values are hashed, so lenses that Equals calls equal hash alike.
 			return this.angularMagnification.GetHashCode() +
 					this.decenteringAngle.GetHashCode() +
-					this.DistortionHashCode() +
+					System.Collections.StructuralComparisons.StructuralEqualityComparer.GetHashCode(this.lensDistortion) +
 					this.type.GetHashCode();
-		}
-
-		private int DistortionHashCode()
-		{
-			int hash = 0;
-			foreach (double term in this.lensDistortion)
-				hash = unchecked(hash * 31 + term.GetHashCode());
-			return hash;
 		}
 	}
 }

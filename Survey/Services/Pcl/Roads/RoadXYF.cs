@@ -312,11 +312,12 @@ namespace Services.Pcl.Roads
             var stationEnd = elements[elements.Count - 1].endStation;
             var station = stationStart;
 
+            var start = Calc_OffsetNE(new[] { elements[0].startPoint.North, elements[0].startPoint.East, elements[0].azimuth }, offset, offset_angle);
             var c0 = new NEPoint()
             {
                 station = station,
-                n = elements[0].startPoint.North + offset * RoadUtil.mcos(offset_angle + elements[0].azimuth),
-                e = elements[0].startPoint.East + offset * RoadUtil.msin(offset_angle + elements[0].azimuth),
+                n = start[0],
+                e = start[1],
                 azimuth = elements[0].azimuth,
             };
             // The start point is taken directly from the first element, with the offset
@@ -364,8 +365,9 @@ namespace Services.Pcl.Roads
                 if (ServiceMethod.IsDistanceEqual(station, element.startStation))
                 {
                     neResult.station = station;
-                    neResult.n = element.startPoint.North + offset * RoadUtil.mcos(offset_angle + element.azimuth);
-                    neResult.e = element.startPoint.East + offset * RoadUtil.msin(offset_angle + element.azimuth);
+                    var start = Calc_OffsetNE(new[] { element.startPoint.North, element.startPoint.East, element.azimuth }, offset, offset_angle);
+                    neResult.n = start[0];
+                    neResult.e = start[1];
                     neResult.azimuth = element.azimuth;
                     break;
                 }
