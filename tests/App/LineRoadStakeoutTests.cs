@@ -33,11 +33,14 @@ namespace Tests.App
         {
             // The line L1 runs 111 m north from the job's point P1 to P2; the receiver walks from it to station 20.
             PointPoco[] ends = SeedJob(null, new[] { 47.0, 9.0 }, new[] { 47.001, 9.0 });
+            double length;
             using (CompositionHost container = Compose())
             {
                 JobPoco job = container.GetExport<IJobService>().GetActiveJob();
-                container.GetExport<IDataService>().SaveLine(new LinePoco { Name = "L1", StartPosition = ends[0], EndPosition = ends[1], StartStation = 0, Interval = 20 },
+                IDataService data = container.GetExport<IDataService>();
+                NamePoco line = data.SaveLine(new LinePoco { Name = "L1", StartPosition = ends[0], EndPosition = ends[1], StartStation = 0, Interval = 20 },
                     job.DataSetList[FeatureSourceType.StakeoutPoint]);
+                length = data.GetLine(line.Id, null, null).Length;
             }
             SeedReceiver(47.0001, 47.00018);
 
@@ -46,6 +49,9 @@ namespace Tests.App
             // Again, at station 120 past the line's end and 2 m right of it, started, quit and started again.
             string[] again = Run(typeof(LineStakeoutActivity), null, new[] { "show" }.Concat(Enumerable.Repeat("tap station_right", 6))
                 .Concat(new[] { "type offset 2", "wait 2500", "tap start_stakeout", "wait 1000", "key Back", "tap start_stakeout", "wait 1000", "show", "key Back", "key Back" }).ToArray());
+            // At the line's length as the station, with no offset, the target is the line's end.
+            string[] end = Run(typeof(LineStakeoutActivity), null, "type station " + length.ToString("R", CultureInfo.InvariantCulture), "type offset 0",
+                "wait 2500", "tap start_stakeout", "wait 1000", "show", "key Back", "key Back");
 
             Assert.Contains("  toCurrentStation StationTextView \"20.003\"", lines);
             Assert.Contains("  toLineOffset DistanceTextView \"0.000\"", lines);
@@ -56,6 +62,7 @@ namespace Tests.App
             Assert.Contains("  line_name TextView \"L1\"", again);
             // The target stays 2 m right of the line, the offset applied once.
             Assert.Equal(2, Math.Round(double.Parse(again.Last(l => l.StartsWith("  east ")).Split('"')[1], CultureInfo.InvariantCulture) - ends[0].East, 3));
+            Assert.Equal(ends[1].North, double.Parse(end.Last(l => l.StartsWith("  north ")).Split('"')[1], CultureInfo.InvariantCulture), 3);
         }
 
         [Fact]

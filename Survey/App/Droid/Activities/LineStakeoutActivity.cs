@@ -652,9 +652,9 @@ namespace App.Droid.Activities
 			}
 
 			// The on-line position is recalculated only when the relative station lies in the
-			// range [0, Length). Otherwise, the east/north already shown (from LoadLineStation)
+			// range [0, Length]. Otherwise, the east/north already shown (from LoadLineStation)
 			// are used as the base point.
-			if (currentStation >= 0 && currentStation < linePoco.Length)
+			if (currentStation >= 0 && currentStation <= linePoco.Length)
 			{
 				double[] position = PlateauService.cogoService.CalcLineCustomizedStation(linePoco, currentStation);
 				east.DistanceText = position[0].ToString(CultureInfo.InvariantCulture);
