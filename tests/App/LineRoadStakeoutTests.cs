@@ -92,9 +92,9 @@ namespace Tests.App
             }
             SeedReceiver(47.0001, 47.00018);
 
-            // 2 m left of station 20, after an offset past the right edge; station 100 lies 5 intervals out; the end station 200.
-            string[] lines = Run(typeof(RoadStakeoutActivity), null, "tap stakeoutRoadList_Id", "pick dataNamesList 1", "pick stakeoutRoadType_Id 3", "tap roadCustomOffset_Id", "type inputStandard 4", "button OK", "button OK",
-                "type inputStandard -2", "button OK", "tap stakeoutStationRight_Id", "show", "wait 2500", "tap stakeoutStart_Id", "wait 3000", "show",
+            // 2 m left of station 20, kept when an offset past the right edge is refused; station 100 lies 5 intervals out; the end station 200.
+            string[] lines = Run(typeof(RoadStakeoutActivity), null, "tap stakeoutRoadList_Id", "pick dataNamesList 1", "pick stakeoutRoadType_Id 3", "tap stakeoutStationRight_Id", "tap roadCustomOffset_Id",
+                "type inputStandard -2", "button OK", "tap roadCustomOffset_Id", "type inputStandard 4", "button OK", "button OK", "button Cancel", "show", "wait 2500", "tap stakeoutStart_Id", "wait 3000", "show",
                 "tap stakeoutEndAndSave_Id", "button OK", "button OK",
                 "type stakeoutStation_Id 100", "tap stakeoutStart_Id", "button OK", "type stakeoutStation_Id 200", "show", "key Back");
 
@@ -105,6 +105,7 @@ namespace Tests.App
             Assert.Contains("  stakeoutElevation_Id DistanceTextView \"500.160\"", lines);
             Assert.Contains("  toRoadCurrentStation_Id StationTextView \"20.003\"", lines);
             Assert.Contains("  toRoadOffsetStation_Id DistanceTextView \"0.000\"", lines);
+            Assert.Contains("  toRoadPillerOffset_Id DistanceTextView \"-2.000\"", lines);
             Assert.EndsWith("_stakeout", Saved("R1_20_").Single().Name);
             Assert.Contains("dialog: Trial version: stakeout is limited to 5 stations from the road start [OK]", lines);
             Assert.Contains("  stakeoutElevation_Id DistanceTextView \"501.960\"", lines);

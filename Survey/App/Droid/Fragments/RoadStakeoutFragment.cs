@@ -824,10 +824,10 @@ namespace App.Droid.Fragments
             context.AlertCustomView(Resource.String.text_input, inputOffset, () =>
             {
                 context.HideKeyboard(inputOffset.WindowToken);
-                // The offset is parsed straight into the field. A value outside the road width is
-                // rejected, and returning false keeps the popup open. The left bound is minus the
-                // left width and the right bound is plus the right width.
-                if (!inputOffset.Text.DoubleTryParse(out offset) || offset < -PlateauService.roadService.GetRoadWidth(SelectedStakeoutRoadItem, true) || offset > PlateauService.roadService.GetRoadWidth(SelectedStakeoutRoadItem, false))
+                // A value outside the road width is rejected, and returning false keeps the popup
+                // open with the field offset unchanged. The left bound is minus the left width and
+                // the right bound is plus the right width.
+                if (!inputOffset.Text.DoubleTryParse(out double value) || value < -PlateauService.roadService.GetRoadWidth(SelectedStakeoutRoadItem, true) || value > PlateauService.roadService.GetRoadWidth(SelectedStakeoutRoadItem, false))
                 {
                     context.AlertOK(Resource.String.text_invalid_offset);
                     return false;
