@@ -14,7 +14,8 @@ namespace Tests.Screens
         private const string New = "{\"type\":0}";
 
         /// <summary>
-        /// 100 m east from N 1000 E 2000, then 80 m of arc of radius 200 to the right; 3.5 m at -2 % on the right.
+        /// 100 m east from N 1000 E 2000, then 80 m of arc of radius 200 to the right; 3.5 m at -2 % on the right;
+        /// grade points 500, 502 and 501 m at stations 0, 100 and 200, the middle one's radius 3000 cleared on edit.
         /// Saved, the road stakeout finds it; opened again in detail, it cannot be saved.
         /// </summary>
         [Fact]
@@ -27,7 +28,14 @@ namespace Tests.Screens
                 "type roadDefineHorizontalItemLength 80", "pick roadDefineHorizontalItemDirection 1", "type roadDefineHorizontalItemStartRadius 200",
                 "tap roadDefineHorizontalAdd", "key Back", "tap roadDefineTransverse",
                 "type AppSurveyMobile_Fragment_Define_Transverse_RightWidth 3.5", "type AppSurveyMobile_Fragment_Define_Transverse_Right_Slope -2",
-                "tap AppSurveyMobile_Fragment_Define_Transverse_Right_Add", "key Back", "tap roadDefineCheck", "tap roadDefineCheckSave");
+                "tap AppSurveyMobile_Fragment_Define_Transverse_Right_Add", "key Back", "tap roadDefineVertical", "type AppSurveyMobile_Fragment_Define_Vertical_SlopeStation 0",
+                "type AppSurveyMobile_Fragment_Define_Vertical_SlopeElevation 500", "tap AppSurveyMobile_Fragment_Define_Vertical_Add",
+                "type AppSurveyMobile_Fragment_Define_Vertical_SlopeStation 100", "type AppSurveyMobile_Fragment_Define_Vertical_SlopeElevation 502",
+                "type AppSurveyMobile_Fragment_Define_Vertical_CurveRadius 3000", "tap AppSurveyMobile_Fragment_Define_Vertical_Add",
+                "type AppSurveyMobile_Fragment_Define_Vertical_SlopeStation 200", "type AppSurveyMobile_Fragment_Define_Vertical_SlopeElevation 501",
+                "tap AppSurveyMobile_Fragment_Define_Vertical_Add", "pick AppSurveyMobile_Fragment_Define_Vertical_Step_List 1", "button Edit",
+                "type AppSurveyMobile_Fragment_Define_Vertical_CurveRadius", "tap AppSurveyMobile_Fragment_Define_Vertical_Add", "key Back",
+                "tap roadDefineCheck", "tap roadDefineCheckSave");
             Assert.Contains("finished: RoadDefineActivity", lines);
 
             using (CompositionHost host = Compose())
@@ -38,6 +46,8 @@ namespace Tests.Screens
                 Assert.Equal(RoadHorizontalDefineMethod.Element, road.RoadInfo.horizontalDefineMethod);
                 Assert.Equal(RoadItemDirection.Right, road.RoadInfo.listHorizontalItems[1].direction);
                 Assert.Equal(-0.02, road.RoadInfo.listRightTranverseItems[0].slope, 12);
+                // The middle grade point's radius, cleared on edit, is none: 501 m halfway up the first grade.
+                Assert.Equal(501, roads.CalcRoadStationCentralPillar(road, 50)[2], 6);
             }
 
             lines = Run(typeof(RoadDefineActivity), "{\"type\":2,\"poco\":{\"Name\":\"R1\"}}", "tap roadDefineCheck", "tap roadDefineCheckSave");

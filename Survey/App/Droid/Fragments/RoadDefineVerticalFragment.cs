@@ -245,9 +245,8 @@ namespace App.Droid.Fragments
                     list[EditIndex].slopeChangeStation = vSSSC;
                     list[EditIndex].slopeChangeElevation = vSISC;
 
-                    // On edit, the parsed radius is stored even when it is NaN. On add, a NaN
-                    // radius is skipped and the item's default is kept.
-                    list[EditIndex].curveRadius = vSCR;
+                    // A blank (NaN) radius gives the item's default 0, as on add.
+                    list[EditIndex].curveRadius = Double.IsNaN(vSCR) ? 0 : vSCR;
 
                     vItemAdd.SetText(Resource.String.App_Common_Add);
 
