@@ -58,6 +58,22 @@ namespace Tests.App
                 .Chunk(ids.Length).Select(values => string.Join(" ", values)).ToArray();
         }
 
+        /// <summary>The screen run as on a device whose locale writes a decimal comma.</summary>
+        private static string[] RunWithDecimalComma(Type activity, IEnumerable<string> commands)
+        {
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                return Run(activity, null, commands);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+                CultureInfo.DefaultThreadCurrentCulture = null;
+            }
+        }
+
         private IEnumerable<string> StakeOutP1(PointPoco p1)
         {
             yield return "tap point_select";
@@ -81,7 +97,7 @@ namespace Tests.App
             PointPoco[] points = SeedStation();
             Prism(points[0], 0.5, -0.2, 0.1);
 
-            string[] lines = Run(typeof(PointStakeoutOpticalActivity), null, StakeOutP1(points[0]));
+            string[] lines = RunWithDecimalComma(typeof(PointStakeoutOpticalActivity), StakeOutP1(points[0]));
 
             // Cancelling the measurement tells the instrument; its answer, the prism 0.5 m north, 0.2 m west and 0.1 m
             // above P1, is shown: where P1 lies from it, and the circle reading towards P1 (its azimuth 36.87 + 28.65).
@@ -130,7 +146,7 @@ namespace Tests.App
             }
             Prism(points[0], 20.5, 1.8, 0.1);
 
-            string[] lines = Run(typeof(LineStakeoutOpticalActivity), null, StakeOutStation20(points[0]));
+            string[] lines = RunWithDecimalComma(typeof(LineStakeoutOpticalActivity), StakeOutStation20(points[0]));
             string[] again = Run(typeof(LineStakeoutOpticalActivity), null, "show");
 
             Assert.Equal(new[] { "20.500 Left 1.800 Cut 0.500 56.7204 0.3452 Right 0.410 Forward 0.350 Down 0.100",

@@ -719,7 +719,7 @@ namespace App.Droid.Activities
             var expectedHA = PlateauService.opticalAlgorithService.CalcForesightHAByBacksight(PlateauService.cogoService.CalcAzimuthByTwoPoints(stationSetup.station, targetPoint),
                 stationSetup.BacksightAzimuth, stationSetup.Backsight.BacksightPointMeasured.HA);
             haExpected.AngleText = expectedHA.ToString(CultureInfo.InvariantCulture);
-            haOffset.AngleText = (expectedHA - observedPoint.HA).ToString();
+            haOffset.AngleText = (expectedHA - observedPoint.HA).ToString(CultureInfo.InvariantCulture);
             // The values turn green when the horizontal distance to the target is within the
             // tolerance divided by 100. For example, a tolerance of 3 gives a radius of 0.03.
             // Otherwise they are black.
