@@ -220,6 +220,21 @@ namespace Tests.ImportExport
             info.DatasetIds = new[] { other };
             Assert.Equal(ReturnCode.Ok, service.ExportJobXML(path, info, environment));
             Assert.Equal("", XDocument.Load(path).Root.Element("FieldBook").Elements("PointRecord").Last().Element("AntennaID").Value);
+
+            // A total-station point: the target records of its station's backsight and its own hold the stored prism type.
+            var target = new TargetRecord { TotalStationSerialNumber = "TS1", PrismType = "Mini", PrismConstant = 0.0175, TargetHeight = 1.5, TimeStamp = now };
+            var setup = new StationRecord { TotalStationSerialNumber = "TS1", StationName = "ST", TheodoliteHeight = 1.6, BacksightName = "P1", BacksightCode = "CP",
+                Azimuth = 45, Method = "Coordinates", SurveyMethod = "Direct", TargetRecordName = target.GetTargetRecordName(), TimeStamp = now };
+            environment.TotalStationRecords = new List<TotalStationRecord> { new TotalStationRecord { SerialNumber = "TS1", Type = "Total", Model = "T1", TimeStamp = now } };
+            environment.StationRecords = new List<StationRecord> { setup };
+            environment.TargetRecords = new List<TargetRecord> { target };
+            int optical = Job("Optical");
+            Add(optical, new Point(p2), new Dictionary<string, string> { { PointAttribute.Name, "P4" }, { PointAttribute.CreationType, "DirectReading" },
+                { PointAttribute.TotalStationRecordName, "TS1" }, { PointAttribute.StationRecordName, setup.GetStationRecordName() },
+                { PointAttribute.TargetRecordName, target.GetTargetRecordName() } });
+            info.DatasetIds = new[] { optical };
+            Assert.Equal(ReturnCode.Ok, service.ExportJobXML(path, info, environment));
+            Assert.Equal(new[] { "Mini", "Mini", "Mini" }, XDocument.Load(path).Root.Element("FieldBook").Elements("TargetRecord").Select(x => x.Element("PrismType").Value));
         }
 
         [Fact]

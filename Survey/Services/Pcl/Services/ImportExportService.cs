@@ -1249,9 +1249,7 @@ namespace Services.Pcl.Services
                             TimeStamp = targetRecord.TimeStamp.ToString("s")
                         }, targetRecordAttr);
 
-                    // The prism type is always written as "UnknownPrism" here, while the
-                    // KnownAzimuth and per-point target records write the stored prism type.
-                    targetRecordAttr.Add("PrismType", "UnknownPrism");
+                    targetRecordAttr.Add("PrismType", targetRecord.PrismType);
                     targetRecordAttr.Add("PrismConstant", targetRecord.PrismConstant.ToString(CultureInfo.InvariantCulture));
                     targetRecordAttr.Add("TargetHeight", targetRecord.TargetHeight.ToString(CultureInfo.InvariantCulture));
 
