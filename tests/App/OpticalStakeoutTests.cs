@@ -62,7 +62,7 @@ namespace Tests.App
         private static string[] RunWithDecimalComma(Type activity, IEnumerable<string> commands)
         {
             CultureInfo culture = CultureInfo.CurrentCulture;
-            CultureInfo.CurrentCulture = CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("de-DE");
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
             try
             {
                 return Run(activity, null, commands);
@@ -70,7 +70,6 @@ namespace Tests.App
             finally
             {
                 CultureInfo.CurrentCulture = culture;
-                CultureInfo.DefaultThreadCurrentCulture = null;
             }
         }
 

@@ -713,8 +713,6 @@ namespace App.Droid.Activities
             );
 
             haExpected.AngleText = ha.ToString(CultureInfo.InvariantCulture);
-            // Converts with the current culture, unlike the other values on this screen, which use
-            // InvariantCulture.
             haOffset.AngleText = (ha - observedPoint.HA).ToString(CultureInfo.InvariantCulture);
 
             #endregion
