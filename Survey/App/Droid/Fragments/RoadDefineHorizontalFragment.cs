@@ -824,9 +824,8 @@ namespace App.Droid.Fragments
 				hItemsStartRadiusMax.Checked = false;
 				roadDefineHorizontalItemsStartRadiusMax_Click(hItemsStartRadiusMax, null);
 				roadItemEndRadiusRow.Visibility = ViewStates.Visible;
-				// Only Checked is reset here, without calling the end-radius handler, so the
-				// field's enabled state stays as it was.
 				hItemsEndRadiusMax.Checked = false;
+				roadDefineHorizontalItemsEndRadiusMax_Click(hItemsEndRadiusMax, null);
 				hStartRadiusText.SetText(Resource.String.StartRadius);
 			}
 		}
