@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Composition.Hosting;
 using App.Droid.Activities;
 using Services.Pcl.Interface;
@@ -52,6 +53,34 @@ namespace Tests.Screens
 
             lines = Run(typeof(RoadDefineActivity), "{\"type\":2,\"poco\":{\"Name\":\"R1\"}}", "tap roadDefineCheck", "tap roadDefineCheckSave");
             Assert.Contains("error: The view roadDefineCheckSave is hidden or disabled", lines);
+        }
+
+        /// <summary>
+        /// A stored road with no horizontal list keeps the elements added on edit: a clothoid from straight to
+        /// radius 300, its end radius typed after the type was picked again with the end's max box ticked before.
+        /// </summary>
+        [Fact]
+        public void ElementsAddedToAStoredRoadWithNoListAreSaved()
+        {
+            using (CompositionHost host = Compose())
+            {
+                host.GetExport<IRoadService>().Save(new RoadPoco { Name = "R3", intervalDistance = 10, RoadInfo = new Road { listVerticalItems = new List<RoadVerticalDefineItem>(),
+                    listLeftTranverseItems = new List<RoadTranverseDefineItem>(), listRightTranverseItems = new List<RoadTranverseDefineItem>() } });
+            }
+            string[] lines = Run(typeof(RoadDefineActivity), "{\"type\":1,\"poco\":{\"Name\":\"R3\"}}", "tap roadDefineHorizontalElements",
+                "type roadDefineHorizontalStartStation 0", "type roadDefineHorizontalStartNorth 0", "type roadDefineHorizontalStartEast 0",
+                "type roadDefineHorizontalStartAzimuth 90", "tap roadDefineHorizontalItemParameterRow", "pick roadDefineHorizontalItemType 2",
+                "pick roadDefineHorizontalItemDirection 1", "tap roadDefineHorizontalItemsEndRadiusMax", "pick roadDefineHorizontalItemType 1",
+                "pick roadDefineHorizontalItemType 2", "type roadDefineHorizontalItemLength 50", "tap roadDefineHorizontalItemsStartRadiusMax",
+                "type roadDefineHorizontalItemEndRadius 300", "tap roadDefineHorizontalAdd", "key Back", "tap roadDefineCheck", "tap roadDefineCheckSave");
+            Assert.Contains("finished: RoadDefineActivity", lines);
+
+            using (CompositionHost host = Compose())
+            {
+                IRoadService roads = host.GetExport<IRoadService>();
+                RoadHorizontalDefineItem item = Assert.Single(roads.Open(roads.List()[0]).RoadInfo.listHorizontalItems);
+                Assert.Equal(new[] { 50, 300.0 }, new[] { item.length, item.endRadius });
+            }
         }
 
         /// <summary>

@@ -108,11 +108,12 @@ namespace App.Droid.Fragments
 			// The fragment edits the road's own list in place, so changes are visible to the
 			// activity without copying back.
 			list = activity.roadPoco.RoadInfo.listHorizontalItems;
-			// With no stored list, a fresh empty one is used so the adapter and Count checks never
-			// see null.
+			// With no stored list, a fresh empty one is stored on the road, so the adapter and Count
+			// checks never see null and the elements added are kept.
 			if (list == null)
 			{
 				list = new List<RoadHorizontalDefineItem>();
+				activity.roadPoco.RoadInfo.listHorizontalItems = list;
 			}
 
 			activity.IsShowMap = true;
