@@ -65,10 +65,12 @@ namespace Services.Pcl.Services
 		/// </summary>
 		private void positionManager_PositionChanged(object sender, EventArgs<IGnssPositionReading> e)
 		{
-			// This read takes no lock, while add and remove do.
-			for (int i = stakeouters.Count - 1; i > -1; --i)
+			lock (sync_obj)
 			{
-				stakeouters[i].Step(e.Value.East, e.Value.North, e.Value.Elevation);
+				for (int i = stakeouters.Count - 1; i > -1; --i)
+				{
+					stakeouters[i].Step(e.Value.East, e.Value.North, e.Value.Elevation);
+				}
 			}
 		}
 		#endregion
