@@ -36,11 +36,16 @@ namespace Tests.Ems
         }
 
         [Fact]
-        public void DistanceBetweenFixesGivenInDegrees()
+        public void DistanceAndBearingBetweenFixesGivenInDegrees()
         {
             // One degree of longitude on the equator: 6378137 m x pi / 180 = 111319.49 m.
             double d = Fix(0, 0, 0, 0).DistanceFrom(Fix(0, 1, 0, 0));
             Assert.Equal(111319.49, d, 2);
+            // Bearings from north, clockwise: due north 0, due east 90 degrees; one degree east on the 45th
+            // parallel sets out at 89.6464 degrees, the great circle bending north of the parallel.
+            Assert.Equal(0, GnssPositionReadingExtension.BearingTo(Fix(0, 0, 0, 0), Fix(1, 0, 0, 0)), 12);
+            Assert.Equal(Math.PI / 2, GnssPositionReadingExtension.BearingTo(Fix(0, 0, 0, 0), Fix(0, 1, 0, 0)), 12);
+            Assert.Equal(89.6464, Radian.ToDegree(GnssPositionReadingExtension.BearingTo(Fix(45, 0, 0, 0), Fix(45, 1, 0, 0))), 4);
         }
 
         [Fact]

@@ -141,10 +141,10 @@ namespace Brimeto.Ems.Definition
 
         public static double BearingTo(IGnssPositionReading start, IGnssPositionReading target)
         {
-            var y = target.Longitude - start.Longitude;
-            var x = Math.Cos(target.Latitude);
-            // Atan2 returns a value in radians between -π and π.
-            var bearing = Math.Atan2(Math.Cos(start.Latitude) * Math.Sin(target.Latitude) - Math.Sin(start.Latitude) * x * Math.Cos(y), Math.Sin(y) * x);
+            var y = (target.Longitude - start.Longitude).ToRadian();
+            var x = Math.Cos(target.Latitude.ToRadian());
+            // Atan2 returns a value in radians between -π and π, clockwise from north.
+            var bearing = Math.Atan2(Math.Sin(y) * x, Math.Cos(start.Latitude.ToRadian()) * Math.Sin(target.Latitude.ToRadian()) - Math.Sin(start.Latitude.ToRadian()) * x * Math.Cos(y));
             return bearing;
         }
 
