@@ -1,7 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Threading;
+using Brimeto.Brasatec;
+using Brimeto.Brasatec.DriverCommon.Interfaces.Vision.Panoramic;
 using Brimeto.Brasatec.DriverCommon.Interfaces.TotalStation;
 using Brimeto.Brasatec.DriverCommon.Interfaces.TotalStation.Search;
+using Brimeto.Brasatec.Interfaces.Vision.CaptureParameter;
+using Brimeto.Brasatec.Interfaces.Vision.Panorama;
 using Xunit;
 
 namespace Tests.Instruments
@@ -20,6 +25,33 @@ namespace Tests.Instruments
             {
                 return 3;
             }
+        }
+
+        /// <summary>A panorama whose run fails at once.</summary>
+        private class FailingPanorama : CameraFeaturePanoramaBase
+        {
+            public override bool IsSupported(CaptureParameterType captureParameterType) => false;
+            public override ICaptureParameter CreateCaptureParameter(CaptureParameterType type) => null;
+            public override IEnumerable<CaptureParameterType> ListSupportedCaptureParameterTypes() => new CaptureParameterType[0];
+            public override void StopPanorama() { }
+            public override IPanoramaEstimate EstimatePanorama(IEnumerable<IPanoramicCaptureParameter> captureParameters) => null;
+
+            public override void StartPanorama(IEnumerable<IPanoramicCaptureParameter> captureParameters)
+            {
+                State = PanoramaState.Running;
+                FirePanoramaCompleteEvent(new BrasatecException("No image", 1));
+            }
+        }
+
+        [Fact]
+        public void PanoramaEndingWithAnErrorTellsItsListenersThatItStopped()
+        {
+            var panorama = new FailingPanorama();
+            var states = new List<PanoramaState>();
+            panorama.PanoramaStateChanged += (sender, e) => states.Add(e.State);
+            panorama.StartPanorama(null);
+            Assert.Equal(new[] { PanoramaState.Running, PanoramaState.NotRunning }, states);
+            Assert.Equal(PanoramaState.NotRunning, panorama.State);
         }
 
         [Fact]

@@ -104,9 +104,10 @@ namespace Brimeto.Brasatec.DriverCommon.Interfaces.Vision.Panoramic
         /// <param name="exception">Panorama thread exception</param>
         protected void FirePanoramaCompleteEvent(BrasatecException exception)
         {
-            // Despite its name, this only records the exception in the Exception field and raises
-            // no event, so listeners see nothing unless State is also set.
+            // The exception is kept in the Exception field, and the state change to NotRunning
+            // tells the listeners that the panorama has ended.
             Exception = exception;
+            State = PanoramaState.NotRunning;
         }
 
         /// <summary>
