@@ -127,8 +127,13 @@ namespace TotalStationBridge
                 {
                     if (remaining > 0)
                     {
-                        int chunk = System.Math.Min(count, remaining);
-                        reader.ReadRaw(buffer, offset, chunk);
+                        // The stream may give fewer bytes than asked; only those are taken, and a
+                        // stream that ends inside the block is rejected.
+                        int chunk = reader.ReadRaw(buffer, offset, System.Math.Min(count, remaining));
+                        if (chunk == 0)
+                        {
+                            throw new InvalidDataException();
+                        }
                         window.Write(buffer, offset, chunk);
                         offset += chunk;
                         remaining -= chunk;
@@ -436,13 +441,14 @@ namespace TotalStationBridge
                 bitBuffer = 0u;
             }
             /// <summary>
-            /// Reads bytes directly, so it must only be called when no bits remain buffered; it may
-            /// read fewer than count.
+            /// Reads bytes directly, so it must only be called when no bits remain buffered; it
+            /// returns how many it read, which may be fewer than count.
             /// </summary>
-            internal void ReadRaw(byte[] buffer, int offset, int count)
+            internal int ReadRaw(byte[] buffer, int offset, int count)
             {
                 int read = this.stream.Read(buffer, offset, count);
                 Position += (long)(read << 3);
+                return read;
             }
             private Stream stream;
             internal long Position;

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Text;
 using System.Threading;
 using App.Imaging;
 using Brimeto.Brasatec;
@@ -117,6 +119,24 @@ namespace Tests.Instruments
             Assert.ThrowsAny<Exception>(() => NativeCallbacks.PendingException.SetException(new ArgumentException()));
             Assert.Same(error, NativeCallbacks.PendingException.TakePendingException());
             Assert.False(NativeCallbacks.PendingException.IsExceptionPending);
+        }
+
+        /// <summary>A stream that gives one byte a read, as a network or decrypting stream may.</summary>
+        private class Trickle : MemoryStream
+        {
+            public Trickle(byte[] bytes) : base(bytes) { }
+            public override int Read(byte[] buffer, int offset, int count) => base.Read(buffer, offset, Math.Min(count, 1));
+        }
+
+        [Fact]
+        public void StoredBlockIsUnpackedFromShortReadsAndRefusedWhenCutShort()
+        {
+            // The last block's flag and the stored type 2, then the length 5 masked with 24502 (24499, low byte first).
+            byte[] block = { 5, 0xB3, 0x5F, (byte)'h', (byte)'e', (byte)'l', (byte)'l', (byte)'o' };
+            var output = new MemoryStream();
+            Inflater.Decompress(new Trickle(block), output);
+            Assert.Equal("hello", Encoding.ASCII.GetString(output.ToArray()));
+            Assert.Throws<InvalidDataException>(() => Inflater.Decompress(new Trickle(block[..6]), new MemoryStream()));
         }
     }
 }
