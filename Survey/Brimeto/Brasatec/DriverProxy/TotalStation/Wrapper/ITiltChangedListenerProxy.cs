@@ -95,8 +95,8 @@ public class ITiltChangedListenerProxy : IDisposable {
   private void SwigDirectorInit() {
     GCHandle gch = GCHandle.Alloc(this, GCHandleType.Weak);
     swigDelegateITiltChangedListenerProxy_0GCHandle = gch;
-    // Registers only when tiltChanged is found on this instance's type, as a public or non-public
-    // instance method taking exactly one TiltChangedEventProxy.
+    // Registers only when a subclass declares tiltChanged, as a public or non-public instance
+    // method taking exactly one TiltChangedEventProxy.
     if (SwigDerivedClassHasMethod("tiltChanged", swigMethodTypes0)) {
       Dictionary<IntPtr, GCHandle> dict = swigDirectorRefs;
       lock(dict) {
@@ -134,8 +134,8 @@ public class ITiltChangedListenerProxy : IDisposable {
     }
     if (methodInfo == null)
       return false;
-    // Any match declared on this class or a subclass counts, including the base method itself.
-    bool hasDerivedMethod = typeof(ITiltChangedListenerProxy).IsAssignableFrom(methodInfo.DeclaringType);
+    // Only a subclass's override counts, not the base method itself.
+    bool hasDerivedMethod = methodInfo.DeclaringType.IsSubclassOf(typeof(ITiltChangedListenerProxy));
     return hasDerivedMethod;
   }
 
@@ -143,9 +143,11 @@ public class ITiltChangedListenerProxy : IDisposable {
     Dictionary<IntPtr, GCHandle> dict = swigDirectorRefs;
     ITiltChangedListenerProxy obj;
     lock(dict) {
-      // Throws KeyNotFoundException if the address was never registered or already removed, and
-      // the target is null if the proxy has been collected.
-      obj = (ITiltChangedListenerProxy)swigDirectorRefs[intPtr].Target;
+      // An address never registered or already removed is skipped, and the target is null if the
+      // proxy has been collected.
+      GCHandle gch;
+      if (!swigDirectorRefs.TryGetValue(intPtr, out gch)) return;
+      obj = (ITiltChangedListenerProxy)gch.Target;
     }
     if (obj == null) return;
     // The event proxy does not own the native event, so disposing it leaves native memory
