@@ -121,6 +121,17 @@ namespace Tests.Instruments
             Assert.False(NativeCallbacks.PendingException.IsExceptionPending);
         }
 
+        [Fact]
+        public void CameraVideoLinkReportsItsConnection()
+        {
+            var link = new UdpCommunicator();
+            var states = new List<Brimeto.Brasatec.Connection.ConnectionState>();
+            link.ConnectionStateChanged += (sender, e) => states.Add(e.ConnectionState);
+            Assert.True(link.Connect());
+            Assert.True(link.Disconnect());
+            Assert.Equal(new[] { Brimeto.Brasatec.Connection.ConnectionState.Connected, Brimeto.Brasatec.Connection.ConnectionState.Disconnected }, states);
+        }
+
         /// <summary>A stream that gives one byte a read, as a network or decrypting stream may.</summary>
         private class Trickle : MemoryStream
         {

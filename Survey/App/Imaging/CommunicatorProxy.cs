@@ -87,6 +87,7 @@ namespace App.Imaging
                 receiveTask = Task.Factory.StartNew(Run);
                 if (receiveTask != null)
                 {
+                    ConnectionState = ConnectionState.Connected;
                     return true;
                 }
             }
@@ -125,6 +126,7 @@ namespace App.Imaging
                     receiveTask = null;
                 }
                 udpClient = null;
+                ConnectionState = ConnectionState.Disconnected;
                 return true;
             }
             catch (Exception)
