@@ -5,6 +5,7 @@ using System.Text;
 using System.Threading;
 using App.Imaging;
 using Brimeto.Brasatec;
+using Brimeto.Brasatec.Connection;
 using Brimeto.Brasatec.DriverProxy.Common.Bridge;
 using Brimeto.Brasatec.DriverProxy.Common.Wrapper;
 using Brimeto.Brasatec.DriverProxy.TotalStation.Wrapper;
@@ -125,11 +126,11 @@ namespace Tests.Instruments
         public void CameraVideoLinkReportsItsConnection()
         {
             var link = new UdpCommunicator();
-            var states = new List<Brimeto.Brasatec.Connection.ConnectionState>();
+            var states = new List<ConnectionState>();
             link.ConnectionStateChanged += (sender, e) => states.Add(e.ConnectionState);
             Assert.True(link.Connect());
             Assert.True(link.Disconnect());
-            Assert.Equal(new[] { Brimeto.Brasatec.Connection.ConnectionState.Connected, Brimeto.Brasatec.Connection.ConnectionState.Disconnected }, states);
+            Assert.Equal(new[] { ConnectionState.Connected, ConnectionState.Disconnected }, states);
         }
 
         /// <summary>A stream that gives one byte a read, as a network or decrypting stream may.</summary>
