@@ -41,6 +41,8 @@ struct instrument {
     double aim[2];                 /* where the telescope points: horizontal, zenith angle (rad) */
     int face;                      /* the telescope's face: 1, or 2 (plunged) */
     int target;                    /* the prism's TargetTypeProxy value */
+    int measuring;                 /* how long a measurement takes (ms) */
+    volatile int cancelled;        /* a cancel has come for the measurement */
     char camera[1024];             /* the image that the camera sees */
     char scene[1024];              /* the scene file, and when it was changed as last read */
     struct timespec read;

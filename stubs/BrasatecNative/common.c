@@ -75,6 +75,7 @@ static int load_scene(instrument *in)
     in->range = 3000;
     in->face = 1;
     in->target = 3;
+    in->measuring = 0;
     in->tilt[0] = in->tilt[1] = 0;
     in->camera[0] = 0;
     while (fgets(line, sizeof line, f)) {
@@ -95,6 +96,8 @@ static int load_scene(instrument *in)
             sscanf(line, "%*s %d", &in->face);
         else if (!strcmp(key, "target"))
             sscanf(line, "%*s %d", &in->target);
+        else if (!strcmp(key, "measuring"))
+            sscanf(line, "%*s %d", &in->measuring);
         else if (!strcmp(key, "aim"))
             aimed = sscanf(line, "%*s %lf %lf", &a[0], &a[1]) == 2;
         else if (!strcmp(key, "camera") && sscanf(line, "%*s %1023[^\n]", file) == 1) {

@@ -4,6 +4,7 @@
  * radians, the vertical one from the zenith; distances in metres. */
 #include <math.h>
 #include <stdlib.h>
+#include <unistd.h>
 #include "brasatec.h"
 
 #define COMPENSATOR_RANGE 0.0017   /* the tilt the compensator corrects (rad) */
@@ -101,12 +102,15 @@ EXPORT obj *CSharp_new_MMeasurementSettings__SWIG_1(int measurementType, obj *pa
 
 /* The scene as it stands now: angles are read where the telescope points. A distance needs the
  * prism in the beam and within range, and no measurement is made while the tilt is beyond the
- * compensator's range. */
+ * compensator's range. It takes the scene's measuring time, or less once it is cancelled. */
 EXPORT obj *CSharp_IBrasatecMeasurementProxy_measure(obj *measurement, obj *settings)
 {
     instrument *in = measurement->inst;
     double hz, va, sd;
     bs_follow_scene(in);
+    for (int ms = 0; ms < in->measuring && !in->cancelled; ms++)
+        usleep(1000);
+    in->cancelled = 0;
     bs_prism(in, &hz, &va, &sd);
     int tilted = fabs(in->tilt[0]) > COMPENSATOR_RANGE || fabs(in->tilt[1]) > COMPENSATOR_RANGE;
     int distance = settings->type == ANGLES_AND_DISTANCE;
@@ -128,9 +132,10 @@ EXPORT obj *CSharp_IBrasatecMeasurementProxy_measure(obj *measurement, obj *sett
     return container;
 }
 
-/* A measurement is over as soon as it is asked for: there is none to cancel. */
+/* Cuts the measurement short, or the next one when none is being made. */
 EXPORT void CSharp_IBrasatecMeasurementProxy_cancelMeasure(obj *measurement)
 {
+    measurement->inst->cancelled = 1;
 }
 
 EXPORT obj *CSharp_TSObservationContainerProxy_getObservations(obj *container)

@@ -95,10 +95,11 @@ namespace Tests.App
         {
             PointPoco[] points = SeedStation();
             Prism(points[0], 0.5, -0.2, 0.1);
+            File.AppendAllLines(Path.Combine(files, "scene.txt"), new[] { "measuring 1000" });
 
             string[] lines = RunWithDecimalComma(typeof(PointStakeoutOpticalActivity), StakeOutP1(points[0]));
 
-            // Cancelling the measurement tells the instrument; its answer, the prism 0.5 m north, 0.2 m west and 0.1 m
+            // Cancelling the measurement (of a second) tells the instrument; its answer, the prism 0.5 m north, 0.2 m west and 0.1 m
             // above P1, is shown: where P1 lies from it, and the circle reading towards P1 (its azimuth 36.87 + 28.65).
             Assert.Contains("toast: Measurement cancelled", lines);
             Assert.Equal(new[] { "65.5178 0.5242 Left 0.457 Backward 0.284 Up 0.100", "65.5178 0.0160 Left 0.014 Backward 0.002 Up 0.002" },
